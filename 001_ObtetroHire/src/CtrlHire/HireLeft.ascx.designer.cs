@@ -1,0 +1,6 @@
+namespace Obtetro.Hire.CtrlHire
+{
+    public partial class CtrlHire_HireLeft
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Obtetro.Hire.SysCode;
+
+namespace Obtetro.Hire.HireMgt
+{
+    public class HireMgt_AdminIndex : System.Web.UI.Page
+    {
+        protected HireMgt_AdminIndex_1 AdminIndex_1_1;
+
+        new public DefaultMaster Master
+        { 
+            get { return (DefaultMaster)base.Master;} 
+        } 
+
+        //使用主题。
+        void Page_PreInit(object sender, EventArgs e)
+        {
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+
+        public int UserPowerID;
+
+
+        protected void Page_load(object sender, System.EventArgs e)
+        {
+            Master.Place = 1;
+            
+            Master.Page.Title = "后台主页";
+
+            Master.strChpCenter3 = "后台主页";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

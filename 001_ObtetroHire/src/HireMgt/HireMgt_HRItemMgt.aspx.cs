@@ -1,0 +1,37 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace Obtetro.Hire.HireMgt
+{
+    public class HireMgt_HRItemMgt : System.Web.UI.Page
+    {
+        protected HireMgt_HRItemMgt_1 HRItemMgt_1_1;
+
+        //使用主题。
+        void Page_PreInit(object sender, EventArgs e)
+        {
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+
+        private void Page_load(object sender, System.EventArgs e)
+        {
+            Master.Place = 1;            
+            Master.Page.Title = "项目编辑";
+
+            Master.strChpCenter3 = "项目编辑";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+
+        new public DefaultMaster Master
+        { 
+            get { return (DefaultMaster)base.Master;} 
+        } 
+    }
+}

@@ -1,0 +1,6 @@
+namespace Obtetro.Hire.MiniCtrl
+{
+    public partial class MiniCtrl_MiniHead
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Obtetro.Hire.SiteGeneral
+{
+    public partial class SiteGeneral_SiteTail
+    {
+    }
+}

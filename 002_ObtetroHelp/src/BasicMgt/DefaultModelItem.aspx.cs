@@ -1,0 +1,22 @@
+using System;
+
+namespace Obtetro.Help.BasicMgt
+{
+    public partial class BasicMgt_DefaultModelItem : System.Web.UI.Page
+    {
+        private void Page_PreInit(object sender, System.EventArgs e)
+        {
+            Page.Theme = Obtetro.Help.BasicMgt.DefaultMaster.Theme;
+        }
+
+        private void Page_load(object sender, System.EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "模块绑定项目";
+            Master.strChpCenter3 = "模块绑定项目";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace Obtetro.Help.HPMgt
+{
+    /// <summary>
+    ///		HPMgt_HPCreamMgt 的摘要说明。
+    /// </summary>
+    public partial class HPMgt_HPCreamMgt : System.Web.UI.Page
+    {
+        protected HPMgt.HPMgt_HPCreamMgt_1 HPCreamMgt_1_1;
+        private void Page_PreInit(object sender, System.EventArgs e)
+        {
+            Page.Theme = DefaultMaster.Theme;
+        }
+
+        private void Page_load(object sender, System.EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "首页重点";
+            Master.strChpCenter3 = "首页重点";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+namespace Obtetro.Help.SysCode
+{
+    /// <summary>
+    /// Plain holder for one tool type row, with the same IsDel, ListOrder, Icon and IsShow fields
+    /// as Tool. IsDel is an int flag and IsShow a bool. Unset fields stay 0, null or false.
+    /// </summary>
+    public class ToolType
+    {
+        private int m_ToolTypeID;
+        private string m_ToolTypeName;
+        private int m_IsDel;
+        private int m_ListOrder;
+        private int m_Icon;
+        private bool m_IsShow;
+        public ToolType()
+        {
+        }
+        public int ToolTypeID
+        {
+            get { return m_ToolTypeID; }
+            set { m_ToolTypeID = value; }
+        }
+        public string ToolTypeName
+        {
+            get { return m_ToolTypeName; }
+            set { m_ToolTypeName = value; }
+        }
+        public int IsDel
+        {
+            get { return m_IsDel; }
+            set { m_IsDel = value; }
+        }
+        public int ListOrder
+        {
+            get { return m_ListOrder; }
+            set { m_ListOrder = value; }
+        }
+        public int Icon
+        {
+            get { return m_Icon; }
+            set { m_Icon = value; }
+        }
+        public bool IsShow
+        {
+            get { return m_IsShow; }
+            set { m_IsShow = value; }
+        }
+    }
+}

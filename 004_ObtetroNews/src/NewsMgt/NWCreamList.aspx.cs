@@ -1,0 +1,35 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Web.Profile;
+namespace Obtetro.News.NewsMgt
+{
+    /// <summary>
+    /// 创建时间：2008-9-20
+    /// </summary>
+    public partial class NewsMgt_NWCreamList : System.Web.UI.Page
+    {
+        #region 页面事件
+        private void Page_PreInit(object sender, EventArgs e)
+        {
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+
+        private void Page_load(object sender, EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "推荐列表";
+
+
+            Master.strChpCenter3 = "推荐列表";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+        #endregion
+    }
+}

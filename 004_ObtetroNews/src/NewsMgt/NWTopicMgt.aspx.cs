@@ -1,0 +1,33 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Web.Profile;
+namespace Obtetro.News.NewsMgt
+{
+    /// <summary>
+    /// 创建时间：2008-9-20
+    /// </summary>
+    public partial class NewsMgt_NWTopicMgt : System.Web.UI.Page
+    {
+        private void Page_PreInit(object sender, EventArgs e)
+        {
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+
+        private void Page_load(object sender, EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "新闻管理";
+
+
+            Master.strChpCenter3 = "新闻管理";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

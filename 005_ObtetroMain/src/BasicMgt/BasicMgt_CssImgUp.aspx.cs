@@ -1,0 +1,35 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.Sql;
+using System.Data.SqlClient;
+//导入代码
+using Obtetro.Main.SysCode;
+using Obtetro.Main.HelperCode;
+using Obtetro.Main.BasicCode;
+namespace Obtetro.Main.BasicMgt {
+    public partial class BasicMgt_CssImgUp : System.Web.UI.Page {
+
+        //设置页面主题
+        private void Page_PreInit(object sender, EventArgs e) {
+            // PreInit is required for the theme, because it is applied before control init.
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+        //页面加载事件
+        private void Page_load(object sender, EventArgs e) {
+            //区中左边菜单选中状态 基本管理
+            Master.Place = 1;
+            // The page title and the centre heading use the same string. The remaining values are
+            // identical on each admin page.
+            Master.Page.Title = "样式图片上传";
+            Master.strChpCenter3 = "样式图片上传";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+///<reference path="../../../MasterPage/Default.Master" />
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.Sql;
+using System.Data.SqlClient;
+//导入代码
+using Obtetro.Main.SysCode;
+using Obtetro.Main.HelperCode;
+using Obtetro.Main.BasicCode;
+namespace Obtetro.Main.BasicMgt {
+    public partial class BasicMgt_DefaultModelMgt : System.Web.UI.Page {
+        //设置页面主题
+        private void Page_PreInit(object sender, EventArgs e) {
+            // Set the theme in PreInit, because themes are applied before controls initialise.
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+        //页面加载事件
+        private void Page_load(object sender, EventArgs e) {
+            //区中左边菜单选中状态 基本管理
+            Master.Place = 1;
+            // The title and the centre heading repeat one text. The three flag values below are
+            // set the same way on every page here.
+            Master.Page.Title = "模块编辑";
+            Master.strChpCenter3 = "模块编辑";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

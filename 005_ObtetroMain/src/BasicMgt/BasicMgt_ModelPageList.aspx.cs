@@ -1,0 +1,36 @@
+///<reference path="../../../MasterPage/Default.Master" />
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.Sql;
+using System.Data.SqlClient;
+using Obtetro.Main.HelperCode;
+using Obtetro.Main.SysCode;
+using Obtetro.Main.BasicCode;
+namespace Obtetro.Main.BasicMgt {
+    public partial class BasicMgt_ModelPageList : System.Web.UI.Page {
+
+        //设置页面主题
+        private void Page_PreInit(object sender, EventArgs e) {
+            // Assign the theme in PreInit only; setting it in Load or later throws.
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+
+        //页面加载事件
+        private void Page_load(object sender, EventArgs e) {
+            //区中左边菜单选中状态 基本管理
+            Master.Place = 1;
+            // Keep the title and the centre heading identical. The following values match every
+            // page in this folder.
+            Master.Page.Title = "模版页列表";
+            Master.strChpCenter3 = "模版页列表";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

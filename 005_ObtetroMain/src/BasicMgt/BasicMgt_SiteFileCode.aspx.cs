@@ -1,0 +1,35 @@
+///<reference path="../../../MasterPage/Default.Master" />
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.Sql;
+using System.Data.SqlClient;
+//导入代码
+using Obtetro.Main.SysCode;
+using Obtetro.Main.HelperCode;
+using Obtetro.Main.BasicCode;
+namespace Obtetro.Main.BasicMgt {
+    public partial class BasicMgt_SiteFileCode : System.Web.UI.Page {
+        //设置页面主题
+        private void Page_PreInit(object sender, EventArgs e) {
+            // The theme can only be set in PreInit; setting it in Load or later throws.
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+        //页面加载事件
+        private void Page_load(object sender, EventArgs e) {
+            //区中左边菜单选中状态 基本管理
+            Master.Place = 1;
+            // Master.Page is this page, so both the tab title and the centre heading show the same
+            // text.
+            Master.Page.Title = "广告代码生成";
+            Master.strChpCenter3 = "广告代码生成";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.Sql;
+using System.Data.SqlClient;
+//导入代码
+using Obtetro.Main.SysCode;
+using Obtetro.Main.HelperCode;
+using Obtetro.Main.BasicCode;
+namespace Obtetro.Main.BasicMgt {
+    public partial class BasicMgt_SiteMenuItem : System.Web.UI.Page {
+        //设置页面主题
+        private void Page_PreInit(object sender, EventArgs e) {
+            // The theme is only accepted in PreInit, before controls initialise.
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+        //页面加载事件
+        private void Page_load(object sender, EventArgs e) {
+            //区中左边菜单选中状态 基本管理
+            Master.Place = 1;
+            // Keep the page title and the centre heading identical. The remaining values are the
+            // same on every page in this folder.
+            Master.Page.Title = "菜单选项";
+            Master.strChpCenter3 = "菜单选项";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

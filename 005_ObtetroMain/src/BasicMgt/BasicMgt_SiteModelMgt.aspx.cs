@@ -1,0 +1,37 @@
+///<reference path="../../../MasterPage/Default.Master" />
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.Sql;
+using System.Data.SqlClient;
+//导入代码
+using Obtetro.Main.SysCode;
+using Obtetro.Main.HelperCode;
+using Obtetro.Main.BasicCode;
+namespace Obtetro.Main.BasicMgt {
+    public partial class BasicMgt_SiteModelMgt : System.Web.UI.Page {
+
+        //设置页面主题
+        private void Page_PreInit(object sender, EventArgs e) {
+            // Page.Theme must be set here in PreInit; later stages throw
+            // InvalidOperationException.
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+        //页面加载事件
+        private void Page_load(object sender, EventArgs e) {
+            //区中左边菜单选中状态 基本管理
+            Master.Place = 1;
+            // The title and the centre heading use the same text. The remaining values are
+            // identical across these pages.
+            Master.Page.Title = "模版编辑";
+            Master.strChpCenter3 = "模版编辑";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

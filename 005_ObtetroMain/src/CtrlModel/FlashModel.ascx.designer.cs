@@ -1,0 +1,5 @@
+namespace Obtetro.Main.CtrlModel {
+    
+    public partial class CtrlModel_FlashModel {
+    }
+}

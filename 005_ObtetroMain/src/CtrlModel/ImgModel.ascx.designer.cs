@@ -1,0 +1,6 @@
+namespace Obtetro.Main.CtrlModel {
+    
+    public partial class CtrlModel_ImgModel {
+
+    }
+}

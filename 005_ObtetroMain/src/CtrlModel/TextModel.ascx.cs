@@ -1,0 +1,23 @@
+using System;
+
+namespace Obtetro.Main.CtrlModel
+{
+    public partial class CtrlModel_TextModel : System.Web.UI.UserControl
+    {
+        public int DefaultModelID;
+        public  byte IsTitle;
+        public  string ModelName;
+        public  string CustomText;
+        public  string ModelWidth;
+        public  string ModelHeight;
+        public  string ClassType;
+        public  byte IsMore;
+        public  string MoreUrl;
+        public  string StyleString;
+        public  byte Style;
+
+        protected void Page_Load(object sender, System.EventArgs e)
+        {
+        }
+    }
+}

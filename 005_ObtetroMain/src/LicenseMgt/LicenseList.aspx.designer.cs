@@ -1,0 +1,6 @@
+namespace Obtetro.Main.LicenseMgt {
+    
+    
+    public partial class LicenseMgt_LicenseList_1 {
+    }
+}

@@ -1,0 +1,5 @@
+namespace Obtetro.Main.LicenseMgt {
+
+    public partial class LicenseMgt_LicenseView_1 {
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+namespace Obtetro.Main.SysMgt
+{
+    public partial class SysMgt_CssItemList : System.Web.UI.Page,System.Web.SessionState.IRequiresSessionState
+    {
+        protected SysMgt_CssItemList_1 CssItemList_1_1;
+        public new DefaultMaster Master
+        {
+            get
+            {
+                return (DefaultMaster)base.Master;
+            }
+        }
+        private void Page_PreInit(object sender, EventArgs e)
+        {
+            Page.Theme = Obtetro.Main.DefaultMaster.Theme;
+        }
+        private void Page_load(object sender, EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "Css项目列表";
+            Master.strChpCenter3 = "Css项目列表";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Obtetro.Main.SysCode;
+using Obtetro.Main.HelperCode;
+namespace Obtetro.Main.SysMgt
+{
+    public partial class SysMgt_ToolMgt : System.Web.UI.Page,System.Web.SessionState.IRequiresSessionState
+    {
+        protected SysMgt_ToolMgt_1 ToolMgt_1;
+        public new DefaultMaster Master
+        {
+            get
+            {
+                return (DefaultMaster)base.Master;
+            }
+        }
+        private void Page_PreInit(object sender, EventArgs e)
+        {
+            Page.Theme = Obtetro.Main.DefaultMaster.Theme;
+        }
+        protected void Page_load(object sender, EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "功能管理";
+            Master.strChpCenter3 = "功能管理";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+
+        }
+    }
+}

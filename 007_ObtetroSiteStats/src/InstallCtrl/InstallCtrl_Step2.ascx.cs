@@ -1,0 +1,39 @@
+namespace Obtetro.SiteStats.InstallCtrl
+{
+	using System;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using SiteStats;
+	
+	/// <summary>
+	///		InstallCtrl_Step2 的摘要说明。
+	/// </summary>
+	public class InstallCtrl_Step2 : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.CheckBox cboIsAgree;
+		protected System.Web.UI.WebControls.Button btnSend;
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected new System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; } }
+		protected new System.Web.HttpApplication ApplicationInstance { get { return this.Context.ApplicationInstance; } }
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+		}
+
+		protected void btnSend_Click(object sender, System.EventArgs e)
+		{
+			
+			if(cboIsAgree.Checked)
+			{
+				Session.Remove("ErrMsg");
+				Session["InstallStep"]=3;
+				Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
+			}
+			else
+			{
+				Session["ErrMsg"]="请选择同意我们的许可协议进行下一步安装。";
+				Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Obtetro.SiteStats
+{
+    public partial class _Ajax
+    {
+        protected System.Web.UI.HtmlControls.HtmlGenericControl AjaxCallBackForm;
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Obtetro.FeedBack.SiteGeneral;
+using Obtetro.FeedBack.App_Code;
+using Obtetro.FeedBack.HelperCode;
+
+namespace Obtetro.FeedBack.FBMgt
+{
+    public partial class FBMgt_FBObjectMgt : System.Web.UI.Page
+    {
+        protected FBMgt_FBObjectMgt_1 FBObjectMgt_1_1;
+
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
+        private void Page_PreInit(System.Object sender, System.EventArgs e)
+        {
+            Page.Theme = DefaultMaster.Theme;
+        }
+
+        private void Page_load(System.Object sender, System.EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "对象管理";
+            Master.strChpCenter3 = "对象管理";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Obtetro.FeedBack.SiteGeneral;
+using Obtetro.FeedBack.App_Code;
+using Obtetro.FeedBack.HelperCode;
+
+namespace Obtetro.FeedBack.FBMgt
+{
+    public partial class FBMgt_FBTopicList : System.Web.UI.Page
+    {
+        protected FBMgt_FBTopicList_1 FBTopicList_1_1;
+
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
+        private void Page_PreInit(System.Object sender, System.EventArgs e)
+        {
+            Page.Theme = DefaultMaster.Theme;
+        }
+
+        private void Page_load(System.Object sender, System.EventArgs e)
+        {
+            Master.Place = 1;
+            Master.Page.Title = "留言列表";
+            Master.strChpCenter3 = "留言列表";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+
+    }
+}

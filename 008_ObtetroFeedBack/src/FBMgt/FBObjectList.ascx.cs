@@ -1,0 +1,30 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Obtetro.FeedBack.App_Code;
+using Obtetro.FeedBack.HelperCode;
+
+namespace Obtetro.FeedBack.FBMgt
+{
+	public class FBMgt_FBObjectList : System.Web.UI.UserControl
+	{
+        public StringHelper oStringHelper = new StringHelper();
+        public DataTable dtFBObject = new DataTable();
+
+		protected void Page_Load(object sender, EventArgs e)
+		{
+            BindList();
+		}
+
+        private void BindList()
+        {
+            FBObjectCollection oFBObjectCollection = new FBObjectCollection();
+            dtFBObject = oFBObjectCollection.ListFBObjectMgt();
+        }
+	}
+}

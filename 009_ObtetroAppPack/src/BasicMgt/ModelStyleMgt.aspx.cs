@@ -1,0 +1,42 @@
+namespace Obtetro.AppPack.BasicMgt
+{
+    using System;
+    using System.Web;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.UI.HtmlControls;
+    using System.Web.SessionState;
+    using System.Data.SqlClient;
+    using System.Data.SqlTypes;
+    using System.Web.Security;
+
+    /// <summary>
+    /// ModelStyleMgt 的摘要说明。
+    /// </summary>
+    public partial class BasicMgt_ModelStyleMgt : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+    {
+        /// <summary>
+        /// 搞定页面的皮肤
+        /// </summary>
+        protected void Page_PreInit(object sender, EventArgs e)
+        {
+            // Theme can only be assigned during PreInit or earlier; setting it later in the page
+            // life cycle throws, so this line cannot move into Page_load.
+            this.Page.Theme = DefaultMaster.Theme;
+        }
+
+        private void Page_load(object sender, EventArgs e)
+        {
+            Master.Place = 1;
+            // The browser title and the center heading carry the same text and should be changed
+            // together.
+            Master.Page.Title = "模块样式编辑";
+            Master.strChpCenter3 = "模块样式编辑";
+            Master.cssChpCenter3 = "1";
+            Master.bgChpCenter3 = "1";
+            Master.blChpCenter3 = true;
+        }
+    }
+}

@@ -1,0 +1,160 @@
+namespace Obtetro.AppPack.SiteGeneral
+{
+    using System;
+    using System.Text.RegularExpressions;
+    using System.Web;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.UI.HtmlControls;
+    using Obtetro.AppPack.HelperCode;
+    using Obtetro.AppPack.SiteConfig;
+
+    /// <summary>
+	///		SiteGeneral_PageTool 的摘要说明。
+	/// </summary>
+	public partial class SiteGeneral_PageTool : System.Web.UI.UserControl
+    {
+        private int m_TotalCount;
+        private int m_PageSize;
+        private int m_PageIndex;
+        private string m_PageUrl;
+        private int m_PageStyle;
+        private int m_ShowCount;
+        private string m_PageRequest;
+        public int PageCon;
+        public int PageStart;
+        public int PageEnd;
+        public int TotalCount
+        {
+            get { return m_TotalCount; }
+            set { m_TotalCount = value; }
+        }
+        public int PageSize
+        {
+            get { return m_PageSize; }
+            set { m_PageSize = value; }
+        }
+        public int PageIndex
+        {
+            get { return m_PageIndex; }
+            set { m_PageIndex = value; }
+        }
+        public string PageUrl
+        {
+            get { return m_PageUrl; }
+            set { m_PageUrl = value; }
+        }
+        public int PageStyle
+        {
+            get { return m_PageStyle; }
+            set { m_PageStyle = value; }
+        }
+        public int ShowCount
+        {
+            get { return m_ShowCount; }
+            set { m_ShowCount = value; }
+        }
+        public string PageRequest
+        {
+            get { return m_PageRequest; }
+            set { m_PageRequest = value; }
+        }
+		
+        
+		/// <summary>
+		/// TotalCount, PageSize, PageIndex and ShowCount must be set before Load, because the page
+		/// range and query string are derived here only.
+		/// </summary>
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+            PageCon = 0;
+            if (TotalCount > 0)
+            {
+                // Ceiling division, for example 45 items at 10 per page gives 5 pages. PageSize 0
+                // with items present throws DivideByZeroException.
+                if (TotalCount % PageSize == 0)
+                {
+                    PageCon = TotalCount / PageSize;
+                }
+                else
+                {
+                    PageCon = TotalCount / PageSize + 1;
+                }
+                
+            }
+                
+            // When all pages fit within ShowCount they are all listed. Zero items leaves PageStart
+            // 1 and PageEnd 0, so nothing is listed.
+            if (PageCon > ShowCount)
+                getPageCount();
+            else
+            {
+                PageStart = 1;
+                PageEnd = PageCon;
+            }
+
+            if (PageRequest != null)
+            {
+                // The "P=<index>&" form must be removed first. Removing "P=<index>" first would
+                // leave a stray '&' behind.
+                PageRequest = Regex.Replace(PageRequest, "P=" + PageIndex+"&", "");
+                // This catches the page parameter when it is the last one, with no trailing '&'.
+                PageRequest = Regex.Replace(PageRequest, "P=" + PageIndex, "");
+            }
+            else
+            {
+                PageRequest = "";
+            }
+
+            if (PageRequest != "")
+            {
+                // A leading '&' lets the rest be appended directly after the page parameter, for
+                // example "P=2&Key=a".
+                PageRequest = "&" + PageRequest;
+            }
+            
+		}
+
+        /// <summary>
+        /// With ShowCount 10: PageIndex 3 gives 1..10, PageIndex 8 gives 3..12, and PageIndex 18 of
+        /// 20 pages gives 11..20. An odd ShowCount leaves the middle window one page short.
+        /// </summary>
+        private void getPageCount()
+        {
+            int ConNum = ShowCount / 2;
+
+            if (PageIndex - ConNum < 1)
+            {
+                PageStart = 1;
+                PageEnd = ShowCount;
+            }
+            else if (PageIndex + ConNum - 1 > PageCon)
+            {
+                PageStart = PageIndex - (ShowCount - (PageCon - PageIndex + 1));
+                PageEnd = PageCon;
+            }
+            else
+            {
+                PageStart = PageIndex - ConNum;
+                PageEnd = PageIndex + ConNum - 1;
+            }
+
+        }
+
+        /// <summary>
+        /// True only for the current page, so the markup can style it differently.
+        /// </summary>
+        public bool getStyle(int intPageIndex)
+        {
+            if (intPageIndex == PageIndex)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+	}
+}
