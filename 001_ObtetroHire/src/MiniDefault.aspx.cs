@@ -13,6 +13,7 @@ namespace Obtetro.Hire
     /// </summary>
     public partial class MiniDefault : System.Web.UI.Page
     {
+        protected Obtetro.Hire.MiniCtrl.MiniCtrl_MiniFoot MiniFoot1;
         #region 页面装载（首先判断配置文件是否存在，不存在则转至安装页，随后根据登陆状态跳转至不同页面）
         protected void Page_Load(object sender, EventArgs e)
         {

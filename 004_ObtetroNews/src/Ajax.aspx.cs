@@ -10,6 +10,7 @@ namespace Obtetro.News
 {
     public partial class _Ajax : System.Web.UI.Page
     {
+        protected HtmlGenericControl AjaxCallBackForm;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.Params["AjaxTemplate"] != null)

@@ -10,11 +10,16 @@ using System.Web.UI.WebControls;
 using Obtetro.News.SysCode;
 using Obtetro.News;
 using Obtetro.News.HelperCode;
+using UserPowerTool = Obtetro.AppPack.SysCode.UserPowerTool;
+using UserPowerToolCollection = Obtetro.AppPack.SysCode.UserPowerToolCollection;
 
 namespace Obtetro.News
 {
     public partial class DefaultMaster : System.Web.UI.MasterPage
     {
+        protected Label lblVersion;
+        protected Label lblMessage;
+        protected HtmlGenericControl tbLeft0, tbLeft1, tbLeft2, tbLeft3, tbLeft4, tbLeft5, tbCenter1, tbCenter2, tbCenter3, tbCenter4, tbCenter5, tbCenter6, tbCenter7, tbRight1, tbRight2, tbRight3;
         #region 全局属性
 
         public DataTable dtWebItem = new DataTable();

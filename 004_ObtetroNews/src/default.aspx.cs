@@ -12,6 +12,7 @@ namespace Obtetro.News
 {
     public partial class _Default : System.Web.UI.Page
     {
+        protected SiteGeneral.SiteGeneral_SiteHead SiteHead1;
         #region 全局变量
         public DataTable dtDefaultModel = new DataTable();     //默认内容模块
         public StringHelper oStringHelper = new StringHelper();

@@ -10,6 +10,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Obtetro.Main.SysCode;
 using Obtetro.Main.HelperCode;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.Main
 {

@@ -13,6 +13,9 @@ namespace Obtetro.Main
 {
     public partial class DefaultMaster : System.Web.UI.MasterPage
     {
+        protected System.Web.UI.WebControls.Label lblVersion;
+        protected System.Web.UI.WebControls.Label lblMessage;
+        protected System.Web.UI.HtmlControls.HtmlGenericControl tbLeft0, tbLeft1, tbLeft2, tbLeft3, tbLeft4, tbLeft5, tbCenter1, tbCenter2, tbCenter3, tbCenter4, tbCenter5, tbCenter6, tbCenter7, tbRight1, tbRight2, tbRight3;
         public string LeftWidth;
         public string CenterWidth;
         public string RightWidth;

@@ -10,6 +10,11 @@ using System.Web.UI.HtmlControls;
 using Obtetro.COProduct.HelperCode;
 using Obtetro.COProduct.SysCode;
 using Obtetro.COProduct.App_Code;
+using Tool = Obtetro.AppPack.SysCode.Tool;
+using UserInfo = Obtetro.AppPack.SysCode.UserInfo;
+using UserPower = Obtetro.Help.SysCode.UserPower;
+using UserPowerCollection = Obtetro.Help.SysCode.UserPowerCollection;
+using MessageSet = Obtetro.AppPack.SysCode.MessageSet;
 
 namespace Obtetro.COProduct
 {

@@ -11,6 +11,9 @@ using System.Text.RegularExpressions;
 using Obtetro.SiteStats.SysCode;
 using Obtetro.SiteStats.HelperCode;
 using System.IO;
+using Tool = Obtetro.AppPack.SysCode.Tool;
+using UserPower = Obtetro.Help.SysCode.UserPower;
+using UserPowerCollection = Obtetro.Help.SysCode.UserPowerCollection;
 
 namespace Obtetro.SiteStats
 {

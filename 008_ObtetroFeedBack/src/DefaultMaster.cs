@@ -12,6 +12,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.FeedBack;
 using Obtetro.FeedBack.SysCode;
+using MessageSet = Obtetro.AppPack.SysCode.MessageSet;
+using MessageSetCollection = Obtetro.AppPack.SysCode.MessageSetCollection;
 using Obtetro.FeedBack.HelperCode;
 using Obtetro.FeedBack.App_Code;
 
@@ -398,8 +400,8 @@ namespace Obtetro.FeedBack
         /// </summary>
         private string getMessage(int intMessageID, String MessWord)
         {
-            Obtetro.FeedBack.SysCode.MessageSet oMessageSet = new MessageSet();
-            Obtetro.FeedBack.SysCode.MessageSetCollection oMessageSetCollection = new MessageSetCollection();
+            MessageSet oMessageSet = new MessageSet();
+            MessageSetCollection oMessageSetCollection = new MessageSetCollection();
             try
             {
                 oMessageSet = oMessageSetCollection.MessageSet(intMessageID);

@@ -22,6 +22,7 @@ namespace Obtetro.Hire.AjaxFileInfo
         private string ImgName;
         //平台类型ID
         private int WebItemID;
+        protected Obtetro.Hire.SiteGeneral.SiteGeneral_AjaxPageSet PageSet1;
         protected void Page_Load(object sender, EventArgs e)
         {
             this.ImgName = "";

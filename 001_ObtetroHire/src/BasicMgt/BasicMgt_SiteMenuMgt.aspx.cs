@@ -46,7 +46,7 @@ namespace Obtetro.Hire.BasicMgt
         }
 
 
-        private void Page_load(object sender, EventArgs e){
+        private void Page_Load(object sender, EventArgs e){
 
             // Fills the shared master header with this page's title and center block.
             Master.Place = 1;

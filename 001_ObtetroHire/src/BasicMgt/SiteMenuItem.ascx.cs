@@ -10,6 +10,7 @@ namespace Obtetro.Hire.BasicMgt {
     using Obtetro.Hire.SysCode;
     using Obtetro.Hire.App_Code;
     using Obtetro.Hire.HelperCode;
+    using SiteMenu = Obtetro.Help.SysCode.SiteMenu;
     
     
     public class BasicMgt_SiteMenuItem_1 : System.Web.UI.UserControl {
@@ -18,7 +19,7 @@ namespace Obtetro.Hire.BasicMgt {
 
         private Obtetro.Hire.App_Code.HRItemCollection oHRItemCollection = new Obtetro.Hire.App_Code.HRItemCollection();
 
-        private Obtetro.Hire.SysCode.SiteMenu oSiteMenu = new Obtetro.Hire.SysCode.SiteMenu();
+        private SiteMenu oSiteMenu = new SiteMenu();
 
         private Obtetro.Hire.SysCode.SiteMenuCollection oSiteMenuCollection = new Obtetro.Hire.SysCode.SiteMenuCollection();
 

@@ -9,13 +9,14 @@ namespace Obtetro.Hire.BasicMgt {
     using System.Web.UI.HtmlControls;
     using Obtetro.Hire.SysCode;
     using Obtetro.Hire.HelperCode;
+    using SiteMenu = Obtetro.Help.SysCode.SiteMenu;
     
     
     public class BasicMgt_SiteMenuMgt_1 : System.Web.UI.UserControl {
         
         public StringHelper oStringHelper = new StringHelper();
 
-        private Obtetro.Hire.SysCode.SiteMenu oSiteMenu = new Obtetro.Hire.SysCode.SiteMenu();
+        private SiteMenu oSiteMenu = new SiteMenu();
 
         private Obtetro.Hire.SysCode.SiteMenuCollection oSiteMenuCollection = new Obtetro.Hire.SysCode.SiteMenuCollection();
 

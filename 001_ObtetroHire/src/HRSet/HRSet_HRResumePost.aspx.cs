@@ -27,6 +27,13 @@ namespace Obtetro.Hire.HRSet
         private int HRPositionID;
         private int HRItemID;
         private String PositionName;
+        protected Obtetro.Hire.SiteGeneral.SiteGeneral_SiteHead SiteHead1;
+        protected Obtetro.Hire.CtrlHire.CtrlHire_HireLeft HireLeft1;
+        protected Label lblHRPositionID;
+        protected TextBox txtRMName;
+        protected TextBox txtRMInfo;
+        protected HtmlInputFile FileUp;
+        protected Button btnSend;
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -27,7 +27,7 @@ namespace Obtetro.Hire.HireMgt
         public int UserPowerID;
 
 
-        protected void Page_load(object sender, System.EventArgs e)
+        protected void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             

@@ -23,7 +23,7 @@ namespace Obtetro.Hire.HireMgt
         }
 
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "推荐编辑";

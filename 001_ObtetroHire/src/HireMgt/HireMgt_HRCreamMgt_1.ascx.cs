@@ -21,6 +21,10 @@ namespace Obtetro.Hire.HireMgt
         private int HRTypeID;
         private int HRPositionID;
         public int UpdateID;
+        protected Label lblHRPositionID;
+        protected DropDownList ddlListOrder;
+        protected Button btnSend;
+        protected Button btnUpdate;
 
         //载入部分
         #region

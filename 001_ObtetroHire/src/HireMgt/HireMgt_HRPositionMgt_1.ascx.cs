@@ -23,6 +23,14 @@ namespace Obtetro.Hire.HireMgt
         private int IsDel;
         public int UpdateID;
         private int UserInfoID = 0;
+        protected Label lblHRTypeID;
+        protected TextBox txtPositionName;
+        protected TextBox txtMatter;
+        protected TextBox txtStartDate;
+        protected TextBox txtEndDate;
+        protected DropDownList ddlListOrder;
+        protected Button btnSend;
+        protected Button btnUpdate;
 
         protected void Page_Load(object sender, System.EventArgs e)
         {

@@ -18,7 +18,7 @@ namespace Obtetro.Hire.HireMgt
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             

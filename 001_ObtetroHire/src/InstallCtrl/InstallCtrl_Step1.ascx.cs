@@ -16,6 +16,7 @@ namespace Obtetro.Hire.InstallCtrl
         public byte IsOS;
         public byte IsPower;
         public string BasicClip;
+        protected Button btnSend;
         protected void Page_Load(object sender, EventArgs e)
         {
             byte Step = 1;

@@ -23,6 +23,9 @@ namespace Obtetro.Hire.InstallCtrl
         private string Password;
         //数据库连接
         private string DBConn;
+        protected TextBox txtUserName;
+        protected TextBox txtPassWord;
+        protected TextBox txtRePass;
         protected void Page_Load(object sender, EventArgs e)
         {
 

@@ -12,12 +12,17 @@ namespace Obtetro.Hire.SysMgt
     {
         public int UserPowerID;
 
+        public DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         private void Page_PreInit(object sender, System.EventArgs e)
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        protected void Page_load(object sender, System.EventArgs e)
+        protected void Page_Load(object sender, System.EventArgs e)
         {
             //导航栏文字
             Master.Place = 1;

@@ -3,6 +3,7 @@ using System.Data;
 using Obtetro.Help.HelperCode;
 using Obtetro.Help.SysCode;
 using System.Text.RegularExpressions;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
 
 namespace Obtetro.Help.App_Code
 {

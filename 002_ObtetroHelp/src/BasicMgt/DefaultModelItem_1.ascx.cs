@@ -9,6 +9,9 @@ using System.Web.UI.HtmlControls;
 using Obtetro.Help.SysCode;
 using Obtetro.Help.HelperCode;
 using Obtetro.Help.App_Code;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
+using ModelStyleCollection = Obtetro.Hire.SysCode.ModelStyleCollection;
 
 namespace Obtetro.Help.BasicMgt
 {

@@ -2,6 +2,7 @@ using System;
 
 using Obtetro.Help.App_Code;
 using Obtetro.Help.HelperCode;
+using ModelStyleCollection = Obtetro.Hire.SysCode.ModelStyleCollection;
 
 namespace Obtetro.Help.BasicMgt
 {

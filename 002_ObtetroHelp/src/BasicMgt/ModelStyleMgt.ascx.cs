@@ -3,6 +3,9 @@ using System;
 using Obtetro.Help.App_Code;
 using Obtetro.Help.HelperCode;
 using Obtetro.Help.SysCode;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
+using ModelStyle = Obtetro.Hire.SysCode.ModelStyle;
+using ModelStyleCollection = Obtetro.Hire.SysCode.ModelStyleCollection;
 
 namespace Obtetro.Help.BasicMgt
 {
@@ -14,6 +17,12 @@ namespace Obtetro.Help.BasicMgt
         public int WebItemID;
         public string ItemName;
         public int UpdateID;
+        protected System.Web.UI.WebControls.TextBox txtStyleNo;
+        protected System.Web.UI.WebControls.TextBox txtStyleCode;
+        protected System.Web.UI.WebControls.TextBox txtTableColumn;
+        protected System.Web.UI.HtmlControls.HtmlInputFile StyleIcon;
+        protected System.Web.UI.WebControls.Button btnSend;
+        protected System.Web.UI.WebControls.Button btnUpdate;
 
         protected void Page_Load(object sender, System.EventArgs e)
         {

@@ -15,6 +15,13 @@ namespace Obtetro.Help.BasicMgt
         SiteMenuCollection oSiteMenuCollection = new SiteMenuCollection();
         public int UpdateID;
         int UserInfoID = 0;//当前登录用户编号
+        protected System.Web.UI.WebControls.TextBox txtMenuName;
+        protected System.Web.UI.WebControls.TextBox txtLinkUrl;
+        protected System.Web.UI.WebControls.RadioButtonList rblTargetMode;
+        protected System.Web.UI.WebControls.RadioButtonList rblShowMode;
+        protected System.Web.UI.WebControls.DropDownList ddlListOrder;
+        protected System.Web.UI.WebControls.Button btnSend;
+        protected System.Web.UI.WebControls.Button btnUpdate;
 
         protected void Page_Load(object sender, EventArgs e)
         {

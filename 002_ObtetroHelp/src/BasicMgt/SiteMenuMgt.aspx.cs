@@ -6,12 +6,20 @@ namespace Obtetro.Help.BasicMgt
 {
     public partial class BasicMgt_SiteMenuMgt : System.Web.UI.Page
     {
-        private void Page_PreInit(object sender, System.EventArgs e)
+        public new DefaultMaster Master
         {
-            Page.Theme = Obtetro.Help.BasicMgt.DefaultMaster.Theme;
+            get
+            {
+                return (DefaultMaster)base.Master;
+            }
         }
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_PreInit(object sender, System.EventArgs e)
+        {
+            Page.Theme = Obtetro.Help.DefaultMaster.Theme;
+        }
+
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "菜单编辑";

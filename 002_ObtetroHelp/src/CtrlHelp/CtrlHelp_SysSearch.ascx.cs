@@ -12,6 +12,8 @@ namespace Obtetro.Help.CtrlHelp
 {
     public partial class CtrlHelp_SysSearch : System.Web.UI.UserControl
     {
+        protected DropDownList ddlHPSort;
+        protected TextBox txtSearchKey;
         protected void Page_Load(object sender, EventArgs e)
         {
             // Binds only on the first request, so a postback keeps the category the user picked.

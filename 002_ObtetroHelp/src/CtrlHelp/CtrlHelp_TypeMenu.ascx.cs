@@ -19,6 +19,7 @@ namespace Obtetro.Help.CtrlHelp
         public int HPSortID;
         public string TypeName;
         int HPSiteID;
+        protected CtrlHelp_SearchHead SearchHead1;
         protected void Page_Load(object sender, EventArgs e)
         {
 

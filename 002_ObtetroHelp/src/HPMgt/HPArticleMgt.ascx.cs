@@ -14,7 +14,7 @@ namespace Obtetro.Help.HPMgt
     /// 增加日期：2010年11月5日
     /// 增加描述：帮助系统,增讧咨询管理
     /// </summary>
-    public partial class HPMgt_HPArticleMgt : System.Web.UI.UserControl
+    public partial class HPMgt_HPArticleMgt_1 : System.Web.UI.UserControl
     {
         public Obtetro.Help.HelperCode.StringHelper oStringHelper = new Obtetro.Help.HelperCode.StringHelper();
         Obtetro.Help.App_Code.HPArticle oHPArticle = new Obtetro.Help.App_Code.HPArticle();
@@ -29,6 +29,12 @@ namespace Obtetro.Help.HPMgt
         private int IsDel;
         public int UpdateID;
         private int PageIndex;
+        protected Label lblHPSortID;
+        protected TextBox txtCaption;
+        protected TextBox txtMatter;
+        protected DropDownList ddlListOrder;
+        protected Button btnSend;
+        protected Button btnUpdate;
 
         //非表数据参数
         private string ParentPath;//父类路径

@@ -15,7 +15,7 @@ namespace Obtetro.Help.HPMgt
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = (int)PlaceCode.Admin;
             Master.Page.Title = "首页重点";

@@ -14,12 +14,20 @@ namespace Obtetro.Help.HPMgt
     public partial class HPMgt_HPCreamMgt : System.Web.UI.Page
     {
         protected HPMgt.HPMgt_HPCreamMgt_1 HPCreamMgt_1_1;
+        public new DefaultMaster Master
+        {
+            get
+            {
+                return (DefaultMaster)base.Master;
+            }
+        }
+
         private void Page_PreInit(object sender, System.EventArgs e)
         {
             Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "首页重点";

@@ -15,12 +15,20 @@ namespace Obtetro.Help.HPMgt
 	{
         protected HPMgt.HPMgt_HPSortMgt_1 HPSortMgt_1_1;
 		
+		public new DefaultMaster Master
+		{
+			get
+			{
+				return (DefaultMaster)base.Master;
+			}
+		}
+
 		private void Page_PreInit(object sender, System.EventArgs e)
 		{
             Page.Theme = DefaultMaster.Theme;
 		}
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "分类管理";

@@ -13,7 +13,7 @@ namespace Obtetro.Help.HPMgt
     /// 增加日期：2010年11月5日
     /// 增加描述：帮助系统,改讧项目管理
     /// </summary>
-    public partial class HPMgt_HPSortMgt : System.Web.UI.UserControl
+    public partial class HPMgt_HPSortMgt_1 : System.Web.UI.UserControl
     {
         #region 参数设置
 
@@ -28,6 +28,17 @@ namespace Obtetro.Help.HPMgt
         private string ParentPath;//父类路径
 
         public string TitleName;//帮助名称
+        protected TextBox txtSortName;
+        protected TextBox txtTitleCut;
+        protected TextBox txtIndexSize;
+        protected TextBox txtCreamSize;
+        protected TextBox txtRankSize;
+        protected TextBox txtAboutSize;
+        protected RadioButtonList rblShowMode;
+        protected RadioButtonList rblIsSearch;
+        protected DropDownList ddlListOrder;
+        protected Button btnSend;
+        protected Button btnUpdate;
 
         #endregion
 

@@ -14,6 +14,12 @@ namespace Obtetro.Help.Install
         public string SoftName;
         public string SoftVersion;
         public string SiteLink;
+        protected InstallCtrl.InstallCtrl_Step1 Step1_1;
+        protected InstallCtrl.InstallCtrl_Step2 Step2_1;
+        protected InstallCtrl.InstallCtrl_Step3 Step3_1;
+        protected InstallCtrl.InstallCtrl_Step4 Step4_1;
+        protected InstallCtrl.InstallCtrl_Step5 Step5_1;
+        protected InstallCtrl.InstallCtrl_Step6 Step6_1;
         protected void Page_Load(object sender, EventArgs e)
         {
             // The step lives in session across requests, and a first visit starts at 1. Byte.Parse

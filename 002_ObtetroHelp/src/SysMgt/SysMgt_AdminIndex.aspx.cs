@@ -38,7 +38,7 @@ namespace Obtetro.Help.SysMgt
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
-        protected void Page_load(object sender, System.EventArgs e)
+        protected void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = (int)PlaceCode.Admin;
             Master.Page.Title = "后台主页";

@@ -24,6 +24,10 @@ namespace Obtetro.Help.Topic
         public byte RankSize;
         public byte AboutSize;
         public byte IsSearch;
+        protected Obtetro.Help.SiteGeneral.SiteGeneral_SiteHead SiteHead1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_SearchHead SearchHead1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_HPCreamMenu HPCreamMenu1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_VoteMenu VoteMenu1;
 
         public DataTable dtHPSort = new DataTable();
         public DataTable dtHPArticleAll = new DataTable();

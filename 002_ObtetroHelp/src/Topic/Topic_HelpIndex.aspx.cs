@@ -32,6 +32,10 @@ namespace Obtetro.Help.Topic
         public byte RankSize;
         public byte AboutSize;
         public byte IsSearch;
+        protected Obtetro.Help.SiteGeneral.SiteGeneral_SiteHead SiteHead1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_SearchHead SearchHead1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_HPCreamMenu HPCreamMenu1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_VoteMenu VoteMenu1;
         protected void Page_Load(object sender, EventArgs e)
         {
             // "S" picks the category, and a non-numeric value makes int.Parse throw. Without "S",

@@ -29,6 +29,8 @@ namespace Obtetro.Help.Topic
         public byte RankSize;
         public byte AboutSize;
         public byte IsSearch;
+        protected Obtetro.Help.SiteGeneral.SiteGeneral_SiteHead SiteHead1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_SearchHead SearchHead1;
         public int intTotalCount;
 
         protected void Page_Load(object sender, EventArgs e)

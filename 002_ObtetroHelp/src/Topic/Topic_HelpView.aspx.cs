@@ -35,6 +35,11 @@ namespace Obtetro.Help.Topic
         public byte RankSize;
         public int AboutSize;
         public byte IsSearch;
+        protected Obtetro.Help.SiteGeneral.SiteGeneral_SiteHead SiteHead1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_SearchHead SearchHead1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_HPCreamMenu HPCreamMenu1;
+        protected Obtetro.Help.CtrlHelp.CtrlHelp_VoteMenu VoteMenu1;
+        protected Obtetro.Help.AjaxFileInfo.AjaxFileInfo_DoHPVote DoHPVote1;
         protected void Page_Load(object sender, EventArgs e)
         {
             // Without "A", HPArticleID stays 0 and nothing is bound.

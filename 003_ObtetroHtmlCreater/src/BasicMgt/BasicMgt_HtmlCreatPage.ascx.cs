@@ -9,6 +9,8 @@ using System.Web.UI.HtmlControls;
 using Obtetro.HtmlCreater.App_Code;
 using Obtetro.HtmlCreater.SysCode;
 using Obtetro.HtmlCreater.HelperCode;
+using HtmlCreat = Obtetro.AppPack.SysCode.HtmlCreat;
+using HtmlCreatCollection = Obtetro.AppPack.SysCode.HtmlCreatCollection;
 using System.IO;
 
 namespace Obtetro.HtmlCreater.BasicMgt

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Obtetro.HtmlCreater.SysCode;
 using Obtetro.HtmlCreater.HelperCode;
+using DefaultMaster = Obtetro.Main.DefaultMaster;
 
 namespace Obtetro.HtmlCreater.BasicMgt
 {
@@ -35,7 +36,7 @@ namespace Obtetro.HtmlCreater.BasicMgt
         }
 
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             this.Master.Page.Title = "单页生成";

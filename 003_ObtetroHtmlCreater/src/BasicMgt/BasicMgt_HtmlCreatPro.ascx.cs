@@ -11,6 +11,7 @@ using System.Web.UI.HtmlControls;
 using Obtetro.HtmlCreater.App_Code;
 using Obtetro.HtmlCreater.HelperCode;
 using Obtetro.HtmlCreater.SysCode;
+using HtmlCreatCollection = Obtetro.AppPack.SysCode.HtmlCreatCollection;
 using System.IO;
 using System.Net;
 using System.Text;

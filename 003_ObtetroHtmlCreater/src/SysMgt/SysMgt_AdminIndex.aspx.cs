@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.HtmlCreater.HelperCode;
+using DefaultMaster = Obtetro.Main.DefaultMaster;
 
 namespace Obtetro.HtmlCreater.SysMgt
 {
@@ -30,7 +31,7 @@ namespace Obtetro.HtmlCreater.SysMgt
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "后台主页";

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using DefaultMaster = Obtetro.Main.DefaultMaster;
 
 namespace Obtetro.HtmlCreater.SysMgt
 {
@@ -28,7 +29,7 @@ namespace Obtetro.HtmlCreater.SysMgt
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "生成列表";

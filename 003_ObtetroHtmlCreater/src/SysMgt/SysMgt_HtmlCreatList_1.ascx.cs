@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using Obtetro.HtmlCreater.HelperCode;
 using Obtetro.HtmlCreater.App_Code;
 using Obtetro.HtmlCreater.SysCode;
+using HtmlCreatCollection = Obtetro.AppPack.SysCode.HtmlCreatCollection;
 
 namespace Obtetro.HtmlCreater.SysMgt
 {

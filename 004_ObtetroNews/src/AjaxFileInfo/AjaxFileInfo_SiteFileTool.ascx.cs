@@ -14,6 +14,7 @@ namespace Obtetro.News.AjaxFileInfo
 {
     public partial class AjaxFileInfo_SiteFileTool : System.Web.UI.UserControl
     {
+        protected SiteGeneral_AjaxPageSet PageSet1;
         //附件資料 檔名 網站ID
         SiteFileCollection oSiteFileCollection = new SiteFileCollection();
         public DataTable dtSiteFile = new DataTable();

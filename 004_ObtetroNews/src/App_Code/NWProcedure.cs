@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 
 using Obtetro.News.SysCode;
 using Obtetro.News.HelperCode;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
 
 
 namespace Obtetro.News.App_Code

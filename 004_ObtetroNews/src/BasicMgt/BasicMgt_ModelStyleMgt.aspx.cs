@@ -9,6 +9,11 @@ namespace Obtetro.News.BasicMgt
 {
     public partial class BasicMgt_ModelStyleMgt : System.Web.UI.Page
     {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         protected BasicMgt_ModelStyleMgt_1 ModelStyleMgt_1_1;
 
         /// <summary>
@@ -20,7 +25,7 @@ namespace Obtetro.News.BasicMgt
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "模块样式编辑";

@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using Obtetro.News.HelperCode;
 using Obtetro.News.SysCode;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.News.BasicMgt
 {

@@ -33,7 +33,7 @@ namespace Obtetro.News.BasicMgt
 		/// <summary>
 		/// 页面加载事件
 		/// </summary>
-		private void Page_load(object sender, System.EventArgs e)
+		private void Page_Load(object sender, System.EventArgs e)
 		{
             //init the Breadcrumb
             Master.Place = 1;

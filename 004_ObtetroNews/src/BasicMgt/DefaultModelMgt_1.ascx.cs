@@ -11,6 +11,8 @@ using Obtetro.News.HelperCode;
 using System.Data.SqlClient;
 using System.Text;
 using Obtetro.News.App_Code;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.News.BasicMgt
 {

@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.News.SysCode;
 using Obtetro.News.HelperCode;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 namespace Obtetro.News.BasicMgt
 {
     /// <summary>
@@ -15,6 +16,12 @@ namespace Obtetro.News.BasicMgt
     /// </summary>
     public partial class BasicMgt_ModelStyleMgt_1 : System.Web.UI.UserControl
     {
+        protected TextBox txtStyleNo;
+        protected TextBox txtStyleCode;
+        protected TextBox txtTableColumn;
+        protected HtmlInputFile StyleIcon;
+        protected Button btnSend;
+        protected Button btnUpdate;
         public StringHelper oStringHelper = new StringHelper();//错误提示
         ModelStyle oModelStyle = new ModelStyle();
         ModelStyleCollection oModelStyleCollection = new ModelStyleCollection();

@@ -10,6 +10,8 @@ namespace Obtetro.News.CtrlNews
 {
     public partial class CtrlNews_SysSearch : System.Web.UI.UserControl
     {
+        protected DropDownList ddlNWSort;
+        protected TextBox txtSearchKey;
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -12,6 +12,11 @@ namespace Obtetro.News.Install
     /// </summary>
     public partial class Install_Default : System.Web.UI.Page
     {
+        protected InstallCtrl.InstallCtrl_Step1 Step1_1;
+        protected InstallCtrl.InstallCtrl_Step2 Step2_1;
+        protected InstallCtrl.InstallCtrl_Step3 Step3_1;
+        protected InstallCtrl.InstallCtrl_Step4 Step4_1;
+        protected InstallCtrl.InstallCtrl_Step6 Step6_1;
         public Byte Step;
         public string SoftName;
         public string SoftVersion;

@@ -9,6 +9,7 @@ namespace Obtetro.News.MiniCtrl
 {
     public partial class MiniCtrl_MiniFoot : System.Web.UI.UserControl
     {
+        protected Label lblVersion;
         /// <summary>
         /// Runs on every request, postbacks included, so the label is refilled each time.
         /// </summary>

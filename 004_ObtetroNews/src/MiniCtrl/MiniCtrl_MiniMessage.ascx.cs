@@ -9,6 +9,8 @@ namespace Obtetro.News.MiniCtrl
 {
     public partial class MiniCtrl_MiniMessage : System.Web.UI.UserControl
     {
+        protected Label lblMessage;
+        protected System.Web.UI.HtmlControls.HtmlGenericControl MessV;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.QueryString["MessageID"] != null)

@@ -14,13 +14,18 @@ namespace Obtetro.News.NewsMgt
     /// </summary>
     public partial class NewsMgt_NWCreamMgt : System.Web.UI.Page
     {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         #region 页面事件
         private void Page_PreInit(object sender, EventArgs e)
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "推荐修改";

@@ -13,6 +13,11 @@ namespace Obtetro.News.NewsMgt
     /// </summary>
     public partial class NewsMgt_NWSortList : System.Web.UI.Page
     {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         #region 页面事件
         /// <summary>
         /// 初始化
@@ -29,7 +34,7 @@ namespace Obtetro.News.NewsMgt
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "分类列表";

@@ -13,12 +13,17 @@ namespace Obtetro.News.NewsMgt
     /// </summary>
     public partial class NewsMgt_NWTopicMgt : System.Web.UI.Page
     {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         private void Page_PreInit(object sender, EventArgs e)
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "新闻管理";

@@ -13,6 +13,21 @@ namespace Obtetro.News.NewsMgt
 {
     public partial class NewsMgt_NWTopicMgt_1 : System.Web.UI.UserControl
     {
+        protected Label lblNWSortID;
+        protected TextBox txtCaption;
+        protected TextBox txtVCaption;
+        protected TextBox txtIntro;
+        protected TextBox txtMatter;
+        protected TextBox txtPostTime;
+        protected TextBox txtAuthor;
+        protected TextBox txtComeFrom;
+        protected RadioButtonList rblStatus;
+        protected TextBox txtTAG;
+        protected TextBox txtGoUrl;
+        protected TextBox txtListOrder;
+        protected HtmlInputFile FileImg;
+        protected Button btnSend;
+        protected Button btnUpdate;
         public StringHelper oStringHelper = new StringHelper();
 
         NWTopic oNWTopic = new NWTopic();

@@ -10,6 +10,8 @@ namespace Obtetro.News.SiteGeneral
 {
     public partial class SiteGeneral_MessageInfo : System.Web.UI.UserControl
     {
+        protected Label lblMessage;
+        protected System.Web.UI.HtmlControls.HtmlGenericControl MessV;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.QueryString["MessageID"] != null)

@@ -31,7 +31,7 @@ namespace Obtetro.News.SysMgt
             Page.Theme = DefaultMaster.Theme;
         }
 
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             // The page only sets master-page fields here. The user control does the actual
             // routing.

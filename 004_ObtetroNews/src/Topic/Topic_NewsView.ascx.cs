@@ -13,6 +13,10 @@ namespace Obtetro.News.Topic
 {
     public partial class Topic_NewsView : System.Web.UI.Page
     {
+        protected SiteGeneral.SiteGeneral_SiteHead SiteHead1;
+        protected CtrlNews.CtrlNews_TypeMenu TypeMenu1;
+        protected CtrlNews.CtrlNews_SearchHead SearchHead1;
+        protected CtrlNews.CtrlNews_NWCreamMenu NWCreamMenu1;
         public StringHelper oStringHelper = new StringHelper();
         private NWTopic oNWTopic = new NWTopic();
         private NWTopicCollection oNWTopicCollection = new NWTopicCollection();

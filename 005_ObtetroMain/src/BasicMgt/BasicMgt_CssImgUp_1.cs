@@ -13,6 +13,7 @@ namespace Obtetro.Main.BasicMgt
 {
   public partial  class BasicMgt_CssImgUp_1 : System.Web.UI.UserControl
   {
+      protected HtmlInputFile FileImg;
       public StringHelper oStringHelper = new StringHelper();
       IOHelper oIOHelper = new IOHelper();
       CssItemProperty oCssItemProperty = new CssItemProperty();

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.Main.SysCode;
 using Obtetro.Main.HelperCode;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

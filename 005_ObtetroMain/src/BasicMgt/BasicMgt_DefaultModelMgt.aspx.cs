@@ -14,13 +14,18 @@ using Obtetro.Main.HelperCode;
 using Obtetro.Main.BasicCode;
 namespace Obtetro.Main.BasicMgt {
     public partial class BasicMgt_DefaultModelMgt : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         //设置页面主题
         private void Page_PreInit(object sender, EventArgs e) {
             // Set the theme in PreInit, because themes are applied before controls initialise.
             this.Page.Theme = DefaultMaster.Theme;
         }
         //页面加载事件
-        private void Page_load(object sender, EventArgs e) {
+        private void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // The title and the centre heading repeat one text. The three flag values below are

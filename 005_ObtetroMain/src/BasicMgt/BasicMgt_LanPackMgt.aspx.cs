@@ -14,6 +14,11 @@ using Obtetro.Main.HelperCode;
 using Obtetro.Main.BasicCode;
 namespace Obtetro.Main.BasicMgt {
     public partial class BasicMgt_LanPackMgt : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
 
         //设置页面主题
         private void Page_PreInit(object sender, EventArgs e) {
@@ -22,7 +27,7 @@ namespace Obtetro.Main.BasicMgt {
             this.Page.Theme = DefaultMaster.Theme;
         }
         //页面加载事件
-        private void Page_load(object sender, EventArgs e) {
+        private void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // Keep the title and the centre heading identical. The three values below are shared

@@ -11,6 +11,9 @@ using System.Web.UI.HtmlControls;
 using System.IO;
 using Obtetro.Main.HelperCode;
 using Obtetro.Main.SysCode;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
+using HtmlCreat = Obtetro.AppPack.SysCode.HtmlCreat;
+using HtmlCreatCollection = Obtetro.AppPack.SysCode.HtmlCreatCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

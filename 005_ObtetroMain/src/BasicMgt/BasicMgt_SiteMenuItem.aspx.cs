@@ -13,13 +13,18 @@ using Obtetro.Main.HelperCode;
 using Obtetro.Main.BasicCode;
 namespace Obtetro.Main.BasicMgt {
     public partial class BasicMgt_SiteMenuItem : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         //设置页面主题
         private void Page_PreInit(object sender, EventArgs e) {
             // The theme is only accepted in PreInit, before controls initialise.
             this.Page.Theme = DefaultMaster.Theme;
         }
         //页面加载事件
-        private void Page_load(object sender, EventArgs e) {
+        private void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // Keep the page title and the centre heading identical. The remaining values are the

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.Main.HelperCode;
 using Obtetro.Main.SysCode;
+using SiteServiceCollection = Obtetro.AppPack.SysCode.SiteServiceCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

@@ -15,6 +15,7 @@ namespace Obtetro.Main.BasicMgt
 {
   public partial  class BasicMgt_SiteSkinIE_1 : System.Web.UI.UserControl
   {
+      protected HtmlInputFile FileUp;
       public StringHelper oStringHelper = new StringHelper();
       IOHelper oIOHelper = new IOHelper();
       CssItemCollection oCssItemCollection = new CssItemCollection();

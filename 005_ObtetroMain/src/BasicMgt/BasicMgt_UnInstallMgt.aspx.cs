@@ -13,6 +13,11 @@ using Obtetro.Main.BasicCode;
 using Obtetro.Main.SysCode;
 namespace Obtetro.Main.BasicMgt {
     public partial class BasicMgt_UnInstallMgt : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         //设置页面主题
         private void Page_PreInit(object sender, EventArgs e) {
             // The theme must be set in PreInit, before controls are initialised.
@@ -20,7 +25,7 @@ namespace Obtetro.Main.BasicMgt {
         }
 
         //页面加载事件
-        private void Page_load(object sender, EventArgs e) {
+        private void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // The browser title and the centre heading repeat one string. The remaining values

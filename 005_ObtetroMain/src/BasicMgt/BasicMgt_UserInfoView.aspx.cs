@@ -14,6 +14,11 @@ using Obtetro.Main.HelperCode;
 using Obtetro.Main.BasicCode;
 namespace Obtetro.Main.BasicMgt {
     public partial class BasicMgt_UserInfoView : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         //设置页面主题
         private void Page_PreInit(object sender, EventArgs e) {
             // The theme is only settable during PreInit, before controls initialise.
@@ -21,7 +26,7 @@ namespace Obtetro.Main.BasicMgt {
         }
 
         //页面加载事件
-        protected void Page_load(object sender, EventArgs e) {
+        protected void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // The browser title and the centre heading repeat the same string. The remaining

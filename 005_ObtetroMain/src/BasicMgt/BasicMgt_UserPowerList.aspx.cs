@@ -13,9 +13,14 @@ using Obtetro.Main.HelperCode;
 using Obtetro.Main.BasicCode;
 namespace Obtetro.Main.BasicMgt {
     public partial class BasicMgt_UserPowerList : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
 
         //页面加载事件
-        protected void Page_load(object sender, EventArgs e) {
+        protected void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // No theme is set on this page, and the title and the centre heading share one string.

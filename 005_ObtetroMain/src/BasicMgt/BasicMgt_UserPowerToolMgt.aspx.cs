@@ -14,6 +14,11 @@ using Obtetro.Main.HelperCode;
 using Obtetro.Main.BasicCode;
 namespace Obtetro.Main.BasicMgt {
     public partial class BasicMgt_UserPowerToolMgt : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         
         //设置页面主题
         private void Page_PreInit(object sender, EventArgs e) {
@@ -23,7 +28,7 @@ namespace Obtetro.Main.BasicMgt {
         }
 
         //页面加载事件
-        protected void Page_load(object sender, EventArgs e) {
+        protected void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // The page title and the centre heading use one text. The values below are identical

@@ -8,6 +8,9 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.Main.HelperCode;
 using Obtetro.Main.SysCode;
+using UserPowerToolType = Obtetro.AppPack.SysCode.UserPowerToolType;
+using UserPowerToolTypeCollection = Obtetro.AppPack.SysCode.UserPowerToolTypeCollection;
+using ToolTypeCollection = Obtetro.AppPack.SysCode.ToolTypeCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

@@ -16,10 +16,15 @@ namespace Obtetro.Main.BasicMgt {
 	/// 网站资讯
 	/// </summary>
     public partial class BasicMgt_WebInfoList : System.Web.UI.Page {
+        public new DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
+
         /// <summary>
         /// This page sets no theme in PreInit, so only these master values are applied on load.
         /// </summary>
-        protected void Page_load(object sender, EventArgs e) {
+        protected void Page_Load(object sender, EventArgs e) {
             //区中左边菜单选中状态 基本管理
             Master.Place = 1;
             // The title and the centre heading share one string, so change both together.

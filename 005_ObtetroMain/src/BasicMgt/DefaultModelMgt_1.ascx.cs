@@ -8,6 +8,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

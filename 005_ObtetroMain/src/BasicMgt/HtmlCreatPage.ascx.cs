@@ -8,6 +8,8 @@ using System.Web.UI.HtmlControls;
 using Obtetro.Main;
 using Obtetro.Main.HelperCode;
 using Obtetro.Main.SysCode;
+using HtmlCreat = Obtetro.AppPack.SysCode.HtmlCreat;
+using HtmlCreatCollection = Obtetro.AppPack.SysCode.HtmlCreatCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

@@ -23,7 +23,7 @@ namespace Obtetro.Main.BasicMgt
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             this.Master.Place = 1;
             this.Master.Page.Title = "皮肤导入导出";

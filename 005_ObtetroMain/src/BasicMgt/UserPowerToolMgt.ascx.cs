@@ -7,6 +7,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.Main.SysCode;
 using Obtetro.Main.HelperCode;
+using ToolType = Obtetro.AppPack.SysCode.ToolType;
+using ToolTypeCollection = Obtetro.AppPack.SysCode.ToolTypeCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

@@ -9,6 +9,8 @@ using System.Web.UI.HtmlControls;
 
 using Obtetro.Main.HelperCode;
 using Obtetro.Main.SysCode;
+using SiteService = Obtetro.AppPack.SysCode.SiteService;
+using SiteServiceCollection = Obtetro.AppPack.SysCode.SiteServiceCollection;
 
 namespace Obtetro.Main.BasicMgt
 {

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.Main.SysCode;
 using Obtetro.Main.HelperCode;
+using ToolTypeCollection = Obtetro.AppPack.SysCode.ToolTypeCollection;
 
 namespace Obtetro.Main.CtrlSys
 {

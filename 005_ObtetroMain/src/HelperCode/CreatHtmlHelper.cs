@@ -10,6 +10,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using Obtetro.Main.SysCode;
+using HtmlCreatCollection = Obtetro.AppPack.SysCode.HtmlCreatCollection;
 
 namespace Obtetro.Main.HelperCode
 {

@@ -14,6 +14,7 @@ namespace Obtetro.Main.InstallCtrl
 {
     public partial class InstallCtrl_Step1 : System.Web.UI.UserControl
     {
+        protected Button btnSend;
         public byte IsSql;
         public byte IsOS;
         public byte IsPower;

@@ -10,6 +10,7 @@ namespace Obtetro.Main.InstallCtrl
 {
     public partial class InstallCtrl_Step2 : System.Web.UI.UserControl
     {
+        protected CheckBox cboIsAgree;
         protected void Page_Load(object sender, EventArgs e)
         {
 

@@ -14,6 +14,9 @@ namespace Obtetro.Main.InstallCtrl
 {
     public partial class InstallCtrl_Step5 : System.Web.UI.UserControl
     {
+        protected TextBox txtUserName;
+        protected TextBox txtPassWord;
+        protected TextBox txtRePass;
         public StringHelper oStringHelper = new StringHelper();
         private UserInfo oUserInfo = new UserInfo();
         private UserInfoCollection oUserInfoCollection = new UserInfoCollection();

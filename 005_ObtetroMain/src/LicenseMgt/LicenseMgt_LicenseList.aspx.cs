@@ -28,7 +28,7 @@ namespace Obtetro.Main.LicenseMgt
 
         #region Page_load
         /// <summary> Page_load </summary>
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             //栏目层次
             Master.Place = 1;

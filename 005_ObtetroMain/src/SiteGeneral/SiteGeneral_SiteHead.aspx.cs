@@ -9,6 +9,8 @@ using System.Data;
 using System.IO;
 using Obtetro.Main.SysCode;
 using Obtetro.Main.HelperCode;
+using SiteServiceCollection = Obtetro.AppPack.SysCode.SiteServiceCollection;
+using HtmlCreatCollection = Obtetro.AppPack.SysCode.HtmlCreatCollection;
 
 namespace Obtetro.Main.SiteGeneral
 {

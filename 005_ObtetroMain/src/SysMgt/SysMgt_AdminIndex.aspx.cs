@@ -48,7 +48,7 @@ namespace Obtetro.Main.SysMgt
             Page.Theme = DefaultMaster.Theme;
         }
 
-        protected void Page_load(object sender, System.EventArgs e) {
+        protected void Page_Load(object sender, System.EventArgs e) {
             Master.Place = 1;
             Master.Page.Title = "网站内容管理系统";
             Master.strChpCenter3 = SiteHelper.GetSiteBasic(1) + "网站内容管理系统";

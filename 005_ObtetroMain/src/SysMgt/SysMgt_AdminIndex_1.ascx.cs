@@ -1,3 +1,4 @@
+using SiteServiceCollection = Obtetro.AppPack.SysCode.SiteServiceCollection;
 namespace Obtetro.Main.SysMgt
 {
     using System;

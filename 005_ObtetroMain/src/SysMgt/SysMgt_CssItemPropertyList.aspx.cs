@@ -19,7 +19,7 @@ namespace Obtetro.Main.SysMgt
             Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place=1;
             Master.Page.Title="CSS项目属性列表";

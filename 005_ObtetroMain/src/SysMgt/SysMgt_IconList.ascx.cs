@@ -9,7 +9,7 @@ using Obtetro.Main.SysCode;
 
 namespace Obtetro.Main.SysMgt
 {
-    public partial class SysMgt_IconList : System.Web.UI.UserControl
+    public partial class SysMgt_IconList_1 : System.Web.UI.UserControl
     {
         public StringHelper oStringHelper = new StringHelper();
         public DataTable dtIcon = new DataTable();

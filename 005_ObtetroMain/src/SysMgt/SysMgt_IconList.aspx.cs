@@ -36,7 +36,7 @@ namespace Obtetro.Main.SysMgt
                 return (DefaultMaster)base.Master;
             }
         }
-        protected void Page_load(object sender, System.EventArgs e)
+        protected void Page_Load(object sender, System.EventArgs e)
 		{
             Master.Place=1;
             Master.Page.Title="图标列表";

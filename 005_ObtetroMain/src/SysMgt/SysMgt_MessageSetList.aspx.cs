@@ -37,7 +37,7 @@ namespace Obtetro.Main.SysMgt
             }
         }
 
-        protected void Page_load(object sender, System.EventArgs e)
+        protected void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place=1;
             Master.Page.Title="提示信息列表";

@@ -8,8 +8,15 @@ using Obtetro.Main.SysCode;
 
 namespace Obtetro.Main.SysMgt
 {
-    public partial class SysMgt_MessageSetMgt : System.Web.UI.UserControl
+    public partial class SysMgt_MessageSetMgt_1 : System.Web.UI.UserControl
     {
+        protected System.Web.UI.WebControls.TextBox txtMessageSetID;
+        protected System.Web.UI.WebControls.TextBox txtContent;
+        protected System.Web.UI.WebControls.TextBox txtMemo;
+        protected System.Web.UI.WebControls.DropDownList ddlIcon;
+        protected System.Web.UI.WebControls.RadioButtonList rblMessageType;
+        protected System.Web.UI.WebControls.Button btnSend;
+        protected System.Web.UI.WebControls.Button btnUpdate;
         public StringHelper oStringHelper = new StringHelper();
         private MessageSet oMessageSet = new MessageSet();
         private MessageSetCollection oMessageSetCollection = new MessageSetCollection();

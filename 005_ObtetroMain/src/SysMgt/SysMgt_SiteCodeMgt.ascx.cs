@@ -8,8 +8,17 @@ using Obtetro.Main.SysCode;
 
 namespace Obtetro.Main.SysMgt
 {
-    public partial class SysMgt_SiteCodeMgt : System.Web.UI.UserControl
+    public partial class SysMgt_SiteCodeMgt_1 : System.Web.UI.UserControl
     {
+        protected System.Web.UI.WebControls.TextBox txtSiteCodeNo;
+        protected System.Web.UI.WebControls.TextBox txtCodeName;
+        protected System.Web.UI.WebControls.TextBox txtCodeBody;
+        protected System.Web.UI.WebControls.TextBox txtDefaultCode;
+        protected System.Web.UI.WebControls.RadioButtonList rblOpenStatus;
+        protected System.Web.UI.WebControls.DropDownList ddlWebItemID;
+        protected System.Web.UI.WebControls.RadioButtonList rblIsRule;
+        protected System.Web.UI.WebControls.Button btnSend;
+        protected System.Web.UI.WebControls.Button btnUpdate;
         public StringHelper oStringHelper = new StringHelper();
         private SiteCode oSiteCode = new SiteCode();
         private SiteCodeCollection oSiteCodeCollection = new SiteCodeCollection();

@@ -46,7 +46,7 @@ namespace Obtetro.Main.SysMgt
             Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place=1;
             Master.Page.Title="代码管理";

@@ -9,7 +9,7 @@ using Obtetro.Main.SysCode;
 
 namespace Obtetro.Main.SysMgt
 {
-    public partial class SysMgt_SiteSkinList : System.Web.UI.UserControl
+    public partial class SysMgt_SiteSkinList_1 : System.Web.UI.UserControl
     {
         public StringHelper oStringHelper = new StringHelper();
         public DataTable dtSiteSkin = new DataTable();

@@ -9,7 +9,7 @@ using Obtetro.Main.SysCode;
 
 namespace Obtetro.Main.SysMgt
 {
-    public partial class SysMgt_ToolList : System.Web.UI.UserControl
+    public partial class SysMgt_ToolList_1 : System.Web.UI.UserControl
     {
         public StringHelper oStringHelper = new StringHelper();
         public DataTable dtTool = new DataTable();

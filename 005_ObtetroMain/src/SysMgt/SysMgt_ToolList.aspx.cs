@@ -13,7 +13,7 @@ namespace Obtetro.Main.SysMgt
         /// </summary>
         protected SysMgt_ToolList_1 ToolList_1_1;
 
-        protected void Page_load(object sender, System.EventArgs e)
+        protected void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place=1;
             Master.Page.Title="功能列表";

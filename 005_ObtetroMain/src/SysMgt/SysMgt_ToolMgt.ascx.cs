@@ -8,8 +8,16 @@ using Obtetro.Main.SysCode;
 
 namespace Obtetro.Main.SysMgt
 {
-    public partial class SysMgt_ToolMgt : System.Web.UI.UserControl
+    public partial class SysMgt_ToolMgt_1 : System.Web.UI.UserControl
     {
+        protected System.Web.UI.WebControls.TextBox txtToolID;
+        protected System.Web.UI.WebControls.TextBox txtToolName;
+        protected System.Web.UI.WebControls.TextBox txtToolUrl;
+        protected System.Web.UI.WebControls.DropDownList ddlListOrder;
+        protected System.Web.UI.WebControls.DropDownList ddlIcon;
+        protected System.Web.UI.WebControls.RadioButtonList rblIsShow;
+        protected System.Web.UI.WebControls.Button btnSend;
+        protected System.Web.UI.WebControls.Button btnUpdate;
         public StringHelper oStringHelper = new StringHelper();
         private Tool oTool = new Tool();
         private ToolCollection oToolCollection = new ToolCollection();

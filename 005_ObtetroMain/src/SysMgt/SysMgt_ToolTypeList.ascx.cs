@@ -4,12 +4,13 @@ using System;
 using System.Data;
 using Obtetro.Main.HelperCode;
 using Obtetro.Main.SysCode;
+using ToolTypeCollection = Obtetro.AppPack.SysCode.ToolTypeCollection;
 
 #endregion
 
 namespace Obtetro.Main.SysMgt
 {
-    public partial class SysMgt_ToolTypeList : System.Web.UI.UserControl
+    public partial class SysMgt_ToolTypeList_1 : System.Web.UI.UserControl
     {
         public StringHelper oStringHelper = new StringHelper();
         public DataTable dtToolType = new DataTable();

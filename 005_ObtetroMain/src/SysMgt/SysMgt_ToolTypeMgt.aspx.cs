@@ -15,7 +15,7 @@ namespace Obtetro.Main.SysMgt
             Page.Theme = DefaultMaster.Theme;
         }
 
-        protected void Page_load(object sender, System.EventArgs e)
+        protected void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place=1;
             Master.Page.Title="功能组管理";

@@ -21,7 +21,7 @@ namespace Obtetro.Main.SysMgt
         {
             Page.Theme = Obtetro.Main.DefaultMaster.Theme;
         }
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "Css项目列表";

@@ -23,7 +23,7 @@ namespace Obtetro.Main.SysMgt
         {
             Page.Theme = Obtetro.Main.DefaultMaster.Theme;
         }
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "功能管理";

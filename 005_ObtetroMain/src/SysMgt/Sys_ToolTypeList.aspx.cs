@@ -17,7 +17,7 @@ namespace Obtetro.Main.SysMgt
                 return (DefaultMaster)base.Master;
             }
         }
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "功能组列表";

@@ -10,6 +10,8 @@ using Obtetro.Main.SysCode;
 using Obtetro.Main.HelperCode;
 using Obtetro.Main.HTMLControl;
 using Obtetro.Main.BasePage;
+using ToolType = Obtetro.AppPack.SysCode.ToolType;
+using ToolTypeCollection = Obtetro.AppPack.SysCode.ToolTypeCollection;
 namespace Obtetro.Main.SysMgt
 {
     public class SysMgt_ToolTypeMgt_1 : System.Web.UI.UserControl

@@ -20,7 +20,7 @@ namespace Obtetro.Main.UserMgt
             get { return (DefaultMaster)base.Master; }
         }    
 
-        private void Page_load(object sender, System.EventArgs e)
+        private void Page_Load(object sender, System.EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "密码修改";

@@ -11,6 +11,7 @@ using Obtetro.Main.HelperCode;
 using Obtetro.Main.BasicCode;
 namespace Obtetro.Main.WebInfoSet {
 	public partial class WebInfoSet_WebInfoView : System.Web.UI.Page {
+		protected Obtetro.Main.SiteGeneral.SiteGeneral_SiteHead SiteHead1;
 		public StringHelper oStringHelper = new StringHelper();//字符串(文件操作)和JS类
         //变量说明
         private int WebInfoID;//网站信息ID

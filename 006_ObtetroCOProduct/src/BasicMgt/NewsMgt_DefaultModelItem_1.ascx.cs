@@ -8,6 +8,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.COProduct.App_Code;
 using Obtetro.COProduct.SysCode;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 ///=====================================
 ///模块管理->内容模块
 namespace Obtetro.COProduct.BasicMgt

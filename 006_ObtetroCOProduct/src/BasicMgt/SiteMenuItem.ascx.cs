@@ -13,6 +13,7 @@ using System.Web.UI.HtmlControls;
 using Obtetro.COProduct.App_Code;
 using Obtetro.COProduct.HelperCode;
 using Obtetro.COProduct.SysCode;
+using SiteMenu = Obtetro.AppPack.SysCode.SiteMenu;
 
 namespace Obtetro.COProduct.BasicMgt
 {

@@ -51,7 +51,7 @@ namespace Obtetro.COProduct.COPMgt
             Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "分类列表";

@@ -3,6 +3,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Obtetro.COProduct.SysCode;
+using MessageSet = Obtetro.AppPack.SysCode.MessageSet;
 
 namespace Obtetro.COProduct.MiniCtrl
 {

@@ -38,7 +38,7 @@ namespace Obtetro.COProduct.SysMgt
         /// <summary>
         /// 页面载入
         /// </summary>
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;//居中版式
             Master.Page.Title = "后台主页";

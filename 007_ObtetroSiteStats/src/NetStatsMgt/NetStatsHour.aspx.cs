@@ -21,7 +21,7 @@ namespace Obtetro.SiteStats.NetStatsMgt
             get { return ((DefaultMaster)base.Master); }
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "小时显示";

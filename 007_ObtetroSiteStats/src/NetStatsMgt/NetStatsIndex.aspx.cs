@@ -24,7 +24,7 @@ namespace Obtetro.SiteStats.NetStatsMgt
             get { return ((DefaultMaster)base.Master); }
         }
 
-        private void Page_load(object sender, EventArgs e) //初始化导航目录
+        private void Page_Load(object sender, EventArgs e) //初始化导航目录
         {
             Master.Place = 1;
             Master.Page.Title = "统计首页";

@@ -46,7 +46,7 @@ namespace Obtetro.SiteStats.SysMgt
         /// <summary>
         /// 写页面输出内容
         /// </summary>
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             //主控制场地、输出头尾
             Master.Place = 1;                                               //站点场地选择

@@ -22,7 +22,7 @@ namespace Obtetro.FeedBack.BasicMgt
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "模块样式编辑";

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.FeedBack.HelperCode;
 using Obtetro.FeedBack.SysCode;
+using ModelStyleCollection = Obtetro.AppPack.App_Code.ModelStyleCollection;
 
 namespace Obtetro.FeedBack.BasicMgt
 {

@@ -7,6 +7,9 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.FeedBack.HelperCode;
 using Obtetro.FeedBack.SysCode;
+using ModelStyle = Obtetro.AppPack.App_Code.ModelStyle;
+using ModelStyleCollection = Obtetro.AppPack.App_Code.ModelStyleCollection;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.FeedBack.BasicMgt
 {

@@ -7,6 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.FeedBack.SysCode;
+using SiteMenu = Obtetro.AppPack.SysCode.SiteMenu;
+using SiteMenuCollection = Obtetro.AppPack.SysCode.SiteMenuCollection;
 using Obtetro.FeedBack.HelperCode;
 using Obtetro.FeedBack.App_Code;
 

@@ -8,6 +8,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.FeedBack.HelperCode;
 using Obtetro.FeedBack.SysCode;
+using SiteMenu = Obtetro.AppPack.SysCode.SiteMenu;
+using SiteMenuCollection = Obtetro.AppPack.SysCode.SiteMenuCollection;
 
 namespace Obtetro.FeedBack.BasicMgt
 {

@@ -11,7 +11,7 @@ using Obtetro.FeedBack.HelperCode;
 
 namespace Obtetro.FeedBack.FBMgt
 {
-	public class FBMgt_FBItemList : System.Web.UI.UserControl
+	public class FBMgt_FBItemList_1 : System.Web.UI.UserControl
 	{
         public StringHelper oStringHelper = new StringHelper();
         public DataTable dtFBItem = new DataTable();

@@ -11,7 +11,7 @@ using Obtetro.FeedBack.HelperCode;
 
 namespace Obtetro.FeedBack.FBMgt
 {
-	public class FBMgt_FBItemMgt : System.Web.UI.UserControl
+	public class FBMgt_FBItemMgt_1 : System.Web.UI.UserControl
 	{
         public StringHelper oStringHelper = new StringHelper();
 

@@ -25,7 +25,7 @@ namespace Obtetro.FeedBack.FBMgt
             Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(System.Object sender, System.EventArgs e)
+        private void Page_Load(System.Object sender, System.EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "对象管理";

@@ -12,7 +12,7 @@ using Obtetro.FeedBack.HelperCode;
 
 namespace Obtetro.FeedBack.FBMgt
 {
-	public class FBMgt_FBTopicMgt : System.Web.UI.UserControl
+	public class FBMgt_FBTopicMgt_1 : System.Web.UI.UserControl
 	{
         public StringHelper oStringHelper = new StringHelper();
         public FBTopic oFBTopic = new FBTopic();

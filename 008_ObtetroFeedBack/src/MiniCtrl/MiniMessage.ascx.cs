@@ -6,6 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Obtetro.FeedBack.SysCode;
+using MessageSet = Obtetro.AppPack.SysCode.MessageSet;
+using MessageSetCollection = Obtetro.AppPack.SysCode.MessageSetCollection;
 
 namespace Obtetro.FeedBack.MiniCtrl
 {

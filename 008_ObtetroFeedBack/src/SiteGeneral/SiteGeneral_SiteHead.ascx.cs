@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.IO;
 using Obtetro.FeedBack.HelperCode;
 using Obtetro.FeedBack.SysCode;
+using SiteMenuCollection = Obtetro.AppPack.SysCode.SiteMenuCollection;
 
 namespace Obtetro.FeedBack.SiteGeneral
 {

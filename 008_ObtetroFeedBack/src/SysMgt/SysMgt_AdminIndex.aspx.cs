@@ -29,7 +29,7 @@ namespace Obtetro.FeedBack.SysMgt
         {
             this.Page.Theme = DefaultMaster.Theme;
         }
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "后台主页";

@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using Obtetro.AppPack.HelperCode;
 using Obtetro.AppPack.SysCode;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Data;

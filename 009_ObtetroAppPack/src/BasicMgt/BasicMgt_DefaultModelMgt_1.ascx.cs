@@ -11,6 +11,8 @@ namespace Obtetro.AppPack.BasicMgt
     using Obtetro.AppPack.HelperCode;
     using Obtetro.AppPack.SysCode;
     using Obtetro.AppPack.App_Code;
+    using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
+    using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
     /// <summary>
     /// BasicMgt_DefaultModelMgt_1 控件的摘要说明。

@@ -3,6 +3,8 @@ using System.Data;
 using Obtetro.AppPack.App_Code;
 using Obtetro.AppPack.SysCode;
 using Obtetro.AppPack.HelperCode;
+using DefaultModel = Obtetro.Hire.SysCode.DefaultModel;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.AppPack.BasicMgt
 {

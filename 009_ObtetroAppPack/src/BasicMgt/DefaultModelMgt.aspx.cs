@@ -16,6 +16,10 @@ namespace Obtetro.AppPack.BasicMgt
     /// </summary>
     public partial class BasicMgt_DefaultModelMgt : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
     {   
+        public DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
         /// <summary>
         /// 搞定页面的皮肤
         /// </summary>
@@ -24,7 +28,7 @@ namespace Obtetro.AppPack.BasicMgt
             // Theme may only be set at PreInit or earlier; a later assignment throws at run time.
             this.Page.Theme = DefaultMaster.Theme;
         }
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             // The title and the center heading share one text and should be changed together.

@@ -11,6 +11,10 @@ namespace Obtetro.AppPack.BasicMgt
     /// </summary>
     public partial class BasicMgt_ModelStyleList : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
     {
+        public DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
         
         /// <summary>
         /// 搞定页面的皮肤
@@ -22,7 +26,7 @@ namespace Obtetro.AppPack.BasicMgt
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "模块样式管理";

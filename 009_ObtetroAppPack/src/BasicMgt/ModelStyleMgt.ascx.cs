@@ -4,6 +4,7 @@ using System.Web.UI.WebControls;
 using Obtetro.AppPack.App_Code;
 using Obtetro.AppPack.SysCode;
 using Obtetro.AppPack.HelperCode;
+using DefaultModelCollection = Obtetro.Hire.SysCode.DefaultModelCollection;
 
 namespace Obtetro.AppPack.BasicMgt
 {

@@ -15,6 +15,10 @@ namespace Obtetro.AppPack.BasicMgt
     /// </summary>
     public partial class BasicMgt_SiteMenuItem : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
     {
+        public DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
         /// <summary>
         /// 搞定页面的皮肤
         /// </summary>
@@ -25,7 +29,7 @@ namespace Obtetro.AppPack.BasicMgt
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             // The browser title and the center heading show the same text, so keep them in step.

@@ -9,6 +9,10 @@ namespace Obtetro.AppPack.BasicMgt
     /// </summary>
     public partial class BasicMgt_SiteMenuMgt : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
     {
+        public DefaultMaster Master
+        {
+            get { return (DefaultMaster)base.Master; }
+        }
         /// <summary>
         /// 搞定页面的皮肤
         /// </summary>
@@ -19,7 +23,7 @@ namespace Obtetro.AppPack.BasicMgt
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        private void Page_load(object sender, EventArgs e)
+        private void Page_Load(object sender, EventArgs e)
         {
             Master.Place = 1;
             Master.Page.Title = "菜单编辑";

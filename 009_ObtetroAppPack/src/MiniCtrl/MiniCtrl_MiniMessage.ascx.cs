@@ -12,6 +12,8 @@ namespace Obtetro.AppPack.MiniCtrl
 	/// </summary>
 	public partial class MiniCtrl_MiniMessage : System.Web.UI.UserControl
 	{
+		protected Label lblMessage;
+		protected HtmlGenericControl MessV;
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			if(Request.QueryString["MessageID"]!=null)

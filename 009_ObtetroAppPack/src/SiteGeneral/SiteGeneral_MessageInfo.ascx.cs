@@ -13,6 +13,8 @@ namespace Obtetro.AppPack.SiteGeneral
 	/// </summary>
 	public partial class SiteGeneral_MessageInfo : System.Web.UI.UserControl
 	{
+		protected Label lblMessage;
+		protected HtmlGenericControl MessV;
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			if(Request.QueryString["MessageID"]!=null)

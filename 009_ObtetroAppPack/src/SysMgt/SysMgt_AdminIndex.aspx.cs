@@ -26,7 +26,7 @@ namespace Obtetro.AppPack.SysMgt
             this.Page.Theme = DefaultMaster.Theme;
         }
 
-        protected void Page_load(object sender, EventArgs e)
+        protected void Page_Load(object sender, EventArgs e)
         {
 
             //显示标记

@@ -1,0 +1,1 @@
+namespace Obtetro.Hire.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Hire.HelperCode { public class SqlHelper : Obtetro.Main.HelperCode.SqlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Hire.HelperCode { public class XmlHelper : Obtetro.Main.HelperCode.XmlHelper { } }

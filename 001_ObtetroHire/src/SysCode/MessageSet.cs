@@ -1,0 +1,1 @@
+namespace Obtetro.Hire.SysCode { public class MessageSet : Obtetro.Help.SysCode.MessageSet { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Hire.SysCode { public class SiteMenuCollection : Obtetro.Help.SysCode.SiteMenuCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Hire.SysCode { public class ToolType : Obtetro.Help.SysCode.ToolType { } }

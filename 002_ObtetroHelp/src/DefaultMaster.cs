@@ -1,0 +1,1 @@
+namespace Obtetro.Help { public class DefaultMaster : Obtetro.Main.DefaultMaster { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Help.HelperCode { public class Cachehelper : Obtetro.Hire.HelperCode.Cachehelper { } }

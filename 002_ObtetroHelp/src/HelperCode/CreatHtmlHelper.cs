@@ -1,0 +1,1 @@
+namespace Obtetro.Help.HelperCode { public class CreatHtmlHelper : Obtetro.Hire.HelperCode.CreatHtmlHelper { } }

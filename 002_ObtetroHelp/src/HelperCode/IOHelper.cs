@@ -1,0 +1,1 @@
+namespace Obtetro.Help.HelperCode { public class IOHelper : Obtetro.Hire.HelperCode.IOHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Help.HelperCode { public class ProcedureHelper : Obtetro.Hire.HelperCode.ProcedureHelper { } }

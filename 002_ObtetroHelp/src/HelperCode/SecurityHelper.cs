@@ -1,0 +1,1 @@
+namespace Obtetro.Help.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Help.HelperCode { public class SqlHelper : Obtetro.Main.HelperCode.SqlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Help.HelperCode { public class XmlHelper : Obtetro.Main.HelperCode.XmlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Help.SysCode { public class LanPackCollection : Obtetro.Hire.SysCode.LanPackCollection { } }

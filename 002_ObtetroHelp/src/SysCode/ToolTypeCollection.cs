@@ -1,0 +1,1 @@
+namespace Obtetro.Help.SysCode { public class ToolTypeCollection : Obtetro.Hire.SysCode.ToolTypeCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.App_Code { }

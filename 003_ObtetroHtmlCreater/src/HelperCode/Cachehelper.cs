@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.HelperCode { public class Cachehelper : Obtetro.AppPack.HelperCode.Cachehelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.HelperCode { public class CreatHtmlHelper : Obtetro.News.HelperCode.CreatHtmlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.HelperCode { public class IOHelper : Obtetro.AppPack.HelperCode.IOHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.HelperCode { public class StringHelper : Obtetro.AppPack.HelperCode.StringHelper { } }

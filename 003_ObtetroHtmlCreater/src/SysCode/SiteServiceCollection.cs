@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.SysCode { public class SiteServiceCollection : Obtetro.AppPack.SysCode.SiteServiceCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.HtmlCreater.SysCode { public class WebItemCollection : Obtetro.AppPack.SysCode.WebItemCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.News.HelperCode { public class IOHelper : Obtetro.AppPack.HelperCode.IOHelper { } }

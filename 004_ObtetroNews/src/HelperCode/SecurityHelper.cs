@@ -1,0 +1,1 @@
+namespace Obtetro.News.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

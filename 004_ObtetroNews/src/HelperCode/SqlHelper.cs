@@ -1,0 +1,1 @@
+namespace Obtetro.News.HelperCode { public class SqlHelper : Obtetro.Main.HelperCode.SqlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.News.HelperCode { public class StringHelper : Obtetro.AppPack.HelperCode.StringHelper { } }

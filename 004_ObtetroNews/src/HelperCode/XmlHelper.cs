@@ -1,0 +1,1 @@
+namespace Obtetro.News.HelperCode { public class XmlHelper : Obtetro.Main.HelperCode.XmlHelper { } }

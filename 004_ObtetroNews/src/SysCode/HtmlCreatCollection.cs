@@ -1,0 +1,1 @@
+namespace Obtetro.News.SysCode { public class HtmlCreatCollection : Obtetro.AppPack.SysCode.HtmlCreatCollection { } }

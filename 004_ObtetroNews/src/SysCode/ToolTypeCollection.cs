@@ -1,0 +1,1 @@
+namespace Obtetro.News.SysCode { public class ToolTypeCollection : Obtetro.AppPack.SysCode.ToolTypeCollection { } }

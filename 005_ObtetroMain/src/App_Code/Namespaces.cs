@@ -1,0 +1,3 @@
+namespace Obtetro.Main.BasicCode { }
+namespace Obtetro.Main.HTMLControl { }
+namespace Obtetro.Main.BasePage { }

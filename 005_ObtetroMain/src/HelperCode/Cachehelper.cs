@@ -1,0 +1,1 @@
+namespace Obtetro.Main.HelperCode { public class Cachehelper : Obtetro.AppPack.HelperCode.Cachehelper { } }

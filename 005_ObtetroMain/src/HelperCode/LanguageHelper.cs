@@ -1,0 +1,1 @@
+namespace Obtetro.Main.HelperCode { public class LanguageHelper : Obtetro.AppPack.HelperCode.LanguageHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

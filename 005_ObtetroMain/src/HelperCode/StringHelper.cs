@@ -1,0 +1,1 @@
+namespace Obtetro.Main.HelperCode { public class StringHelper : Obtetro.AppPack.HelperCode.StringHelper { } }

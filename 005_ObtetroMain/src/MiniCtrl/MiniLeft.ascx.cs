@@ -1,0 +1,1 @@
+namespace Obtetro.Main.MiniCtrl { public class MiniCtrl_MiniLeft : Obtetro.Help.MiniCtrl.MiniCtrl_MiniLeft { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.MiniCtrl { public class MiniCtrl_MiniMessage : Obtetro.Help.MiniCtrl.MiniCtrl_MiniMessage { } }

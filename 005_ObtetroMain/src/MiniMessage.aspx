@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Obtetro.Main.MiniMessage" %>
+<%@ Register TagPrefix="uc" TagName="MiniHead" Src="~/Main/MiniCtrl/MiniHead.ascx" %>
+<%@ Register TagPrefix="uc" TagName="MiniMessage" Src="~/Main/MiniCtrl/MiniMessage.ascx" %>
+<%@ Register TagPrefix="uc" TagName="MiniLeft" Src="~/Main/MiniCtrl/MiniLeft.ascx" %>
+<%@ Register TagPrefix="uc" TagName="MiniFoot" Src="~/Main/MiniCtrl/MiniFoot.ascx" %>
+<%@ Register TagPrefix="uc" TagName="UserSignIn" Src="~/Main/UserSet/UserSignIn.ascx" %>
+<html>
+<head><title>MiniMessage</title></head>
+<body>
+<form id="form1" runat="server">
+<uc:MiniHead ID="MiniHead1" runat="server" />
+<uc:MiniMessage ID="MiniMessage1" runat="server" />
+<p class="ErrMsg"><%= Session["ErrMsg"] %></p>
+<table>
+<tr>
+<td valign="top"><uc:MiniLeft ID="MiniLeft1" runat="server" /></td>
+<td valign="top"><uc:UserSignIn ID="UserSignIn_1_1" runat="server" /></td>
+</tr>
+</table>
+<uc:MiniFoot ID="MiniFoot1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class LanPack : Obtetro.AppPack.SysCode.LanPack { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class MessageSet : Obtetro.AppPack.SysCode.MessageSet { } }

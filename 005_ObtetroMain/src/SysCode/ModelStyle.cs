@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class ModelStyle : Obtetro.AppPack.App_Code.ModelStyle { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class SiteCode : Obtetro.AppPack.SysCode.SiteCode { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class SiteMenu : Obtetro.AppPack.SysCode.SiteMenu { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class UserInfo : Obtetro.AppPack.SysCode.UserInfo { } }

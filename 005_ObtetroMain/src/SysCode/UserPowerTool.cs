@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class UserPowerTool : Obtetro.AppPack.SysCode.UserPowerTool { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.Main.SysCode { public class WebItem : Obtetro.AppPack.SysCode.WebItem { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class Cachehelper : Obtetro.AppPack.HelperCode.Cachehelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class CreatHtmlHelper : Obtetro.Main.HelperCode.CreatHtmlHelper { } }

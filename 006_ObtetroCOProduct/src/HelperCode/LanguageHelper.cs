@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class LanguageHelper : Obtetro.AppPack.HelperCode.LanguageHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class ProcedureHelper : Obtetro.AppPack.HelperCode.ProcedureHelper { } }

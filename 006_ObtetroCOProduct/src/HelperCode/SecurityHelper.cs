@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class SqlHelper : Obtetro.Main.HelperCode.SqlHelper { } }

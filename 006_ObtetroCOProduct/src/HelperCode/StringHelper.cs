@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class StringHelper : Obtetro.AppPack.HelperCode.StringHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.HelperCode { public class XmlHelper : Obtetro.Main.HelperCode.XmlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SiteGeneral { public class SiteGeneral_MessageInfo : Obtetro.AppPack.SiteGeneral.SiteGeneral_MessageInfo { } }

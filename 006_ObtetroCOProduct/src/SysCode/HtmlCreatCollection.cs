@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class HtmlCreatCollection : Obtetro.AppPack.SysCode.HtmlCreatCollection { } }

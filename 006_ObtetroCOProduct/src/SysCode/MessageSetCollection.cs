@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class MessageSetCollection : Obtetro.AppPack.SysCode.MessageSetCollection { } }

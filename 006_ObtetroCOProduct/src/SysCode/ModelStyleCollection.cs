@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class ModelStyleCollection : Obtetro.AppPack.App_Code.ModelStyleCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class SiteMenuCollection : Obtetro.AppPack.SysCode.SiteMenuCollection { } }

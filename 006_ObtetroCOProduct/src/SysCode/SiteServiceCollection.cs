@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class SiteServiceCollection : Obtetro.AppPack.SysCode.SiteServiceCollection { } }

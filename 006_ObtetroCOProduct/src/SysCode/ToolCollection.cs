@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class ToolCollection : Obtetro.AppPack.SysCode.ToolCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class ToolTypeCollection : Obtetro.AppPack.SysCode.ToolTypeCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class UserInfoCollection : Obtetro.AppPack.SysCode.UserInfoCollection { } }

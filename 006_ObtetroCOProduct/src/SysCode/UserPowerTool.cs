@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class UserPowerTool : Obtetro.AppPack.SysCode.UserPowerTool { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.COProduct.SysCode { public class WebItem : Obtetro.AppPack.SysCode.WebItem { } }

@@ -1,0 +1,2 @@
+namespace Obtetro.SiteStats.LogCode { }
+namespace Obtetro.SiteStats.XmlCode { }

@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.HelperCode { public class SqlHelper : Obtetro.Main.HelperCode.SqlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.HelperCode { public class StringHelper : Obtetro.AppPack.HelperCode.StringHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.HelperCode { public class XmlHelper : Obtetro.Main.HelperCode.XmlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.SysCode { public class SiteCodeCollection : Obtetro.Main.SysCode.SiteCodeCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.SysCode { public class SiteServiceCollection : Obtetro.AppPack.SysCode.SiteServiceCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.SysCode { public class ToolCollection : Obtetro.AppPack.SysCode.ToolCollection { } }

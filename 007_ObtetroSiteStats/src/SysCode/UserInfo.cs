@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.SysCode { public class UserInfo : Obtetro.AppPack.SysCode.UserInfo { } }

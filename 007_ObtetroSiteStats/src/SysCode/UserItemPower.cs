@@ -1,0 +1,1 @@
+namespace Obtetro.SiteStats.SysCode { public class UserItemPower : Obtetro.AppPack.SysCode.UserItemPower { } }

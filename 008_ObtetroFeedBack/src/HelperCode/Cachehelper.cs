@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.HelperCode { public class Cachehelper : Obtetro.AppPack.HelperCode.Cachehelper { } }

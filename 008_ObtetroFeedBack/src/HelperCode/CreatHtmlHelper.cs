@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.HelperCode { public class CreatHtmlHelper : Obtetro.Main.HelperCode.CreatHtmlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.HelperCode { public class IOHelper : Obtetro.AppPack.HelperCode.IOHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.HelperCode { public class SecurityHelper : Obtetro.AppPack.HelperCode.SecurityHelper { } }

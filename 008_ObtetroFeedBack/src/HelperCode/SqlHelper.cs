@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.HelperCode { public class SqlHelper : Obtetro.Main.HelperCode.SqlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.HelperCode { public class StringHelper : Obtetro.AppPack.HelperCode.StringHelper { } }

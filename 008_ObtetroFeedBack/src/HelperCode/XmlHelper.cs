@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.HelperCode { public class XmlHelper : Obtetro.Main.HelperCode.XmlHelper { } }

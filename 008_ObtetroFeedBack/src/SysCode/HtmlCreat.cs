@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class HtmlCreat : Obtetro.AppPack.SysCode.HtmlCreat { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class LanPack : Obtetro.AppPack.SysCode.LanPack { } }

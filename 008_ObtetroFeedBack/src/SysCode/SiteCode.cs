@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class SiteCode : Obtetro.AppPack.SysCode.SiteCode { } }

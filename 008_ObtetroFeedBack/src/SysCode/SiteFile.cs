@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class SiteFile : Obtetro.Main.SysCode.SiteFile { } }

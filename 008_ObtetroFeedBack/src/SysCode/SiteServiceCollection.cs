@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class SiteServiceCollection : Obtetro.AppPack.SysCode.SiteServiceCollection { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class ToolType : Obtetro.AppPack.SysCode.ToolType { } }

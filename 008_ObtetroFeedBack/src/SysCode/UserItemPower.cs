@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class UserItemPower : Obtetro.AppPack.SysCode.UserItemPower { } }

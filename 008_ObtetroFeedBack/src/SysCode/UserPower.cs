@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class UserPower : Obtetro.AppPack.SysCode.UserPower { } }

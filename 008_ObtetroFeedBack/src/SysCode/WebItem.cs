@@ -1,0 +1,1 @@
+namespace Obtetro.FeedBack.SysCode { public class WebItem : Obtetro.AppPack.SysCode.WebItem { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.AppPack { public class DefaultMaster : Obtetro.FeedBack.DefaultMaster { } }

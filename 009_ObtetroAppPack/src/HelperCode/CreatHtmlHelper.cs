@@ -1,0 +1,1 @@
+namespace Obtetro.AppPack.HelperCode { public class CreatHtmlHelper : Obtetro.Main.HelperCode.CreatHtmlHelper { } }

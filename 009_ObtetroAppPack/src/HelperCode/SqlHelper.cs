@@ -1,0 +1,1 @@
+namespace Obtetro.AppPack.HelperCode { public class SqlHelper : Obtetro.Main.HelperCode.SqlHelper { } }

@@ -1,0 +1,1 @@
+namespace Obtetro.AppPack.HelperCode { public class XmlHelper : Obtetro.Main.HelperCode.XmlHelper { } }
