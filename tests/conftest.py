@@ -38,6 +38,13 @@ def base_url():
     subprocess.run([os.path.join(ROOT, "run.sh"), "stop"], env=env, cwd=ROOT)
 
 
+def browser():
+    """A requests session that reads pages as the UTF-8 the site sends."""
+    s = requests.Session()
+    s.hooks["response"].append(lambda r, *a, **k: setattr(r, "encoding", "utf-8"))
+    return s
+
+
 def form_fields(page):
     """The hidden fields and named inputs of a Web Forms page, as a browser would post them."""
     fields = {}

@@ -1,8 +1,8 @@
-import requests
+from conftest import browser
 
 
 def test_fresh_site_sends_visitor_to_install_step1(base_url):
-    s = requests.Session()
+    s = browser()
     r = s.get(base_url + "/Main/MiniDefault.aspx", timeout=300)
     assert r.status_code == 200
     assert r.url.endswith("/Main/Install/Default.aspx")

@@ -27,7 +27,7 @@ namespace Obtetro.HtmlCreater
         protected void Page_Load(object sender, EventArgs e)
         {
             MiniFoot1.Visible = true;
-            string DbFileName = Server.MapPath("\\HtmlCreater\\") + "Obtetro.config";
+            string DbFileName = Server.MapPath("/HtmlCreater\\") + "Obtetro.config";
             if (!System.IO.File.Exists(DbFileName))
             {
                 Session.Remove("InstallStep");

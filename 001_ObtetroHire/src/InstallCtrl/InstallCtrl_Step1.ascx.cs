@@ -36,7 +36,7 @@ namespace Obtetro.Hire.InstallCtrl
 
                 //检测Main主文件存不存在配置配置文件
 
-                string XmlFile = Server.MapPath("\\") + "Web.config";
+                string XmlFile = Server.MapPath("/") + "Web.config";
                 if (!System.IO.File.Exists(XmlFile))
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
@@ -44,7 +44,7 @@ namespace Obtetro.Hire.InstallCtrl
                 }
 
                 //检查插件是否可以安装
-                string XmlFile2 = Server.MapPath("\\" + SiteHelper.GetSiteBasic(7))+ "\\Obtetro.config";
+                string XmlFile2 = Server.MapPath("/" + SiteHelper.GetSiteBasic(7))+ "\\Obtetro.config";
                 if (System.IO.File.Exists(XmlFile2))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";

@@ -50,7 +50,7 @@ namespace Obtetro.Hire.InstallCtrl
             }
 
             IOHelper oIOHelper = new IOHelper();
-            string ConFilePath = Server.MapPath("\\") + "Web.config";
+            string ConFilePath = Server.MapPath("/") + "Web.config";
             String Configstr = oIOHelper.ReadText(ConFilePath, "UTF-8");
             // Takes the text after the first lowercase "catalog=" up to the next semicolon. For
             // "...;catalog=HireDb;..." this gives "HireDb". The match is case-sensitive and gives

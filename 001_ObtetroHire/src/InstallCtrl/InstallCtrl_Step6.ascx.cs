@@ -72,7 +72,7 @@ namespace Obtetro.Hire.InstallCtrl
         private void DoCopyFile()
         {
             string InstallPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\CopyFile\\");
-            string MainPath = Server.MapPath("\\Main\\");
+            string MainPath = Server.MapPath("/Main\\");
 
             // Nothing is copied when the CopyFile folder is absent.
             if (System.IO.Directory.Exists(InstallPath))

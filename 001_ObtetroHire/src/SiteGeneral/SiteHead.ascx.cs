@@ -76,7 +76,7 @@ namespace Obtetro.Hire.SiteGeneral
             if (Cache["IsIntall" + HelperCode.SiteHelper.GetSiteBasic(5)] == null)
             {
                 //检查安装标示
-                string IstallUrl = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string IstallUrl = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
                 if (System.IO.File.Exists(IstallUrl) == false)
                 {
                     Cache["IsIntall" + HelperCode.SiteHelper.GetSiteBasic(5)] = true;

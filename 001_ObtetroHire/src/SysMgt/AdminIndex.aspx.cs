@@ -55,7 +55,7 @@ namespace Obtetro.Hire.SysMgt
                 Response.Redirect(("/" + SiteHelper.GetSiteBasic(7)) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
             }
 
-            string path = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+            string path = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
             if(false == System.IO.File.Exists(path))
             {
                 // Clearing InstallStep makes setup start again from its first step.

@@ -50,7 +50,7 @@ namespace Obtetro.Help.InstallCtrl
             }
 
             IOHelper oIO = new IOHelper();
-            string filePath = (Server.MapPath("\\") + "Web.config");
+            string filePath = (Server.MapPath("/") + "Web.config");
             string WebConfig = oIO.ReadText(filePath, "UTF-8");
             MainBaseConn = Regex.Match(WebConfig, "(?<=catalog=)[^;]*").Value;
             txtDataBase.Text = MainBaseConn;

@@ -40,7 +40,7 @@ namespace Obtetro.Help.InstallCtrl
             {
                 Session.Remove("ErrMsg");
                 //判断主程序是否已经安装
-                string strMainWeb = Server.MapPath("\\") + "Web.config";
+                string strMainWeb = Server.MapPath("/") + "Web.config";
                 // Response.Redirect(string) ends the request, so each failed check stops the
                 // checks that follow it.
                 if (!File.Exists(strMainWeb))
@@ -49,7 +49,7 @@ namespace Obtetro.Help.InstallCtrl
                     Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
                 }
                 //判断是否已经安装
-                string strFile = Server.MapPath("\\" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+                string strFile = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
                 // An existing config means the site is already installed, so the wizard refuses to
                 // run again.
                 if (File.Exists(strFile))

@@ -55,7 +55,7 @@ namespace Obtetro.Help.InstallCtrl
         private void DoCopyFile()
         {
             string FilePath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\CopyFile\\");
-            string BasicPath = Server.MapPath("\\Main\\");
+            string BasicPath = Server.MapPath("/Main\\");
             // If there is no CopyFile folder, nothing is copied.
             if (Directory.Exists(FilePath))
             {

@@ -49,7 +49,7 @@ namespace Obtetro.Help.SiteGeneral
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] == null)
             {
                 //读取配置信息文件
-                string strFile = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string strFile = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
                 // A missing Obtetro.config is what marks the site as not installed; the install
                 // wizard's last step writes this file.
                 if (!File.Exists(strFile))

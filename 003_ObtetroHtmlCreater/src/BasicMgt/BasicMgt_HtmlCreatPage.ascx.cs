@@ -89,7 +89,7 @@ namespace Obtetro.HtmlCreater.BasicMgt
 
             //获取数据列表
             oCreatHtmlHelper.dtHtmlCreat = oHtmlCreatCollection.ListHtmlCreatForCache();
-            oCreatHtmlHelper.RootUri = Server.MapPath("\\");
+            oCreatHtmlHelper.RootUri = Server.MapPath("/");
             string HtmlPage = oCreatHtmlHelper.GetHtmlUrl(PageName, AspxPage);
             if (!IsUnderRoot(oCreatHtmlHelper.RootUri, HtmlPage))
             {

@@ -140,7 +140,7 @@ namespace Obtetro.HtmlCreater.BasicMgt
                 oCreatHtmlHelper.PageRule = DR[0]["PageRule"].ToString();
                 oCreatHtmlHelper.dtHtmlCreat = oHtmlCreatCollection.ListHtmlCreatForCache();
                 oCreatHtmlHelper.RootUrl = "http://" + Request.ServerVariables["Server_Name"];
-                oCreatHtmlHelper.RootUri = Server.MapPath("\\");
+                oCreatHtmlHelper.RootUri = Server.MapPath("/");
                 oCreatHtmlHelper.HtmlCreatID = HtmlCreatID;
                 Session["CreatHtmlProcess"] = oCreatHtmlHelper;
                 switch (PageMode)

@@ -39,7 +39,7 @@ namespace Obtetro.HtmlCreater.SysMgt
                 oStringHelper.MessageID = 5;
                 Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
             }
-            string DbFileName = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7)+"\\Obtetro.config";
+            string DbFileName = Server.MapPath("/") + SiteHelper.GetSiteBasic(7)+"\\Obtetro.config";
             if (!System.IO.File.Exists(DbFileName))
             {
                 Session.Remove("InstallStep");

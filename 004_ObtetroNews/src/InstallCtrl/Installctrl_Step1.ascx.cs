@@ -40,14 +40,14 @@ namespace Obtetro.News.InstallCtrl
             {
                 //执行第一步内容
                 Session.Remove("ErrMsg");
-                string configFile = Server.MapPath("\\") + "Web.config";
+                string configFile = Server.MapPath("/") + "Web.config";
                 if (!System.IO.File.Exists(configFile))
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
                     Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
                 }
 
-                string newsystem = Server.MapPath("\\" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+                string newsystem = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
                 if (System.IO.File.Exists(newsystem))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";

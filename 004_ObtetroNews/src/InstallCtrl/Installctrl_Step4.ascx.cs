@@ -23,7 +23,7 @@ namespace Obtetro.News.InstallCtrl
             }
 
             IOHelper oIOHelper = new IOHelper();
-            string configFile = Server.MapPath("\\") + "Web.config";
+            string configFile = Server.MapPath("/") + "Web.config";
             string WebConfig = oIOHelper.ReadText(configFile, "UTF-8");
 
             string txtBase = System.Text.RegularExpressions.Regex.Match(WebConfig, "(?<=catalog=)[^;]*").Value;

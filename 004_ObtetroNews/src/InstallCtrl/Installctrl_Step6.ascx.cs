@@ -37,7 +37,7 @@ namespace Obtetro.News.InstallCtrl
         private void DoCopyFile()
         {
             string SqlPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\CopyFile\\");
-            string AimPath = Server.MapPath("\\Main\\");
+            string AimPath = Server.MapPath("/Main\\");
 
             if (System.IO.Directory.Exists(SqlPath))
             {

@@ -55,7 +55,7 @@ namespace Obtetro.News.SiteGeneral
             // entry is absent.
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] == null)
             {
-                string FilePath = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string FilePath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
                 // A missing config file sets the flag to true and leads to the install redirect.
                 if (!System.IO.File.Exists(FilePath))
                 {

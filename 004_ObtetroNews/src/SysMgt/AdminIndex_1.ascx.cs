@@ -43,7 +43,7 @@ namespace Obtetro.News.SysMgt
             }
 
             // GetSiteBasic(7) is used as the site folder in every path and URL below.
-            String strCfgPath = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) +"\\"+ "Obtetro.config";
+            String strCfgPath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) +"\\"+ "Obtetro.config";
             if (File.Exists(strCfgPath) == false)
             {
                 Session.Remove("InstallStep");

@@ -97,7 +97,7 @@ namespace Obtetro.Main.BasicMgt
             SqlClip = Server.MapPath("/Main/SqlBackUp/");
             oIOHelper.ExDir(SqlClip);
 
-            string FileInfo = Server.MapPath("\\") + "Web.config";
+            string FileInfo = Server.MapPath("/") + "Web.config";
             string FileLine = oIOHelper.ReadText(FileInfo, "UTF-8");
             Regex oRegex = new Regex("(?<=catalog=)[^;]*");
             Match oMatch = oRegex.Match(FileLine);

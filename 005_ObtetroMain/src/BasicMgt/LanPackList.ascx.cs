@@ -58,7 +58,7 @@ namespace Obtetro.Main.BasicMgt
         public string IsFile(string XmlName)
         {
 
-            if (File.Exists(Server.MapPath("\\") + ItemClip + "\\Language\\" + XmlName + ".xml"))
+            if (File.Exists(Server.MapPath("/") + ItemClip + "\\Language\\" + XmlName + ".xml"))
             {
                 return "是";
             }

@@ -126,7 +126,7 @@ namespace Obtetro.Main.BasicMgt
                 }
                 //存储路径
                 string item;
-                item = Server.MapPath("\\") + ItemClip + "\\Language\\";
+                item = Server.MapPath("/") + ItemClip + "\\Language\\";
                 oIOHelper.ExDir(item);
                 string ddd;
                 ddd = item + XmlName + ".xml";
@@ -263,7 +263,7 @@ namespace Obtetro.Main.BasicMgt
         protected void btnDownLoad_Click(object sender, EventArgs e)
         {
             string item;
-            item = Server.MapPath("\\") + ItemClip + "\\Language\\";
+            item = Server.MapPath("/") + ItemClip + "\\Language\\";
             oIOHelper.ExDir(item);
             string ddd;
             ddd = item + DownFile + ".xml";

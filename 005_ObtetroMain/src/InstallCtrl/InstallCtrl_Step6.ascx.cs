@@ -43,8 +43,8 @@ namespace Obtetro.Main.InstallCtrl
         }
         private void DoConfig(string DBConn)
         {
-            string readPath = Server.MapPath("\\") + "Web.config.xml";
-            string writePath = Server.MapPath("\\") + "Web.config";
+            string readPath = Server.MapPath("/") + "Web.config.xml";
+            string writePath = Server.MapPath("/") + "Web.config";
             string text;
 
             text = oIOHelper.ReadText(readPath, "UTF-8");
@@ -70,8 +70,8 @@ namespace Obtetro.Main.InstallCtrl
 
         private void DoMainCss()
         {
-            string readPath = Server.MapPath("\\") + @"Main\Styles\main_bak.css";
-            string writePath = Server.MapPath("\\") + @"Main\Styles\main.css";
+            string readPath = Server.MapPath("/") + @"Main\Styles\main_bak.css";
+            string writePath = Server.MapPath("/") + @"Main\Styles\main.css";
             string text;
             text = oIOHelper.ReadText(readPath, "UTF-8");
             oIOHelper.WriteText(writePath, text, "UTF-8");

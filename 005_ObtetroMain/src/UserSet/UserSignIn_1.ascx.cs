@@ -26,7 +26,7 @@ namespace Obtetro.Main.UserSet
         public string GoPage;
         private void Page_Load(object sender, EventArgs e)
         {
-            String strDefFile = Server.MapPath("\\") + "Web.config";
+            String strDefFile = Server.MapPath("/") + "Web.config";
             if (!File.Exists(strDefFile))
             {
                 Session.Remove("InstallStep");

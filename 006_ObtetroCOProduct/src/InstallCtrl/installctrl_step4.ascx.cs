@@ -43,7 +43,7 @@ namespace Obtetro.COProduct.InstallCtrl
             }
 
             IOHelper oIOHelper = new IOHelper();//io类
-            string Web_Conn = Server.MapPath("\\") + "Web.config";
+            string Web_Conn = Server.MapPath("/") + "Web.config";
             //读取文件
             string ProgStr = oIOHelper.ReadText(Web_Conn, "UTF-8");
             // Takes the text after "catalog=" up to the next ";" in Web.config, e.g. "Initial

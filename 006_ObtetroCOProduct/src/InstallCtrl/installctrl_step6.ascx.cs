@@ -47,7 +47,7 @@ namespace Obtetro.COProduct.InstallCtrl
 		private void DoCopyFile()
 		{
 			string SrcPath=Server.MapPath("/" + SiteHelper.GetSiteBasic(7) +"\\CopyFile\\");
-			string AimPath=Server.MapPath("\\Main\\");
+			string AimPath=Server.MapPath("/Main\\");
 			if(Directory.Exists(SrcPath))
 			{
 				CopyDir(SrcPath,AimPath);

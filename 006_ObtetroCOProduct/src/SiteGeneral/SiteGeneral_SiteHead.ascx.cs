@@ -81,7 +81,7 @@ namespace Obtetro.COProduct.SiteGeneral
             // in the cache.
             if (Cache["IsIntall" + Obtetro.COProduct.HelperCode.SiteHelper.GetSiteBasic(5)] == null)
             {
-                string SiteFile = Server.MapPath("\\") + Obtetro.COProduct.HelperCode.SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string SiteFile = Server.MapPath("/") + Obtetro.COProduct.HelperCode.SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
 
                 if (!System.IO.File.Exists(SiteFile))
                 {

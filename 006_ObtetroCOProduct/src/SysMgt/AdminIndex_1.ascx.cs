@@ -48,7 +48,7 @@ namespace Obtetro.COProduct.SysMgt
             }
 
 
-            string SitePath = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+            string SitePath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
             if (!System.IO.File.Exists(SitePath))
             {
                 Session.Remove("InstallStep");

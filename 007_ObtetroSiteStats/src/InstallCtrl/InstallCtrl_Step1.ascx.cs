@@ -41,14 +41,14 @@ namespace Obtetro.SiteStats.InstallCtrl
 			{
 				Session.Remove("ErrMsg");
 				//判断主程序是否存在及安装
-				string MainConfigFile=Server.MapPath("\\") +"Web.config";
+				string MainConfigFile=Server.MapPath("/") +"Web.config";
 				if(!File.Exists(MainConfigFile))
 				{
 					Session["ErrMsg"]="错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
 					Response.Redirect("/" + SiteHelper.GetSiteBasic(7) +"/MiniMessage.aspx");
 				}
 				//判断插件是否已经安装
-				string chkConfigFile=Server.MapPath("\\" + SiteHelper.GetSiteBasic(7)) +"\\Obtetro.config";
+				string chkConfigFile=Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) +"\\Obtetro.config";
 				if(File.Exists(chkConfigFile))
 				{
 					Session["ErrMsg"]="错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";

@@ -36,7 +36,7 @@ namespace Obtetro.SiteStats.InstallCtrl
 			}
 
 			IOHelper oIOHelper=new IOHelper();
-			string ConfigPath = Server.MapPath("\\") + "Web.config";
+			string ConfigPath = Server.MapPath("/") + "Web.config";
 			string value =oIOHelper.ReadText(ConfigPath,"UTF-8");
 			MainBaseConn= System.Text.RegularExpressions.Regex.Match(value,@"(?<=catalog=)[^;]*").Value;
 

@@ -59,7 +59,7 @@ namespace Obtetro.SiteStats.SysMgt
             #endregion
 
             #region 检查是否安装过
-            string xmlFile = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+            string xmlFile = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
             if (!File.Exists(xmlFile))//服务器上无配置文件
             {
                 Session.Remove("InstallStep");

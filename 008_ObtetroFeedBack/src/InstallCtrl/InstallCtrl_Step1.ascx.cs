@@ -41,13 +41,13 @@ namespace Obtetro.FeedBack.InstallCtrl
             {
                 Session.Remove("ErrMsg");
                 #region 是否全新安装版本？必须先安装主程序再安装附加控件！
-                string ConfigPath = Server.MapPath("\\") + "Web.config";
+                string ConfigPath = Server.MapPath("/") + "Web.config";
                 if (!File.Exists(ConfigPath))
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
                     Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
                 }
-                string ConfigPathDel = Server.MapPath("\\" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+                string ConfigPathDel = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
                 if (File.Exists(ConfigPathDel))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";

@@ -50,7 +50,7 @@ namespace Obtetro.FeedBack.InstallCtrl
             /** 处理数据库连接配置信息 **/
 
             IOHelper ioconfig = new IOHelper();
-            string ServerConfigName = Server.MapPath("\\") + "Web.config";
+            string ServerConfigName = Server.MapPath("/") + "Web.config";
             string MainBase = ioconfig.ReadText(ServerConfigName, "UTF-8");
             // Takes the text after the first "catalog=" in Web.config, up to the next semicolon.
             // For example, "Initial Catalog=FeedDb;User Id=sa" gives "FeedDb". The match is

@@ -46,7 +46,7 @@ namespace Obtetro.FeedBack.InstallCtrl
         private void DoCopyFile()
         {
             string srcPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\CopyFile\\");
-            string aimPath = Server.MapPath("\\Main\\");
+            string aimPath = Server.MapPath("/Main\\");
             if (Directory.Exists(srcPath))
             {
                 CopyDir(srcPath, aimPath);

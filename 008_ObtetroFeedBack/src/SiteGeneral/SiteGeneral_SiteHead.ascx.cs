@@ -47,7 +47,7 @@ namespace Obtetro.FeedBack.SiteGeneral
             bool IsInstall = false;
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] == null)
             {
-                string FilePath = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string FilePath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
                 if (!File.Exists(FilePath))
                 {
 

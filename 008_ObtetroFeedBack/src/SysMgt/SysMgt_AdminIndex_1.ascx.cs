@@ -41,7 +41,7 @@ namespace Obtetro.FeedBack.SysMgt
             }
             // A missing config file is taken to mean the site is not installed. InstallStep is
             // dropped from the session before the user is sent to the installer.
-            string ConfigPath = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+            string ConfigPath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
             if (!System.IO.File.Exists(ConfigPath))
             {
                 Session.Remove("InstallStep");

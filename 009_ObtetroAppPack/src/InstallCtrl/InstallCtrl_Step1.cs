@@ -54,7 +54,7 @@ namespace Obtetro.AppPack.InstallCtrl
             if ((AStep == 1))
             {
                 Session.Remove("ErrMsg");
-                string FileName = Server.MapPath("\\") + "Web.config";
+                string FileName = Server.MapPath("/") + "Web.config";
                 if ((System.IO.File.Exists(FileName) == false))
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";

@@ -54,7 +54,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
             }
             IOHelper oIOHelp = new IOHelper();
-            string FileName = Server.MapPath("\\") + "Web.config";
+            string FileName = Server.MapPath("/") + "Web.config";
             string Cont = oIOHelp.ReadText(FileName, "UTF-8");
             MainBaseConn = System.Text.RegularExpressions.Regex.Match(Cont, "(?<=catalog=)[^;]*").Value;
             txtDataBase.Text = MainBaseConn;

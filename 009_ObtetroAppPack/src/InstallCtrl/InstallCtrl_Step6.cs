@@ -57,7 +57,7 @@ namespace Obtetro.AppPack.InstallCtrl
         private void DoCopyFile()
         {
             string CopyFilePath = (this.Server.MapPath(("/" + (SiteHelper.GetSiteBasic(7) + "\\CopyFile\\"))));
-            string WebInfoFilePath = this.Server.MapPath("\\Main\\");
+            string WebInfoFilePath = this.Server.MapPath("/Main\\");
             if (System.IO.Directory.Exists(CopyFilePath))
             {
                 CopyDir(CopyFilePath, WebInfoFilePath);

@@ -66,7 +66,7 @@ namespace Obtetro.AppPack.SiteGeneral
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(SiteBasicEnum.CacheKey)] == null)
             {
                 //获取Qihezi.config文件路径
-                string Configpath = Server.MapPath("\\") + SiteHelper.GetSiteBasic(SiteBasicEnum.AppPackName) + "\\" + "Obtetro.config";
+                string Configpath = Server.MapPath("/") + SiteHelper.GetSiteBasic(SiteBasicEnum.AppPackName) + "\\" + "Obtetro.config";
                 // Site root, then the AppPackName folder, then Obtetro.config. A missing file
                 // means the site is not installed.
                 if (File.Exists(Configpath) == false)

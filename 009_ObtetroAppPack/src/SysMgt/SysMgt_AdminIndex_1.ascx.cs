@@ -35,7 +35,7 @@ namespace Obtetro.AppPack.SysMgt
                 Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
             }
 
-            string strMapFile = Server.MapPath("\\") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+            string strMapFile = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
             if (!System.IO.File.Exists(strMapFile))
             {
                 Session.Remove("InstallStep");
