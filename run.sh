@@ -37,7 +37,7 @@ mkdir -p "$RUN"
 dotnet build Obtetro.csproj -nologo -v q
 dotnet build stubs/SqlServer -c Release -nologo -v q -o "$RUN/sqlstub"
 
-dotnet "$RUN/sqlstub/SqlServer.dll" --port "$SQLSTUB_PORT" --sa-password "$SQLSTUB_SA_PASSWORD" \
+dotnet "$RUN/sqlstub/SqlServerStub.dll" --port "$SQLSTUB_PORT" --sa-password "$SQLSTUB_SA_PASSWORD" \
     --data "$RUN/sqldata" > "$RUN/sqlstub.log" 2>&1 &
 echo $! > "$RUN/sqlstub.pid"
 wait_port "$SQLSTUB_PORT"
