@@ -26,6 +26,15 @@ def fresh_state():
     shutil.rmtree(os.path.join(ROOT, ".run", "sqldata"), ignore_errors=True)
 
 
+def pytest_collection_modifyitems(items):
+    """Tests marked fresh need a site that Main's wizard has not installed yet: they run first."""
+    items.sort(key=lambda item: 0 if item.get_closest_marker("fresh") else 1)
+
+
+def pytest_configure(config):
+    config.addinivalue_line("markers", "fresh: needs the site before Main's install wizard ran")
+
+
 @pytest.fixture(scope="session")
 def base_url():
     if os.environ.get("SITE_URL"):
@@ -79,3 +88,73 @@ def post_form(session, url, page, values, button_suffix):
     name, label = submit_name(page, suffix=button_suffix)
     data[name] = label
     return session.post(url, data=data, timeout=300)
+
+
+ADMIN_NAME = "admin"
+ADMIN_PASSWORD = "Admin#2026"
+DB_NAME = "ObtetroTest"
+WIZARD = "/Main/Install/Default.aspx"
+
+
+def wizard_step(s, url, page, values, agree=False):
+    data = form_fields(page)
+    for key, value in values.items():
+        match = [k for k in data if k.endswith("$" + key)]
+        data[match[0]] = value
+    if agree:
+        data["Step2_1$cboIsAgree"] = "on"
+    name, label = submit_name(page, suffix="$btnSend")
+    data[name] = label
+    return s.post(url, data=data, timeout=600)
+
+
+def run_wizard(base_url, sql_password=SA_PASSWORD, stop_at=None, database=DB_NAME, admin_repeat=ADMIN_PASSWORD):
+    """Main's install wizard as a new user fills it in; returns the session and the last page."""
+    s = browser()
+    url = base_url + WIZARD
+    r = s.get(url, timeout=300)
+    r = wizard_step(s, url, r.text, {})
+    r = wizard_step(s, url, r.text, {}, agree=True)
+    r = wizard_step(s, url, r.text, {})
+    if stop_at == 4:
+        return s, r
+    r = wizard_step(s, url, r.text, {"txtSqlIP": "127.0.0.1," + SQL_PORT, "txtDataBase": database,
+                                     "txtSqlUser": "sa", "txtSqlPass": sql_password})
+    if stop_at == 5:
+        return s, r
+    r = wizard_step(s, url, r.text, {"txtUserName": ADMIN_NAME, "txtPassWord": ADMIN_PASSWORD,
+                                     "txtRePass": admin_repeat})
+    return s, r
+
+
+@pytest.fixture(scope="session")
+def installed(base_url):
+    """The site after Main's wizard ran through step 6."""
+    if not os.path.exists(os.path.join(ROOT, "web", "Web.config")):
+        s, r = run_wizard(base_url)
+        assert "安装完成" in r.text, r.text[-3000:]
+        # Mono restarts the application when Web.config appears; a request caught in that
+        # restart may never be answered, so wait until a page answers again.
+        for _ in range(10):
+            try:
+                if browser().get(base_url + "/Main/MiniDefault.aspx", timeout=20).status_code == 200:
+                    break
+            except requests.exceptions.RequestException:
+                pass
+    return base_url
+
+
+def encrypt(text):
+    """The app's own SecurityHelper.SEncryptString, called in the built assembly under Mono."""
+    out = subprocess.run(["csharp", "-r:" + os.path.join(ROOT, "web", "bin", "Obtetro.dll"), "-e",
+                          'print(Obtetro.AppPack.HelperCode.SecurityHelper.SEncryptString("%s"));' % text],
+                         check=True, capture_output=True, text=True)
+    return out.stdout.strip()
+
+
+@pytest.fixture(scope="session")
+def admin(installed):
+    """A session behind the licence check: the UserInfoID cookie of the wizard's administrator."""
+    s = browser()
+    s.cookies.set("UserInfoID", encrypt("1"), domain="127.0.0.1", path="/")
+    return s

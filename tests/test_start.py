@@ -1,6 +1,9 @@
+import pytest
+
 from conftest import browser
 
 
+@pytest.mark.fresh
 def test_fresh_site_sends_visitor_to_install_step1(base_url):
     s = browser()
     r = s.get(base_url + "/Main/MiniDefault.aspx", timeout=300)
