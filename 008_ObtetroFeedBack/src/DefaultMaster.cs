@@ -240,7 +240,7 @@ namespace Obtetro.FeedBack
                     catch
                     {
                         //cookie错误！
-                        Response.Redirect("~/MiniMessage.aspx?MessageId=3");
+                        Response.Redirect("/Main/MiniMessage.aspx?MessageId=3");
                     }
 
                     bool BlChk = false;
@@ -303,7 +303,7 @@ namespace Obtetro.FeedBack
             }
             if (!blChk)
             {
-                Response.Redirect("~/MiniMessage.aspx?MessageId=3");
+                Response.Redirect("/Main/MiniMessage.aspx?MessageId=3");
             }
         }
         /// <summary>

@@ -383,7 +383,7 @@ public sealed class Tr
                 return name + "(" + (PartName(fc.Parameters[0]) ?? Expr(fc.Parameters[0])) + string.Concat(fc.Parameters.Skip(1).Select(p => ", " + Expr(p))) + ")";
             case "year": case "month": case "day": return "datepart('" + name + "', " + Arg(fc, 0) + ")";
             case "object_id": return "(SELECT \"__o\".id FROM __objects AS \"__o\" WHERE \"__o\".name = objname(" + Arg(fc, 0) + ") ORDER BY \"__o\".id LIMIT 1)";
-            case "object_name": return "(SELECT \"__o\".name FROM __objects AS \"__o\" WHERE \"__o\".id = (" + Arg(fc, 0) + "))";
+            case "object_name": return "(SELECT \"__o\".oname FROM (SELECT id AS oid, name AS oname FROM __objects) AS \"__o\" WHERE \"__o\".oid = (" + Arg(fc, 0) + "))";
             case "objectproperty":
             case "objectpropertyex":
                 {
@@ -406,11 +406,11 @@ public sealed class Tr
                         _ => null,
                     };
                     if (prop.Equals("IsMSShipped", StringComparison.OrdinalIgnoreCase) || prop.Equals("IsSystemTable", StringComparison.OrdinalIgnoreCase))
-                        return "(SELECT 0 FROM __objects AS \"__o\" WHERE \"__o\".id = (" + Arg(fc, 0) + "))";
+                        return "(SELECT 0 FROM (SELECT id AS oid FROM __objects) AS \"__o\" WHERE \"__o\".oid = (" + Arg(fc, 0) + "))";
                     if (prop.Equals("ExecIsQuotedIdentOn", StringComparison.OrdinalIgnoreCase) || prop.Equals("ExecIsAnsiNullsOn", StringComparison.OrdinalIgnoreCase))
-                        return "(SELECT 1 FROM __objects AS \"__o\" WHERE \"__o\".id = (" + Arg(fc, 0) + "))";
+                        return "(SELECT 1 FROM (SELECT id AS oid FROM __objects) AS \"__o\" WHERE \"__o\".oid = (" + Arg(fc, 0) + "))";
                     if (types == null) return "NULL";
-                    return "(SELECT CASE WHEN \"__o\".xtype IN (" + types + ") THEN 1 ELSE 0 END FROM __objects AS \"__o\" WHERE \"__o\".id = (" + Arg(fc, 0) + "))";
+                    return "(SELECT CASE WHEN \"__o\".oxtype IN (" + types + ") THEN 1 ELSE 0 END FROM (SELECT id AS oid, xtype AS oxtype FROM __objects) AS \"__o\" WHERE \"__o\".oid = (" + Arg(fc, 0) + "))";
                 }
             case "db_id": return fc.Parameters.Count == 0 ? P(S.Server.DbId(S.Db)) : "db_id(" + Arg(fc, 0) + ")";
             case "db_name":

@@ -113,7 +113,7 @@ namespace Obtetro.FeedBack.Topic
                 Session["P"] = ShowCurPage;
                 PageTool1.PageIndex = ShowCurPage;
                 PageTool1.PageSize = PageSize;
-                PageTool1.PageUrl = "FBTopicList.aspx";
+                PageTool1.PageUrl = "TopicPost.aspx";
                 PageTool1.TotalCount = iRecordQuantity;
                 PageTool1.PageStyle = 1;
                 PageTool1.ShowCount = 10;
@@ -121,7 +121,7 @@ namespace Obtetro.FeedBack.Topic
                 PageTool1.Visible = true;
                 PageTool2.PageIndex = ShowCurPage;
                 PageTool2.PageSize = PageSize;
-                PageTool2.PageUrl = "FBTopicList.aspx";
+                PageTool2.PageUrl = "TopicPost.aspx";
                 PageTool2.TotalCount = iRecordQuantity;
                 PageTool2.PageStyle = 1;
                 PageTool2.ShowCount = 10;
