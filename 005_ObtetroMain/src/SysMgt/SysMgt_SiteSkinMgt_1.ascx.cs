@@ -190,7 +190,7 @@ namespace Obtetro.Main.SysMgt
                     {
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "jpg";
-                        Response.Redirect("CssImgUp.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
+                        Response.Redirect("/Main/BasicMgt/CssImgUp.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
 
                     string BigDirPath = Server.MapPath("/Main/SiteSkin/") + SiteSkinID + "\\";
@@ -210,7 +210,7 @@ namespace Obtetro.Main.SysMgt
                     {
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "jpg";
-                        Response.Redirect("CssImgUp.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
+                        Response.Redirect("/Main/BasicMgt/CssImgUp.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
 
                     string TinyDirPath = Server.MapPath("/Main/SiteSkin/") + SiteSkinID + "\\";
