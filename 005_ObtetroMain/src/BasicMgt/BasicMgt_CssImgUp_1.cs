@@ -148,7 +148,7 @@ namespace Obtetro.Main.BasicMgt
       }
       private void DoCreatDefaultCSS(string FileLine)
       {
-          string SkinPath = Server.MapPath("/Main/") + "\\Styles\\Main.css";
+          string SkinPath = Server.MapPath("/Main/") + "\\Styles\\main.css";
           File.Delete(SkinPath);
           oIOHelper.WriteText(SkinPath,FileLine,"UTF-8" );
       }

@@ -49,7 +49,7 @@ namespace Obtetro.Main.BasicMgt
             string FileName = Server.MapPath("/Main/") + "\\SiteFile\\" + oIOHelper.GetFullUri(SiteFileID, 2000) + SiteFileID + "." + oSiteFile.FileExt;
             if (FileExt == "jpg" || FileExt == "gif" || FileExt == "png" || FileExt == "bmp")
             {
-                Bitmap oBitmap = new Bitmap(FileName);
+                Bitmap oBitmap = new Bitmap(FileName.Replace("\\", "/"));
                 entWidth = oBitmap.Width;
                 entHeight = oBitmap.Height;
                 oBitmap.Dispose();

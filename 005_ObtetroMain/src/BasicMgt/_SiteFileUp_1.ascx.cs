@@ -205,6 +205,7 @@ namespace Obtetro.Main.BasicMgt
         //生成图像,缩图
         private void DoCut(string FileUri, string NewFileUri, int Width, int Height)
         {
+            FileUri = FileUri.Replace("\\", "/"); NewFileUri = NewFileUri.Replace("\\", "/"); // libgdiplus reads the path itself, without Mono's backslash mapping
             System.Drawing.Bitmap bit = new System.Drawing.Bitmap(FileUri);
             int OldWidth = bit.Width;
             int OldHeight = bit.Height;

@@ -85,7 +85,7 @@ namespace Obtetro.Main.BasicMgt
                 }
                 else
                 {
-                    oIOHelper.CopyDir(dDirectoryInfo_Dir.FullName, dDirectoryInfo_Dir.FullName.Replace("\\Main\\SiteModel\\" + SiteModelID, ""));//拷贝目录
+                    oIOHelper.CopyDir(dDirectoryInfo_Dir.FullName, dDirectoryInfo_Dir.FullName.Replace("/", "\\").Replace("\\Main\\SiteModel\\" + SiteModelID, ""));//拷贝目录
                 }
             }
             //更改整体风格

@@ -2685,3 +2685,12 @@ INSERT INTO [MessageSet] ([MessageSetID], [Content], [Memo], [Icon], [MessageTyp
 INSERT INTO [MessageSet] ([MessageSetID], [Content], [Memo], [Icon], [MessageType]) VALUES (10701, N'结束日期不能早于开始日期。', N'', '6', 2)
 INSERT INTO [MessageSet] ([MessageSetID], [Content], [Memo], [Icon], [MessageType]) VALUES (50101, N'请上传文件。', N'', '6', 2)
 GO
+-- BasicMgt
+-- Rows the site-settings pages (005_ObtetroMain/src/BasicMgt) need: the CSS items and the default
+-- skin's CSS properties that StyleMgt edits and writes into Styles/main.css.
+INSERT INTO [CssItem] ([CssItemID], [ItemName], [HtmlCode], [ListOrder]) VALUES (1, N'页面', '<div body>Page text</div>', 2)
+INSERT INTO [CssItem] ([CssItemID], [ItemName], [HtmlCode], [ListOrder]) VALUES (2, N'页头', '<div .SiteHead>Site head</div>', 1)
+GO
+INSERT INTO [CssItemProperty] ([SiteSkinID], [CssItemID], [PropertyName], [PropertyValue], [FormName], [FormCode], [CodeValue], [DefaultValue], [ListOrder]) VALUES (1, 1, N'页面', 'body', 'background,color', 'background-color:{0};color:{1};', '#FFFFFF,#000000', '#FFFFFF,#000000', 1)
+INSERT INTO [CssItemProperty] ([SiteSkinID], [CssItemID], [PropertyName], [PropertyValue], [FormName], [FormCode], [CodeValue], [DefaultValue], [ListOrder]) VALUES (1, 2, N'页头', '.SiteHead', 'image', 'background-image:{0};', 'url(../Images/none.gif)', 'url(../Images/none.gif)', 1)
+GO
