@@ -283,7 +283,7 @@ public sealed partial class Session
 
     void CreateModule(string name, string xtype, TSqlStatement st, bool? alter)
     {
-        string text = batchText.Substring(st.StartOffset, st.FragmentLength);
+        string text = batchText.Substring(st.StartOffset); // the rest of the batch, trailing comments too, as syscomments keeps it
         var id = ObjectId(name, xtype);
         if (alter == false && ObjectId(name) != null) throw new SqlError(2714, $"There is already an object named '{name}' in the database.");
         if (alter == true && id == null) throw new SqlError(208, $"Invalid object name '{name}'.");

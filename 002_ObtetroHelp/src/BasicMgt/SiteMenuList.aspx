@@ -1,0 +1,2 @@
+<%@ Page Language="C#" AutoEventWireup="true" %>
+<% Response.Redirect("/Main/BasicMgt/SiteMenuList.aspx" + Request.Url.Query); %>

@@ -1,0 +1,2 @@
+<%@ Page Language="C#" AutoEventWireup="true" %>
+<% Response.Redirect("/Help/Topic/HelpIndex.aspx" + Request.Url.Query); %>
