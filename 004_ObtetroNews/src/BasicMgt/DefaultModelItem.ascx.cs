@@ -30,7 +30,7 @@ namespace Obtetro.News.BasicMgt
             {
                 int NWSortID = int.Parse(Request.Params["NWSortID"]);
 
-                int WebItemID = 3;
+                int WebItemID = int.Parse(SiteHelper.GetSiteBasic(5));
                 string TableName = "NWTopic";
                 int TableID = NWSortID;
                 DoTableAdd(WebItemID, TableName, TableID);
@@ -51,7 +51,7 @@ namespace Obtetro.News.BasicMgt
             int EnumValue = WebItemID;
             switch (EnumValue)
             {
-                case 3:
+                case 101:
                     oDefaultModel.ModelName = GetModelName(WebItemID, TableID, TableName);
                     if (IsTopLevel(TableID, TableName))
                     {

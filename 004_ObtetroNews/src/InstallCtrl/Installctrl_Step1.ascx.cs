@@ -50,7 +50,7 @@ namespace Obtetro.News.InstallCtrl
                 string newsystem = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
                 if (System.IO.File.Exists(newsystem))
                 {
-                    Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";
+                    Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Obtetro.config文件。";
                     Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
                 }
 
