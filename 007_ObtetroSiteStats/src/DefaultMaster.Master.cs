@@ -192,7 +192,7 @@ namespace Obtetro.SiteStats
                     }
                     catch
                     {
-                        Response.Redirect("~/MiniMessage.aspx?MessageId=3");
+                        Response.Redirect("/Main/MiniMessage.aspx?MessageId=3");
                     }
                     bool IsSessionEqCookies = false;
                     if (Session["UserInfoID"] == null)
@@ -248,7 +248,7 @@ namespace Obtetro.SiteStats
 
             if (!IsSession)
             {
-                Response.Redirect("~/MiniMessage.aspx?MessageId=3");
+                Response.Redirect("/Main/MiniMessage.aspx?MessageId=3");
             }
         }
 
