@@ -30,7 +30,7 @@ namespace Obtetro.News.BasicMgt
             {
                 int NWSortID = int.Parse(Request.Params["NWSortID"]);
 
-                int WebItemID = int.Parse(SiteHelper.GetSiteBasic(5));
+                int WebItemID = 3;
                 string TableName = "NWTopic";
                 int TableID = NWSortID;
                 DoTableAdd(WebItemID, TableName, TableID);
@@ -51,7 +51,7 @@ namespace Obtetro.News.BasicMgt
             int EnumValue = WebItemID;
             switch (EnumValue)
             {
-                case 101:
+                case 3:
                     oDefaultModel.ModelName = GetModelName(WebItemID, TableID, TableName);
                     if (IsTopLevel(TableID, TableName))
                     {

@@ -28,7 +28,7 @@ namespace Obtetro.News.BasicMgt
                     string[] aryNWSort = NWSortID.Split(new char[] { ',' });
                     for (int i = 0; i < aryNWSort.Length; i++)
                     {
-                        int WebItemID = int.Parse(SiteHelper.GetSiteBasic(5));
+                        int WebItemID = 3;
                         string TableName = "NWSort";
                         int TableID = int.Parse(aryNWSort[i]);
                         DoTableAdd(WebItemID, TableName, TableID);

@@ -34,7 +34,7 @@ namespace Obtetro.News.HelperCode
                     SiteItem = "#";
                     break;
                 case 5:
-                    SiteItem = "101";
+                    SiteItem = "3";
                     break;
                 case 6:
                     SiteItem = "新闻";

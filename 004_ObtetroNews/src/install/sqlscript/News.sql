@@ -1,4 +1,4 @@
--- News.sql: the News part's tables, stored procedures and seed rows (WebItemID 101).
+-- News.sql: the News part's tables, stored procedures and seed rows (WebItemID 3).
 -- Run by the part's install wizard (InstallCtrl_Step4): batches are split on lines holding GO.
 -- SortPath is "0,<top id>,<child id>,...," ; ListOrder DESC shows first; sp_Upd...Ord adds the step sent (1 = up, -1 = down).
 CREATE TABLE [dbo].[NWSort] (
@@ -611,48 +611,48 @@ SELECT TOP (@TopCon) c.[NWCreamID], c.[ListOrder] AS CreamOrder, t.* FROM [NWCre
 WHERE t.[IsDel] = 0 AND t.[Status] = 1 AND LEFT(c.[SortPath], LEN(@SortPath)) = @SortPath
 ORDER BY c.[ListOrder] DESC, c.[NWCreamID] DESC
 GO
-IF NOT EXISTS (SELECT * FROM [WebItem] WHERE [WebItemID] = 101)
-	INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (101, N'新闻', 'News', 101, 0, 1, 1)
+IF NOT EXISTS (SELECT * FROM [WebItem] WHERE [WebItemID] = 3)
+	INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (3, N'新闻', 'News', 3, 0, 1, 1)
 GO
-IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 10101)
-	INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10101, N'新闻管理', 0, 10101, 1, 1)
-IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 10102)
-	INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10102, N'新闻设置', 0, 10102, 1, 1)
+IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 301)
+	INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (301, N'新闻管理', 0, 301, 1, 1)
+IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 302)
+	INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (302, N'新闻设置', 0, 302, 1, 1)
 GO
-IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10101)
+IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 301)
 BEGIN
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10101, 10101, N'管理首页', '/SysMgt/AdminIndex.aspx', 0, 1, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10102, 10101, N'新闻分类', '/NewsMgt/NWSortList.aspx', 0, 2, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10103, 10101, N'添加分类', '/NewsMgt/NWSortMgt.aspx', 0, 3, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10104, 10101, N'新闻列表', '/NewsMgt/NWTopicList.aspx', 0, 4, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10105, 10101, N'新闻编辑', '/NewsMgt/NWTopicMgt.aspx', 0, 5, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10106, 10101, N'新闻搜索', '/NewsMgt/NWTopicSearch.aspx', 0, 6, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10107, 10101, N'推荐列表', '/NewsMgt/NWCreamList.aspx', 0, 7, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10108, 10101, N'推荐编辑', '/NewsMgt/NWCreamMgt.aspx', 0, 8, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10109, 10102, N'添加菜单', '/BasicMgt/SiteMenuMgt.aspx', 0, 9, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10110, 10102, N'菜单项目', '/BasicMgt/SiteMenuItem.aspx', 0, 10, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10111, 10102, N'模块样式', '/BasicMgt/ModelStyleList.aspx', 0, 11, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10112, 10102, N'样式编辑', '/BasicMgt/ModelStyleMgt.aspx', 0, 12, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10113, 10102, N'页面模块', '/BasicMgt/DefaultModelMgt.aspx', 0, 13, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10114, 10102, N'模块绑定', '/BasicMgt/DefaultModelItem.aspx', 0, 14, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10115, 10102, N'全文索引', '/BasicMgt/FullTextMgt.aspx', 0, 15, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10116, 10102, N'菜单列表', '/BasicMgt/SiteMenuList.aspx', 0, 8, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10117, 10102, N'页面模块列表', '/BasicMgt/DefaultModelList.aspx', 0, 13, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (301, 301, N'管理首页', '/SysMgt/AdminIndex.aspx', 0, 1, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (302, 301, N'新闻分类', '/NewsMgt/NWSortList.aspx', 0, 2, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (303, 301, N'添加分类', '/NewsMgt/NWSortMgt.aspx', 0, 3, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (304, 301, N'新闻列表', '/NewsMgt/NWTopicList.aspx', 0, 4, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (305, 301, N'新闻编辑', '/NewsMgt/NWTopicMgt.aspx', 0, 5, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (306, 301, N'新闻搜索', '/NewsMgt/NWTopicSearch.aspx', 0, 6, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (307, 301, N'推荐列表', '/NewsMgt/NWCreamList.aspx', 0, 7, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (308, 301, N'推荐编辑', '/NewsMgt/NWCreamMgt.aspx', 0, 8, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (309, 302, N'添加菜单', '/BasicMgt/SiteMenuMgt.aspx', 0, 9, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (310, 302, N'菜单项目', '/BasicMgt/SiteMenuItem.aspx', 0, 10, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (311, 302, N'模块样式', '/BasicMgt/ModelStyleList.aspx', 0, 11, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (312, 302, N'样式编辑', '/BasicMgt/ModelStyleMgt.aspx', 0, 12, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (313, 302, N'页面模块', '/BasicMgt/DefaultModelMgt.aspx', 0, 13, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (314, 302, N'模块绑定', '/BasicMgt/DefaultModelItem.aspx', 0, 14, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (315, 302, N'全文索引', '/BasicMgt/FullTextMgt.aspx', 0, 15, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (316, 302, N'菜单列表', '/BasicMgt/SiteMenuList.aspx', 0, 8, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (317, 302, N'页面模块列表', '/BasicMgt/DefaultModelList.aspx', 0, 13, 1, 1)
 END
 GO
-UPDATE [UserPowerToolType] SET [ToolTypeID] = [ToolTypeID] + ',10101,10102'
-WHERE [UserPowerID] = 10000 AND ',' + [ToolTypeID] + ',' NOT LIKE '%,10101,%'
+UPDATE [UserPowerToolType] SET [ToolTypeID] = [ToolTypeID] + ',301,302'
+WHERE [UserPowerID] = 10000 AND ',' + [ToolTypeID] + ',' NOT LIKE '%,301,%'
 IF NOT EXISTS (SELECT * FROM [UserPowerToolType] WHERE [UserPowerID] = 10000)
-	INSERT INTO [UserPowerToolType] ([UserPowerID], [ToolTypeID]) VALUES (10000, '10101,10102')
+	INSERT INTO [UserPowerToolType] ([UserPowerID], [ToolTypeID]) VALUES (10000, '301,302')
 GO
-IF NOT EXISTS (SELECT * FROM [UserPowerTool] WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10101)
-	INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (10000, '10101,10102,10103,10104,10105,10106,10107,10108', 10101)
-IF NOT EXISTS (SELECT * FROM [UserPowerTool] WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10102)
-	INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (10000, '10109,10110,10111,10112,10113,10114,10115,10116,10117', 10102)
+IF NOT EXISTS (SELECT * FROM [UserPowerTool] WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 301)
+	INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (10000, '301,302,303,304,305,306,307,308', 301)
+IF NOT EXISTS (SELECT * FROM [UserPowerTool] WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 302)
+	INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (10000, '309,310,311,312,313,314,315,316,317', 302)
 GO
-IF NOT EXISTS (SELECT * FROM [ModelStyle] WHERE [WebItemID] = 101)
+IF NOT EXISTS (SELECT * FROM [ModelStyle] WHERE [WebItemID] = 3)
 BEGIN
-INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (101, 1, N'<ul>[LoopStart]<li><a href="/News/Topic/NewsView.aspx?N={NWTopicID}">{Caption,BindTCut,...}</a></li>[LoopEnd]</ul>[MoreStart]<a href="[MoreUrl]">更多</a>[MoreEnd]', 'NWTopicID,Caption')
-INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (101, 2, N'<ul>[LoopStart]<li><a href="/News/Topic/NewsView.aspx?N={NWTopicID}">{Caption,BindTCut,...}</a> {PostTime,DateTime,1}</li>[LoopEnd]</ul>[MoreStart]<a href="[MoreUrl]">更多</a>[MoreEnd]', 'NWTopicID,Caption,PostTime')
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (3, 1, N'<ul>[LoopStart]<li><a href="/News/Topic/NewsView.aspx?N={NWTopicID}">{Caption,BindTCut,...}</a></li>[LoopEnd]</ul>[MoreStart]<a href="[MoreUrl]">更多</a>[MoreEnd]', 'NWTopicID,Caption')
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (3, 2, N'<ul>[LoopStart]<li><a href="/News/Topic/NewsView.aspx?N={NWTopicID}">{Caption,BindTCut,...}</a> {PostTime,DateTime,1}</li>[LoopEnd]</ul>[MoreStart]<a href="[MoreUrl]">更多</a>[MoreEnd]', 'NWTopicID,Caption,PostTime')
 END
 GO
