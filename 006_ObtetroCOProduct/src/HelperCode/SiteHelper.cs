@@ -34,7 +34,7 @@ namespace Obtetro.COProduct.HelperCode
                     SiteItem = "#";
                     break;
                 case 5:
-                    SiteItem = "108";
+                    SiteItem = "4";
                     break;
                 case 6:
                     SiteItem = "产品";

@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Obtetro.COProduct.MiniDefault" %>
+<%@ Register TagPrefix="uc" TagName="MiniHead" Src="~/COProduct/MiniCtrl/MiniHead.ascx" %>
+<%@ Register TagPrefix="uc" TagName="MiniMessage" Src="~/COProduct/MiniCtrl/MiniMessage.ascx" %>
+<%@ Register TagPrefix="uc" TagName="MiniLeft" Src="~/COProduct/MiniCtrl/MiniLeft.ascx" %>
+<%@ Register TagPrefix="uc" TagName="MiniFoot" Src="~/COProduct/MiniCtrl/MiniFoot.ascx" %>
+<html>
+<head><title>MiniDefault</title></head>
+<body>
+<form id="form1" runat="server">
+<uc:MiniHead ID="MiniHead1" runat="server" />
+<uc:MiniMessage ID="MiniMessage1" runat="server" />
+<p class="ErrMsg"><%= Session["ErrMsg"] %></p>
+<table>
+<tr>
+<td valign="top"><uc:MiniLeft ID="MiniLeft1" runat="server" /></td>
+<td valign="top"></td>
+</tr>
+</table>
+<uc:MiniFoot ID="MiniFoot1" runat="server" />
+</form>
+</body>
+</html>
