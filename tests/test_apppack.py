@@ -226,7 +226,7 @@ def test_sorts_tree_public_map_and_pre_delete_of_children(apppack, admin, sitema
     assert '<a href="/Main/Default.aspx" target="_self">大类%s</a>' % sitemap["tag"] in r.text
     assert "href='/AppPack/Default.aspx' target='_self' >子类%s</a>" % sitemap["tag"] in r.text
 
-    # pre-deleting the parent marks its child too (sp_PreDeleteSortChild); restoring brings both back
+    # pre-deleting the parent marks its child too (sp_PreDeleteSMSortChild); restoring brings both back
     r = admin.get(base + "SMSortMgt.aspx?SMItemID=%d&PreDelID=%d" % (sitemap["item"], sitemap["parent"]))
     assert "MessageId=53" in r.url and r.text.count("(已删除)") == 2
     r = browser().get(public)

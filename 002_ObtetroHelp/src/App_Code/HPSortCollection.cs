@@ -277,7 +277,7 @@ namespace Obtetro.Help.App_Code
             param[1].Value = IsDel;
 
             SqlHelper oSqlHelper = new SqlHelper();
-            DataTable dataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteSortChild", param);
+            DataTable dataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteHPSortChild", param);
 
         }
         public DataTable ListHPSortOrd(int ParentID)

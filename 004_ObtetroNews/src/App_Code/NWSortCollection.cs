@@ -242,7 +242,7 @@ namespace Obtetro.News.App_Code
             parameterArray1[0].Value = SortPath;
             parameterArray1[1].Value = IsDel;
             SqlHelper helper1 = new SqlHelper();
-            DataTable tb1 = helper1.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteSortChild", parameterArray1);
+            DataTable tb1 = helper1.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteNWSortChild", parameterArray1);
         }
 
         public DataTable TopNWSortByID()

@@ -211,7 +211,7 @@ namespace Obtetro.COProduct.App_Code
 		}
 		/// <summary>
 		/// Applies an IsDel flag by SortPath instead of by ID. Which rows that path selects is
-		/// decided inside sp_PreDeleteSortChild.
+		/// decided inside sp_PreDeleteCOPSortChild.
 		/// </summary>
 		public void PreDeleteSortChild(string SortPath, int IsDel)
 		{
@@ -223,7 +223,7 @@ namespace Obtetro.COProduct.App_Code
 			parameters[0].Value = SortPath;
 			parameters[1].Value = IsDel;
 			SqlHelper mySqlHelper = new SqlHelper();
-			DataTable dt = mySqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteSortChild", parameters);
+			DataTable dt = mySqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteCOPSortChild", parameters);
 		}
 		/// <summary>
 		/// This admin save leaves out ParentID, SortPath and IsDel, so a category's place in the

@@ -234,7 +234,7 @@ namespace Obtetro.AppPack.App_Code
             parms[1].Value = IsDel;
 
 			SqlHelper oSqlHelper = new SqlHelper();
-			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteSortChild",parms);
+			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDeleteSMSortChild",parms);
 		}
         #endregion
 

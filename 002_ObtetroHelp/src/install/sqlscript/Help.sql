@@ -179,10 +179,10 @@ AS
 SET NOCOUNT ON
 UPDATE [HPSort] SET [IsDel] = @IsDel WHERE [HPSortID] = @HPSortID
 GO
-IF EXISTS (SELECT * FROM dbo.sysobjects WHERE name = N'sp_PreDeleteSortChild' AND xtype = 'P')
-DROP PROCEDURE [dbo].[sp_PreDeleteSortChild]
+IF EXISTS (SELECT * FROM dbo.sysobjects WHERE name = N'sp_PreDeleteHPSortChild' AND xtype = 'P')
+DROP PROCEDURE [dbo].[sp_PreDeleteHPSortChild]
 GO
-CREATE PROCEDURE dbo.sp_PreDeleteSortChild
+CREATE PROCEDURE dbo.sp_PreDeleteHPSortChild
 @SortPath varchar(200),
 @IsDel int = 1
 AS

@@ -151,7 +151,7 @@ AS
 SET NOCOUNT ON
 UPDATE [NWSort] SET [IsDel] = @IsDel WHERE [NWSortID] = @NWSortID
 GO
-CREATE PROCEDURE dbo.sp_PreDeleteSortChild
+CREATE PROCEDURE dbo.sp_PreDeleteNWSortChild
 @SortPath varchar(200),
 @IsDel int = 0
 AS

@@ -186,10 +186,10 @@ AS
 SET NOCOUNT ON
 UPDATE [COPSort] SET [IsDel] = @IsDel WHERE [COPSortID] = @COPSortID
 GO
-IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = object_id(N'[dbo].[sp_PreDeleteSortChild]') AND OBJECTPROPERTY(id, N'IsProcedure') = 1)
-DROP PROCEDURE [dbo].[sp_PreDeleteSortChild]
+IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = object_id(N'[dbo].[sp_PreDeleteCOPSortChild]') AND OBJECTPROPERTY(id, N'IsProcedure') = 1)
+DROP PROCEDURE [dbo].[sp_PreDeleteCOPSortChild]
 GO
-CREATE PROCEDURE dbo.sp_PreDeleteSortChild
+CREATE PROCEDURE dbo.sp_PreDeleteCOPSortChild
 @SortPath varchar(200),
 @IsDel int = 0
 AS

@@ -442,10 +442,10 @@ AS
 SET NOCOUNT ON
 UPDATE [SMSort] SET [IsDel] = @IsDel WHERE [SMSortID] = @SMSortID
 GO
-IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = object_id(N'[dbo].[sp_PreDeleteSortChild]') AND xtype = 'P')
-DROP PROCEDURE [dbo].[sp_PreDeleteSortChild]
+IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = object_id(N'[dbo].[sp_PreDeleteSMSortChild]') AND xtype = 'P')
+DROP PROCEDURE [dbo].[sp_PreDeleteSMSortChild]
 GO
-CREATE PROCEDURE dbo.sp_PreDeleteSortChild
+CREATE PROCEDURE dbo.sp_PreDeleteSMSortChild
 @SortPath varchar(500),
 @IsDel int = 1
 AS
