@@ -176,6 +176,9 @@ namespace Obtetro.Main
             SysCode.ToolCollection objToolCollection = new SysCode.ToolCollection();
             int intWebItemID = int.Parse(SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID));
             string strWebItemName = SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemName);
+            //a part with no master of its own (HtmlCreater) runs under this one: its folder names its WebItem
+            DataRow[] drWebItem = new SysCode.WebItemCollection().ListWebItemCache().Select("ItemClip='" + Regex.Match(strPath, @"(?<=^/)\w*(?=/)").Value + "'");
+            if (drWebItem.Length > 0) { intWebItemID = (int)drWebItem[0]["WebItemID"]; strWebItemName = drWebItem[0]["ItemClip"].ToString(); }
 
             //去除 WebItemRoot
             strPath = strPath.Remove(0, strWebItemName.Length + 1);

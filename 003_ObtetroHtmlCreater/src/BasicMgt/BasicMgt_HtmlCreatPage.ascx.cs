@@ -51,7 +51,7 @@ namespace Obtetro.HtmlCreater.BasicMgt
         /// </summary>
         protected void btnCreat_Click(object sender, EventArgs e)
         {
-            oCreatHtmlHelper.RootUrl = "http://" + Request.ServerVariables["Server_Name"];
+            oCreatHtmlHelper.RootUrl = "http://" + Request.Url.Authority;
             string AspxPage = txtPageName.Text;
 
             //生成的地址
@@ -106,9 +106,9 @@ namespace Obtetro.HtmlCreater.BasicMgt
         private bool IsUnderRoot(string RootUri, string HtmlPage)
         {
             string strRoot = Path.GetFullPath(RootUri);
-            if (!strRoot.EndsWith("\\"))
+            if (!strRoot.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                strRoot += "\\";
+                strRoot += Path.DirectorySeparatorChar;
             }
             string strFile = Path.GetFullPath(RootUri + HtmlPage.Replace("/", "\\"));
             return strFile.StartsWith(strRoot, StringComparison.OrdinalIgnoreCase);

@@ -139,7 +139,7 @@ namespace Obtetro.HtmlCreater.BasicMgt
                 oCreatHtmlHelper.LastID = (int)DR[0]["LastID"];
                 oCreatHtmlHelper.PageRule = DR[0]["PageRule"].ToString();
                 oCreatHtmlHelper.dtHtmlCreat = oHtmlCreatCollection.ListHtmlCreatForCache();
-                oCreatHtmlHelper.RootUrl = "http://" + Request.ServerVariables["Server_Name"];
+                oCreatHtmlHelper.RootUrl = "http://" + Request.Url.Authority;
                 oCreatHtmlHelper.RootUri = Server.MapPath("/");
                 oCreatHtmlHelper.HtmlCreatID = HtmlCreatID;
                 Session["CreatHtmlProcess"] = oCreatHtmlHelper;

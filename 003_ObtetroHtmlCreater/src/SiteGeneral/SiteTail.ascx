@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Obtetro.HtmlCreater.SiteGeneral.SiteGeneral_SiteTail" %>
+<div class="SiteTail"><%= Obtetro.HtmlCreater.HelperCode.SiteHelper.GetSiteBasic(3) %></div>
