@@ -227,7 +227,7 @@ namespace Obtetro.Hire
 
 
 
-                    //检查Session是否为空，以及是否与cookie一致，一致时才重新读取用户信息。
+                    //检查Session是否为空，以及是否与cookie一致，为空或不一致时才重新读取用户信息。
                     bool blChkUserInfoID = false;
                     if (Session["UserInfoID"] == null)
                     {
@@ -240,7 +240,7 @@ namespace Obtetro.Hire
                             blChkUserInfoID = true;
                         }
                     }
-                    if (!blChkUserInfoID)
+                    if (blChkUserInfoID)
                     {
                         Session["UserInfoID"] = UserInfoIDCookieValue;
 

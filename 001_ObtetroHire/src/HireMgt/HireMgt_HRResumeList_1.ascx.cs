@@ -71,7 +71,7 @@ namespace Obtetro.Hire.HireMgt
 
                 PageSet1.PageIndex = PageIndex;
                 PageSet1.PageSize = PageSize;
-                PageSet1.PageUrl = "/HireMgt/HRResumeList.aspx";
+                PageSet1.PageUrl = "/Hire/HireMgt/HRResumeList.aspx";
                 PageSet1.TotalCount = ProCount;
                 PageSet1.PageStyle = 1;
                 PageSet1.ShowCount = 10;
@@ -80,7 +80,7 @@ namespace Obtetro.Hire.HireMgt
 
                 PageSet2.PageIndex = PageIndex;
                 PageSet2.PageSize = PageSize;
-                PageSet2.PageUrl = "/HireMgt/HRResumeList.aspx";
+                PageSet2.PageUrl = "/Hire/HireMgt/HRResumeList.aspx";
                 PageSet2.TotalCount = ProCount;
                 PageSet2.PageStyle = 1;
                 PageSet2.ShowCount = 10;

@@ -47,7 +47,7 @@ namespace Obtetro.Hire.InstallCtrl
                 string XmlFile2 = Server.MapPath("/" + SiteHelper.GetSiteBasic(7))+ "\\Obtetro.config";
                 if (System.IO.File.Exists(XmlFile2))
                 {
-                    Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";
+                    Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Obtetro.config文件。";
                     Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
                 }
 

@@ -667,6 +667,12 @@ IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10518)
 INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10518, 10502, N'模块绑定', '/BasicMgt/DefaultModelItem.aspx', 0, 10518, 1, 1)
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10519)
 INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10519, 10502, N'模块编辑', '/BasicMgt/DefaultModelMgt.aspx', 0, 10519, 1, 0)
+IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10521)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10521, 10502, N'菜单列表', '/BasicMgt/SiteMenuList.aspx', 0, 10521, 1, 0)
+IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10522)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10522, 10502, N'页面模块', '/BasicMgt/DefaultModelList.aspx', 0, 10522, 1, 0)
+IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10520)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10520, 10501, N'证书', '/LicenseMgt/LicenseUp.aspx', 0, 10520, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [UserPowerToolType] WHERE [UserPowerID] = 10000)
 INSERT INTO [UserPowerToolType] ([UserPowerID], [ToolTypeID]) VALUES (10000, '')
@@ -702,6 +708,8 @@ UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10512' ELSE 
 WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10501 AND ',' + [ToolID] + ',' NOT LIKE '%,10512,%'
 UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10513' ELSE [ToolID] + ',10513' END
 WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10501 AND ',' + [ToolID] + ',' NOT LIKE '%,10513,%'
+UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10520' ELSE [ToolID] + ',10520' END
+WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10501 AND ',' + [ToolID] + ',' NOT LIKE '%,10520,%'
 IF NOT EXISTS (SELECT * FROM [UserPowerTool] WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10502)
 INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (10000, '', 10502)
 UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10514' ELSE [ToolID] + ',10514' END
@@ -716,4 +724,13 @@ UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10518' ELSE 
 WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10502 AND ',' + [ToolID] + ',' NOT LIKE '%,10518,%'
 UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10519' ELSE [ToolID] + ',10519' END
 WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10502 AND ',' + [ToolID] + ',' NOT LIKE '%,10519,%'
+UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10521' ELSE [ToolID] + ',10521' END
+WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10502 AND ',' + [ToolID] + ',' NOT LIKE '%,10521,%'
+UPDATE [UserPowerTool] SET [ToolID] = CASE WHEN [ToolID] = '' THEN '10522' ELSE [ToolID] + ',10522' END
+WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10502 AND ',' + [ToolID] + ',' NOT LIKE '%,10522,%'
+GO
+IF NOT EXISTS (SELECT * FROM [ModelStyle] WHERE [WebItemID] = 105 AND [StyleNo] = 1)
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (105, 1, N'<ul>[LoopStart]<li><a href="/Hire/HRSet/HRPositionView.aspx?P={HRPositionID}">{PositionName,BindTCut,...}</a></li>[LoopEnd]</ul>[MoreStart]<a href="[ItemClip][MoreUrl]">[More]</a>[MoreEnd]', 'HRPositionID,PositionName')
+IF NOT EXISTS (SELECT * FROM [ModelStyle] WHERE [WebItemID] = 105 AND [StyleNo] = 2)
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (105, 2, N'<ul>[LoopStart]<li><a href="/Hire/HRSet/HRPositionView.aspx?P={HRPositionID}">{PositionName,BindTCut,...}</a> {EndDate,DateTime,1}</li>[LoopEnd]</ul>[MoreStart]<a href="[ItemClip][MoreUrl]">[More]</a>[MoreEnd]', 'HRPositionID,PositionName,EndDate')
 GO

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Obtetro.Hire.SiteGeneral.SiteGeneral_PageSet" %>
+<div class="Page">共 <%= TotalCount %> 条 <%= PageCon %> 页
+<% for (int i = PageStart; i <= PageEnd; i++) { %><% if (getStyle(i)) { %><b><%= i %></b><% } else { %><a href="<%= PageUrl %>?P=<%= i %><%= PageRequest %>"><%= i %></a><% } %> <% } %></div>

@@ -1,0 +1,6 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Obtetro.Hire.SiteGeneral.SiteGeneral_SiteTail" %>
+<div class="SiteTail">
+<% foreach (System.Data.DataRow dr in dtSiteMenu.Rows) { %>
+<a href="<%= GetMenuUrl(dr["LinkUrl"].ToString(), (int)dr["WebItemID"]) %>" target="<%= GetTarget((byte)dr["TargetMode"]) %>"><%= dr["MenuName"] %></a>
+<% } %>
+</div>

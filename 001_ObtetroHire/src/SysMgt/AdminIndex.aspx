@@ -1,0 +1,5 @@
+<%@ Page Language="C#" MasterPageFile="~/Hire/DefaultMaster.master" AutoEventWireup="true" Inherits="Obtetro.Hire.SysMgt.SysMgt_AdminIndex" %>
+<%@ Register TagPrefix="uc" TagName="AdminIndex" Src="~/Hire/SysMgt/AdminIndex_1.ascx" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="chpCenter3" runat="server">
+<uc:AdminIndex ID="AdminIndex_1_1" runat="server" />
+</asp:Content>
