@@ -3,6 +3,7 @@ import os
 import re
 import shutil
 import subprocess
+import time
 import html
 
 import pytest
@@ -133,14 +134,19 @@ def installed(base_url):
     if not os.path.exists(os.path.join(ROOT, "web", "Web.config")):
         s, r = run_wizard(base_url)
         assert "安装完成" in r.text, r.text[-3000:]
-        # Mono restarts the application when Web.config appears; a request caught in that
-        # restart may never be answered, so wait until a page answers again.
-        for _ in range(10):
+        # Mono restarts the application when Web.config appears (at times twice); a request
+        # caught in a restart may never be answered, or answered empty, so wait until the
+        # sign-in page answers whole three times in a row.
+        answered = 0
+        for _ in range(30):
             try:
-                if browser().get(base_url + "/Main/MiniDefault.aspx", timeout=20).status_code == 200:
-                    break
+                r = browser().get(base_url + "/Main/MiniDefault.aspx", timeout=20)
+                answered = answered + 1 if "txtUserName" in r.text else 0
             except requests.exceptions.RequestException:
-                pass
+                answered = 0
+            if answered == 3:
+                break
+            time.sleep(1)
     return base_url
 
 
