@@ -17,7 +17,7 @@ namespace Obtetro.Main.LicenseMgt
         DateTime EndDate;
         string WebDomain;
         string WebIP;
-        public string ItemClip;
+        public string ItemClip = "Main";
 
         protected void Page_Load(object sender, System.EventArgs e)
         {

@@ -29,7 +29,7 @@ namespace Obtetro.Main.Register
         private UserInfoCollection oUserInfoCollection = new UserInfoCollection();
         protected void Page_Load(object sender, EventArgs e)
         {
-            GoPage = "/UserSet/UserIndex.aspx";
+            GoPage = "/Main/Default.aspx";
             if (Request.Params["txtCode"] != null)
             {
                 if (Session["ImgCode"] == null || Session["ImgCode"].ToString() != Request.Params["txtCode"].ToLower())

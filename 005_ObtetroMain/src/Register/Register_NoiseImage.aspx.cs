@@ -28,7 +28,7 @@ namespace Obtetro.Main.Register
         private void CreatImage(string strRndNum)
         {
             string fname = Server.MapPath("/Main\\")+"\\Register\\" + "Noise.png";
-            Bitmap img = new Bitmap(fname, true);
+            Bitmap img = new Bitmap(fname.Replace("\\", "/"), true);
             Graphics g = Graphics.FromImage(img);
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.TextRenderingHint = TextRenderingHint.AntiAlias;

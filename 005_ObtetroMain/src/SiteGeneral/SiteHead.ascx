@@ -1,10 +1,13 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Obtetro.Main.SiteGeneral.SiteGeneral_SiteHead" %>
+<%@ Register TagPrefix="uc" TagName="MessageInfo" Src="~/Main/SiteGeneral/MessageInfo.ascx" %>
 <head id="Head1" runat="server">
-<title></title>
+<title><%= SiteTitle %></title>
 <link href="/Main/Styles/main.css" rel="stylesheet" type="text/css" />
 </head>
 <div class="SiteHead">
 <% foreach (System.Data.DataRow dr in dtSiteMenu.Rows) { %>
-<a href="<%= GetMenuUrl(dr["LinkUrl"].ToString(), (int)dr["WebItemID"]) %>" target="<%= GetTarget((byte)dr["TargetMode"]) %>"><%= dr["MenuName"] %></a>
+<a href="<%= GetMenuUrl(dr["LinkUrl"].ToString(), (int)dr["WebItemID"]) %>" target="<%= GetTarget((byte)dr["TargetMode"]) %>" class="<%= GetClass(dr["LinkUrl"].ToString(), (int)dr["WebItemID"], (int)dr["TableID"], dr["TableName"].ToString()) %>"><%= dr["MenuName"] %></a>
 <% } %>
 </div>
+<div class="SiteLink"><a href="/Main/Default.aspx">首页</a><%= SiteLink %></div>
+<uc:MessageInfo ID="MessageInfo1" runat="server" />

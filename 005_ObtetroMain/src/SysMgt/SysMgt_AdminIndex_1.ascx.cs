@@ -152,7 +152,7 @@ namespace Obtetro.Main.SysMgt
                 WebIP = ip[0].ToString();
 
                 IOHelper oIOHelper = new IOHelper();
-                string WebConfig = Server.MapPath(@"\") + "Web.Config";
+                string WebConfig = Server.MapPath("/") + "Web.Config";
                 string oText = oIOHelper.ReadText(WebConfig, "UTF-8");
                 DataBaseName = System.Text.RegularExpressions.Regex.Match(oText, "(?<=catalog=)[^;]*").Value;
             }
@@ -178,6 +178,7 @@ namespace Obtetro.Main.SysMgt
         {
             IOHelper oIOHelper = new IOHelper();
             string oPath = Server.MapPath(@"/Main/LicenseMgt/") + @"Obtetro.License";
+            if (!File.Exists(oPath)) return;
             string oText = oIOHelper.ReadText(oPath, "gb2312");
             string DecText = SecurityHelper.SDecryptString(SecurityHelper.SDecryptString(oText));
             string[] ss = DecText.Split(new char[] { ',' });

@@ -66,7 +66,8 @@ namespace Obtetro.Main.UserMgt
                 if (oUserInfo.Password != EncryptOldPass)
                 {
                     oStringHelper.MessageID = 8;
-                    Response.Redirect("UserPassMgt.aspx?MessageId=" + oStringHelper.MessageID);
+                    Response.Redirect("UserPassMgt.aspx?MessageId=" + oStringHelper.MessageID, false);
+                    return;
                 }
 
                 oUserInfoCollection.UpdUserInfoPass(UserInfoID, EncryptPassword);

@@ -2516,6 +2516,22 @@ CREATE PROCEDURE dbo.sp_DataModelBind
 @DefaultModelID int = 0
 AS
 SET NOCOUNT ON
+-- The rows of a data block (ModelMode 4): the block's TableColumn of its TableName, BindCon rows,
+-- newest first by the first column.
+DECLARE @TableName varchar(50), @TableColumn varchar(500), @BindCon int, @OrderColumn varchar(500), @sql nvarchar(4000)
+SELECT @TableName = [TableName], @TableColumn = [TableColumn], @BindCon = [BindCon] FROM [DefaultModel] WHERE [DefaultModelID] = @DefaultModelID
+IF @TableName IS NULL OR @TableName = ''
+BEGIN
+	SELECT [DefaultModelID] FROM [DefaultModel] WHERE 1 = 0
+	RETURN
+END
+IF @TableColumn IS NULL OR @TableColumn = '' SET @TableColumn = '*'
+IF @BindCon IS NULL OR @BindCon < 1 SET @BindCon = 10
+SET @OrderColumn = @TableColumn
+IF CHARINDEX(',', @OrderColumn) > 0 SET @OrderColumn = LEFT(@OrderColumn, CHARINDEX(',', @OrderColumn) - 1)
+SET @sql = 'SELECT TOP ' + CAST(@BindCon AS varchar(12)) + ' ' + @TableColumn + ' FROM [' + @TableName + ']'
+IF @OrderColumn <> '*' SET @sql = @sql + ' ORDER BY ' + @OrderColumn + ' DESC'
+EXEC (@sql)
 GO
 INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (0, N'系统', 'Main', 100, 0, 0, 0)
 GO
@@ -2684,6 +2700,19 @@ INSERT INTO [MessageSet] ([MessageSetID], [Content], [Memo], [Icon], [MessageTyp
 INSERT INTO [MessageSet] ([MessageSetID], [Content], [Memo], [Icon], [MessageType]) VALUES (10601, N'页面生成成功！', N'', '5', 1)
 INSERT INTO [MessageSet] ([MessageSetID], [Content], [Memo], [Icon], [MessageType]) VALUES (10701, N'结束日期不能早于开始日期。', N'', '6', 2)
 INSERT INTO [MessageSet] ([MessageSetID], [Content], [Memo], [Icon], [MessageType]) VALUES (50101, N'请上传文件。', N'', '6', 2)
+GO
+-- Main's front page and site information: the header and footer menus, two information pages and
+-- the blocks of the front page (ModelPageID 0): a text, a data (the information pages) and a script block.
+INSERT INTO [WebInfo] ([Title], [Content], [GoUrl], [OpenMode], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (N'关于我们', N'本站介绍。', '', 0, 0, 2, 0, 1)
+INSERT INTO [WebInfo] ([Title], [Content], [GoUrl], [OpenMode], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (N'联系我们', N'联系方式。', '', 0, 0, 1, 0, 1)
+INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'首页', '/Default.aspx', 0, 0, 0, '', 0, 3, 1, 0)
+INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'关于我们', '/WebInfoSet/WebInfoView.aspx?WebInfoID=1', 0, 0, 1, 'WebInfo', 0, 2, 1, 0)
+INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'用户注册', '/Register/Register.aspx', 0, 0, 0, '', 0, 1, 1, 0)
+INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'联系我们', '/WebInfoSet/WebInfoView.aspx?WebInfoID=2', 0, 0, 2, 'WebInfo', 0, 1, 2, 0)
+GO
+INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [CustomText], [IsTitle], [ListOrder]) VALUES (0, N'欢迎', 2, '100%', '', '1', 1, N'欢迎光临本站。', 1, 3)
+INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [WebItemID], [TableName], [TableColumn], [BindCon], [StyleCode], [IsTitle], [ListOrder]) VALUES (0, N'站点信息', 2, '100%', '', '1', 4, 0, 'WebInfo', 'WebInfoID,Title', 10, N'<ul>[LoopStart]<li><a href="[ItemClip]/WebInfoSet/WebInfoView.aspx?WebInfoID={WebInfoID}">{Title}</a></li>[LoopEnd]</ul>', 1, 2)
+INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [CustomText], [IsTitle], [ListOrder]) VALUES (0, N'脚本', 3, '100%', '', '1', 5, N'<script type="text/javascript">/* 脚本块 */</script>', 0, 1)
 GO
 -- BasicMgt
 -- Rows the site-settings pages (005_ObtetroMain/src/BasicMgt) need: the CSS items and the default
