@@ -2516,22 +2516,12 @@ CREATE PROCEDURE dbo.sp_DataModelBind
 @DefaultModelID int = 0
 AS
 SET NOCOUNT ON
--- The rows of a data block (ModelMode 4): the block's TableColumn of its TableName, BindCon rows,
--- newest first by the first column.
-DECLARE @TableName varchar(50), @TableColumn varchar(500), @BindCon int, @OrderColumn varchar(500), @sql nvarchar(4000)
-SELECT @TableName = [TableName], @TableColumn = [TableColumn], @BindCon = [BindCon] FROM [DefaultModel] WHERE [DefaultModelID] = @DefaultModelID
-IF @TableName IS NULL OR @TableName = ''
+--Model2Start 
+IF @DefaultModelID=2 
 BEGIN
-	SELECT [DefaultModelID] FROM [DefaultModel] WHERE 1 = 0
-	RETURN
+SELECT TOP 10 WebInfoID,Title FROM WebInfo WHERE IsDel=0 ORDER BY ListOrder DESC
 END
-IF @TableColumn IS NULL OR @TableColumn = '' SET @TableColumn = '*'
-IF @BindCon IS NULL OR @BindCon < 1 SET @BindCon = 10
-SET @OrderColumn = @TableColumn
-IF CHARINDEX(',', @OrderColumn) > 0 SET @OrderColumn = LEFT(@OrderColumn, CHARINDEX(',', @OrderColumn) - 1)
-SET @sql = 'SELECT TOP ' + CAST(@BindCon AS varchar(12)) + ' ' + @TableColumn + ' FROM [' + @TableName + ']'
-IF @OrderColumn <> '*' SET @sql = @sql + ' ORDER BY ' + @OrderColumn + ' DESC'
-EXEC (@sql)
+--Model2End
 GO
 INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (0, N'系统', 'Main', 100, 0, 0, 0)
 GO
