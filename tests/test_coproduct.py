@@ -213,6 +213,8 @@ def test_site_menu_and_page_block_from_a_sort(part, admin, catalog):
     data.update({"COPSortID": str(sort), "btnAddModel": "加入区块"})
     r = admin.post(url, data=data)
     assert "DefaultModelMgt.aspx" in r.url and "添加成功" in r.text
+    page = browser().get(part + "/Main/Model/Default.aspx").text  # the template page of ModelPageID 1
+    assert all('COPItemView.aspx?I=%s">%s</a>' % (i, name) in page for name, i in catalog["items"].items())
     r = admin.get(part + PART + "/BasicMgt/DefaultModelItem.aspx")
     assert catalog["sort_name"] in r.text
     assert "COPItemView.aspx" in admin.get(part + PART + "/BasicMgt/ModelStyleList.aspx").text

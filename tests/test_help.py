@@ -286,3 +286,5 @@ def test_bind_a_sort_to_a_page_block(adm, site, data):
     r = adm.get(site + HELP + "/BasicMgt/DefaultModelItem.aspx", params={"ModelPageID": 1, "HPSortID": data["top_id"]})
     assert "DefaultModelMgt.aspx?MessageId=51" in r.url and "添加成功！" in r.text
     assert data["top"] in text(r.text)
+    page = browser().get(site + "/Main/Model/Default.aspx", timeout=300).text  # the template page of ModelPageID 1
+    assert 'HelpView.aspx?A=%s">%s</a>' % (data["first_id"], data["first"]) in page

@@ -333,6 +333,8 @@ def test_sort_binds_a_page_block(news, admin, data):
     model = int(re.search(r"UpdateID=(\d+)", r.url).group(1))
     r = mgt(admin, news, "/BasicMgt/DefaultModelList.aspx?ModelPageID=1")
     assert data["top"] in r.text
+    page = browser().get(news + "/Main/Model/Default.aspx", timeout=300).text  # the template page of ModelPageID 1
+    assert data["first"] in page and data["second"] in page
     r = mgt(admin, news, "/BasicMgt/DefaultModelMgt.aspx?ModelMode=4&ModelPageID=1&DelID=%d" % model)
     assert "删除成功" in r.text and data["top"] not in r.text
 

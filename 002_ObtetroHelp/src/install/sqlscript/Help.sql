@@ -904,7 +904,7 @@ WHERE [UserPowerID] = 10000 AND [ToolTypeID] = 10202 AND ',' + [ToolID] + ',' NO
 GO
 IF NOT EXISTS (SELECT * FROM [ModelStyle] WHERE [WebItemID] = 102)
 BEGIN
-INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (102, 1, N'<li><a href="/Help/Topic/HelpView.aspx?A={HPArticleID}">{Caption}</a></li>', 'HPArticleID,Caption')
-INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (102, 2, N'<li><a href="/Help/Topic/HelpView.aspx?A={HPArticleID}">{Caption}</a> {SendTime}</li>', 'HPArticleID,Caption,SendTime')
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (102, 1, N'<ul>[LoopStart]<li><a href="/Help/Topic/HelpView.aspx?A={HPArticleID}">{Caption}</a></li>[LoopEnd]</ul>', 'HPArticleID,Caption')
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (102, 2, N'<ul>[LoopStart]<li><a href="/Help/Topic/HelpView.aspx?A={HPArticleID}">{Caption}</a> {SendTime}</li>[LoopEnd]</ul>', 'HPArticleID,Caption,SendTime')
 END
 GO

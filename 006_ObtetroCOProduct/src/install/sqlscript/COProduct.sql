@@ -930,5 +930,5 @@ IF NOT EXISTS (SELECT * FROM [SiteService] WHERE [SiteServiceID] = 401)
 INSERT INTO [SiteService] ([SiteServiceID], [ServiceName], [IsOpen]) VALUES (401, N'产品询价', 1)
 GO
 IF NOT EXISTS (SELECT * FROM [ModelStyle] WHERE [WebItemID] = 4 AND [StyleNo] = 1)
-INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (4, 1, N'<a href="/COProduct/Product/COPItemView.aspx?I={0}">{1}</a>', 'COPItemID,PDName')
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (4, 1, N'<ul>[LoopStart]<li><a href="/COProduct/Product/COPItemView.aspx?I={COPItemID}">{PDName}</a></li>[LoopEnd]</ul>', 'COPItemID,PDName')
 GO
