@@ -1065,7 +1065,7 @@ CREATE PROCEDURE dbo.sp_ListSiteMenuMgt
 @ShowMode tinyint = 0
 AS
 SET NOCOUNT ON
-SELECT * FROM [SiteMenu] WHERE [ShowMode] = @ShowMode ORDER BY [ListOrder] DESC, [SiteMenuID] ASC
+SELECT * FROM [SiteMenu] WHERE (@ShowMode = 0 OR [ShowMode] = @ShowMode) ORDER BY [ListOrder] DESC, [SiteMenuID] ASC
 GO
 CREATE PROCEDURE dbo.sp_ListSiteMenuOrd
 @ShowMode tinyint = 0
