@@ -1,5 +1,6 @@
 """Main: the front page, sign-in, sign-out, register, own account, site information, licence pages,
 admin index and messages, driven over HTTP as a visitor, a registered user and the administrator."""
+import html
 import os
 import re
 import struct
@@ -248,3 +249,18 @@ def test_paging_and_file_tool(installed, admin):
     assert count and int(count.group(1)) >= 2 and int(count.group(2)) == (int(count.group(1)) + 14) // 15
     r = admin.get(installed + "/Main/AjaxFileInfo/SiteFileTool.aspx")
     assert r.status_code == 200 and 'id="EditImageList"' in r.text
+
+
+def test_pages_are_sent_as_utf8(installed):
+    r = browser().get(installed + "/Main/Default.aspx")
+    assert r.headers["Content-Type"] == "text/html; charset=utf-8"
+
+
+def test_form_validators_check_in_the_browser(installed, admin):
+    """The own-password form's validators (once switched off in the markup) render their client check."""
+    agent = {"User-Agent": "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/156.0 Safari/537.36"}
+    page = admin.get(installed + "/Main/UserMgt/UserPassMgt.aspx", headers=agent).text
+    validators = re.search(r"Page_Validators\s*=\s*new Array\((.*?)\);", page)
+    assert validators and "CtxtPassword1" in validators.group(1)
+    scripts = re.findall(r'src="(/WebResource\.axd[^"]*)"', page)
+    assert scripts and all(admin.get(installed + html.unescape(src)).status_code == 200 for src in scripts)

@@ -27,17 +27,17 @@
 <tr><td>类型</td><td><asp:RadioButtonList ID="rblFBTypeID" runat="server" RepeatDirection="Horizontal" /></td></tr>
 <tr><td>对象</td><td><asp:DropDownList ID="ddlFBObjectID" runat="server" /></td></tr>
 <tr><td>内容</td><td><asp:TextBox ID="txtMatter" runat="server" TextMode="MultiLine" Rows="5" Columns="50" />
-<asp:RequiredFieldValidator ID="RtxtMatter0" runat="server" ControlToValidate="txtMatter" ErrorMessage="请填写内容" Display="Dynamic" EnableClientScript="false" />
-<asp:RegularExpressionValidator ID="EtxtMatter1" runat="server" ControlToValidate="txtMatter" ValidationExpression="[\s\S]{1,4000}" ErrorMessage="内容最多4000字" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RequiredFieldValidator ID="RtxtMatter0" runat="server" ControlToValidate="txtMatter" ErrorMessage="请填写内容" Display="Dynamic" />
+<asp:RegularExpressionValidator ID="EtxtMatter1" runat="server" ControlToValidate="txtMatter" ValidationExpression="[\s\S]{1,4000}" ErrorMessage="内容最多4000字" Display="Dynamic" /></td></tr>
 <tr><td>姓名</td><td><asp:TextBox ID="txtSendUser" runat="server" MaxLength="50" />
-<asp:RequiredFieldValidator ID="RtxtSendUser0" runat="server" ControlToValidate="txtSendUser" ErrorMessage="请填写姓名" Display="Dynamic" EnableClientScript="false" />
-<asp:RegularExpressionValidator ID="EtxtSendUser1" runat="server" ControlToValidate="txtSendUser" ValidationExpression="[\s\S]{1,50}" ErrorMessage="姓名最多50字" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RequiredFieldValidator ID="RtxtSendUser0" runat="server" ControlToValidate="txtSendUser" ErrorMessage="请填写姓名" Display="Dynamic" />
+<asp:RegularExpressionValidator ID="EtxtSendUser1" runat="server" ControlToValidate="txtSendUser" ValidationExpression="[\s\S]{1,50}" ErrorMessage="姓名最多50字" Display="Dynamic" /></td></tr>
 <tr><td>个人信息</td><td><asp:TextBox ID="txtSendUserInfo" runat="server" MaxLength="200" />
-<asp:RegularExpressionValidator ID="EtxtSendUserInfo0" runat="server" ControlToValidate="txtSendUserInfo" ValidationExpression="[\s\S]{0,200}" ErrorMessage="个人信息最多200字" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RegularExpressionValidator ID="EtxtSendUserInfo0" runat="server" ControlToValidate="txtSendUserInfo" ValidationExpression="[\s\S]{0,200}" ErrorMessage="个人信息最多200字" Display="Dynamic" /></td></tr>
 <tr><td>网络联系</td><td><asp:TextBox ID="txtNetContact" runat="server" MaxLength="100" />
-<asp:RegularExpressionValidator ID="EtxtNetContact0" runat="server" ControlToValidate="txtNetContact" ValidationExpression="[\s\S]{0,100}" ErrorMessage="网络联系最多100字" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RegularExpressionValidator ID="EtxtNetContact0" runat="server" ControlToValidate="txtNetContact" ValidationExpression="[\s\S]{0,100}" ErrorMessage="网络联系最多100字" Display="Dynamic" /></td></tr>
 <tr><td>联系方式</td><td><asp:TextBox ID="txtContactWay" runat="server" MaxLength="200" />
-<asp:RegularExpressionValidator ID="EtxtContactWay0" runat="server" ControlToValidate="txtContactWay" ValidationExpression="[\s\S]{0,200}" ErrorMessage="联系方式最多200字" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RegularExpressionValidator ID="EtxtContactWay0" runat="server" ControlToValidate="txtContactWay" ValidationExpression="[\s\S]{0,200}" ErrorMessage="联系方式最多200字" Display="Dynamic" /></td></tr>
 </table>
 <asp:Button ID="btnSend" runat="server" OnClick="btnSend_Click" />
 </td>

@@ -13,7 +13,7 @@
 <table class="Form">
 <tr><td>应聘职位</td><td><asp:Label ID="lblHRPositionID" runat="server" /></td></tr>
 <tr><td>姓名</td><td><asp:TextBox ID="txtRMName" runat="server" MaxLength="50" />
-<asp:RequiredFieldValidator ID="RtxtRMName0" runat="server" ControlToValidate="txtRMName" ErrorMessage="请填写姓名" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RequiredFieldValidator ID="RtxtRMName0" runat="server" ControlToValidate="txtRMName" ErrorMessage="请填写姓名" Display="Dynamic" /></td></tr>
 <tr><td>简历</td><td><asp:TextBox ID="txtRMInfo" runat="server" TextMode="MultiLine" /></td></tr>
 <tr><td>简历文件(doc)</td><td><input type="file" id="FileUp" runat="server" /></td></tr>
 <tr><td></td><td><asp:Button ID="btnSend" runat="server" OnClick="btnSend_Click" /></td></tr>

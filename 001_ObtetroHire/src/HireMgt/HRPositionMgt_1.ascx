@@ -2,7 +2,7 @@
 <table class="Form">
 <tr><td>职位类型</td><td><asp:Label ID="lblHRTypeID" runat="server" /></td></tr>
 <tr><td>职位名称</td><td><asp:TextBox ID="txtPositionName" runat="server" MaxLength="100" />
-<asp:RequiredFieldValidator ID="RtxtPositionName0" runat="server" ControlToValidate="txtPositionName" ErrorMessage="请输入职位名称" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RequiredFieldValidator ID="RtxtPositionName0" runat="server" ControlToValidate="txtPositionName" ErrorMessage="请输入职位名称" Display="Dynamic" /></td></tr>
 <tr><td>职位要求</td><td><asp:TextBox ID="txtMatter" runat="server" TextMode="MultiLine" /></td></tr>
 <tr><td>开始日期</td><td><asp:TextBox ID="txtStartDate" runat="server" /></td></tr>
 <tr><td>结束日期</td><td><asp:TextBox ID="txtEndDate" runat="server" /></td></tr>

@@ -2,7 +2,7 @@
 <p>模块类型：<%= ModelModeName %></p>
 <table class="Form">
 <tr><td>模块名称</td><td><asp:TextBox ID="txtModelName" runat="server" MaxLength="50" />
-<asp:RegularExpressionValidator ID="EtxtModelName1" runat="server" ControlToValidate="txtModelName" ValidationExpression="^[^<>']{0,50}$" ErrorMessage="模块名称不能含有&lt;&gt;'" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RegularExpressionValidator ID="EtxtModelName1" runat="server" ControlToValidate="txtModelName" ValidationExpression="^[^<>']{0,50}$" ErrorMessage="模块名称不能含有&lt;&gt;'" Display="Dynamic" /></td></tr>
 <tr><td>位置</td><td><asp:RadioButtonList ID="rblModelPlace" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">头</asp:ListItem><asp:ListItem Value="2">左</asp:ListItem><asp:ListItem Value="3">右</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>显示标题</td><td><asp:RadioButtonList ID="rblIsTitle" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>显示样式</td><td><asp:RadioButtonList ID="rblShowType" runat="server" RepeatDirection="Horizontal" /></td></tr>
@@ -16,7 +16,7 @@
 <% } if (ModelMode == 2) { %>
 <tr><td>图片</td><td><input type="file" id="FileImg" runat="server" /> <% if (!String.IsNullOrEmpty(ImgExt)) { %><img src="/Main/ModelFile/<%= UpdateID %>.<%= ImgExt %>" /><% } %></td></tr>
 <tr><td>图片链接</td><td><asp:TextBox ID="txtImgLink" runat="server" />
-<asp:RegularExpressionValidator ID="EtxtImgLink0" runat="server" ControlToValidate="txtImgLink" ValidationExpression="^[^<>']{0,200}$" ErrorMessage="链接不能含有&lt;&gt;'" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RegularExpressionValidator ID="EtxtImgLink0" runat="server" ControlToValidate="txtImgLink" ValidationExpression="^[^<>']{0,200}$" ErrorMessage="链接不能含有&lt;&gt;'" Display="Dynamic" /></td></tr>
 <% } if (ModelMode == 3) { %>
 <tr><td>FLASH</td><td><input type="file" id="FileFlash" runat="server" /></td></tr>
 <% } if (ModelMode == 4) { %>

@@ -11,6 +11,6 @@
 <tr><td>网络联系</td><td><%= oFBTopic.NetContact %></td></tr>
 <tr><td>联系方式</td><td><%= oFBTopic.ContactWay %></td></tr>
 <tr><td>回复</td><td><asp:TextBox ID="txtReMatter" runat="server" TextMode="MultiLine" Rows="5" Columns="50" />
-<asp:RegularExpressionValidator ID="EtxtReMatter0" runat="server" ControlToValidate="txtReMatter" ValidationExpression="[\s\S]{0,4000}" ErrorMessage="回复最多4000字" Display="Dynamic" EnableClientScript="false" /></td></tr>
+<asp:RegularExpressionValidator ID="EtxtReMatter0" runat="server" ControlToValidate="txtReMatter" ValidationExpression="[\s\S]{0,4000}" ErrorMessage="回复最多4000字" Display="Dynamic" /></td></tr>
 </table>
 <asp:Button ID="btnSend" runat="server" Text="回复" OnClick="btnSend_Click" />
