@@ -1,14 +1,14 @@
 #!/bin/bash
 # Builds the site, starts the SQL Server stand-in (stubs/SqlServer), then the site:
 # fastcgi-mono-server4 serving web/ behind nginx, all on 127.0.0.1. Prints the site's address.
-#   ./run.sh          build and start (PORT, default 8080; SQLSTUB_PORT, default 1433;
+#   ./run.sh          build and start (PORT, default 80; SQLSTUB_PORT, default 1433;
 #                     SQLSTUB_SA_PASSWORD, default Obtetro#2026)
 #   ./run.sh stop     stop what an earlier ./run.sh started
 set -e
 cd "$(dirname "$0")"
 ROOT=$(pwd)
 RUN=$ROOT/.run
-PORT=${PORT:-8080}
+PORT=${PORT:-80}
 FCGI_PORT=${FCGI_PORT:-$((PORT + 1000))}
 export SQLSTUB_PORT=${SQLSTUB_PORT:-1433}
 export SQLSTUB_SA_PASSWORD=${SQLSTUB_SA_PASSWORD:-Obtetro#2026}

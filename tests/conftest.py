@@ -10,7 +10,7 @@ import pytest
 import requests
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
-PORT = os.environ.get("PORT", "8080")
+PORT = os.environ.get("PORT", "80")
 SQL_PORT = os.environ.get("SQLSTUB_PORT", "1433")
 SA_PASSWORD = os.environ.get("SQLSTUB_SA_PASSWORD", "Obtetro#2026")
 
@@ -44,7 +44,7 @@ def base_url():
     fresh_state()
     env = dict(os.environ, PORT=PORT, SQLSTUB_PORT=SQL_PORT, SQLSTUB_SA_PASSWORD=SA_PASSWORD)
     subprocess.run([os.path.join(ROOT, "run.sh")], check=True, env=env, cwd=ROOT)
-    yield "http://127.0.0.1:" + PORT
+    yield "http://127.0.0.1" + ("" if PORT == "80" else ":" + PORT)  # as a visitor types it
     subprocess.run([os.path.join(ROOT, "run.sh"), "stop"], env=env, cwd=ROOT)
 
 

@@ -179,7 +179,8 @@ def test_templates(adm):
     r = post(adm, url(adm, "SiteModelMgt.aspx?UpdateID=" + model), {"txtModelName": name + "b"}, "$btnUpdate")
     assert "修改成功" in message(r)
     r = adm.get(url(adm, "SiteModelMgt.aspx?PreDelID=" + model))
-    assert "删除成功" in message(r) and name + "b" not in text(r.text)  # the list shows live templates only
+    assert "删除成功" in message(r) and "NoDelID=" + model in row(r.text, name + "b")
+    assert "恢复成功" in message(adm.get(url(adm, "SiteModelMgt.aspx?NoDelID=" + model)))
     assert "删除成功" in message(adm.get(url(adm, "SiteModelMgt.aspx?DelID=" + model)))
     r = post(adm, url(adm, "SiteModelIE.aspx"), button="$btnImport", files={"FileUp": ("Zip%s.txt" % TOKEN, b"x", "text/plain")})
     assert "只允许上传zip" in message(r)
@@ -390,7 +391,7 @@ def test_backup_and_restore(adm, installed):
     newest = max(os.listdir(backups), key=lambda f: os.path.getmtime(os.path.join(backups, f)))[:-4]
     r = adm.get(mgt + "?DownID=" + newest, allow_redirects=False)
     assert r.headers["Location"].endswith("/Main/SqlBackUp/%s.rar" % newest)
-    assert adm.get(installed + "/Main/SqlBackUp/%s.rar" % newest).content.startswith(b"SQLite format 3")
+    assert adm.get(r.headers["Location"]).content.startswith(b"SQLite format 3")
     for f in os.listdir(backups):
         os.utime(os.path.join(backups, f), (time.time() - 120, time.time() - 120))
     r = adm.get(mgt + "?ReID=" + newest)

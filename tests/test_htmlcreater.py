@@ -138,7 +138,7 @@ def test_jobs_list_edit_order_and_delete(site, admin):
 def test_generate_one_page(site, admin, jobs):
     url = site + PART + "/BasicMgt/HtmlCreatPage.aspx"
     r = admin.get(url)
-    r = post(admin, url, r.text, {"txtPageName": "http://127.0.0.1:%s%s?MessageId=53" % (site.rsplit(":", 1)[1], BASE_PAGE)},
+    r = post(admin, url, r.text, {"txtPageName": site + BASE_PAGE + "?MessageId=53"},
              button="btnCreat")
     assert "HtmlCreatPage.aspx?MessageId=10601" in r.url and "页面生成成功" in r.text
     r = wait_for(site, jobs["folder"] + "/Msg_53.html")

@@ -191,6 +191,7 @@ def test_topics_list_edit_and_search(news, admin, data):
     assert data["second"] in r.text
     r = submit(admin, url, r.text, {"txtVCaption": "副题"}, "$btnUpdate", {TOPIC_FORM + "FileImg": ("", b"")})
     assert "修改成功" in r.text
+    assert re.search(r'<input[^>]*value="tag"[^>]*txtTAG"', admin.get(url, timeout=300).text)  # the tag is kept
     url = news + NEWS + "/NewsMgt/NWTopicList.aspx?NWSortID=%d" % data["top_id"]
     r = submit(admin, url, admin.get(url, timeout=300).text, {"txtSearchKey": data["first"]}, "$btnSearch")
     assert "/NewsMgt/NWTopicSearch.aspx?NWSortID=0&SearchKey=" in r.url

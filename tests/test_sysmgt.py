@@ -64,6 +64,13 @@ def test_tool_add_edit_predelete_delete(site):
     assert message(r.text) == "删除成功！" and row(r.text, 98) is None
 
 
+def test_seeded_tool_saved_unchanged_keeps_its_order(site):
+    s, b = site
+    before = row(go(s, b + "ToolList.aspx?ToolTypeID=6").text, 59)
+    r = send(s, b + "ToolMgt.aspx?ToolTypeID=6&UpdateID=59", {}, "$btnUpdate")
+    assert message(r.text) == "修改成功！" and row(r.text, 59) == before
+
+
 def test_tool_checks_its_id(site):
     s, b = site
     r = send(s, b + "ToolMgt.aspx?ToolTypeID=1", {"txtToolID": "abc", "txtToolName": "x", "txtToolUrl": "/x"})
@@ -171,7 +178,7 @@ def test_skin_add_with_samples_edit_order_predelete_delete(site, installed):
     r = go(s, b + "SiteSkinMgt.aspx?UPOrdID=%d" % sid)
     assert int(row(r.text, sid)[4]) == order + 1
     r = go(s, b + "SiteSkinMgt.aspx?PreDelID=%d" % sid)
-    assert message(r.text) == "删除成功！" and row(r.text, sid) is None
+    assert message(r.text) == "删除成功！" and "NoDelID=%d" % sid in row(r.text, sid)[-1]
     r = go(s, b + "SiteSkinMgt.aspx?NoDelID=%d" % sid)
     assert message(r.text) == "恢复成功！" and row(r.text, sid)[1] == "改名皮肤"
     r = s.get(b + "SiteSkinMgt.aspx?DelID=%d" % sid, allow_redirects=False, timeout=120)

@@ -212,6 +212,7 @@ namespace Obtetro.News.NewsMgt
 
                 this.txtAuthor.Text = oStringHelper.GetString(oNWTopic.Author);
                 this.txtComeFrom.Text = oStringHelper.GetString(oNWTopic.ComeFrom);
+                this.txtTAG.Text = oStringHelper.GetString(oNWTopic.TAG);
 
                 this.rblStatus.ClearSelection();
                 for (int i = 0; i < this.rblStatus.Items.Count; i++)

@@ -1409,7 +1409,7 @@ GO
 CREATE PROCEDURE dbo.sp_ListSiteSkinMgt
 AS
 SET NOCOUNT ON
-SELECT * FROM [SiteSkin] WHERE [IsDel] = 0 ORDER BY [ListOrder] DESC, [SiteSkinID] ASC
+SELECT * FROM [SiteSkin] ORDER BY [ListOrder] DESC, [SiteSkinID] ASC
 GO
 CREATE PROCEDURE dbo.sp_ListSiteSkinOrd
 AS
@@ -1485,7 +1485,7 @@ GO
 CREATE PROCEDURE dbo.sp_ListSiteModelOrd
 AS
 SET NOCOUNT ON
-SELECT * FROM [SiteModel] WHERE [IsDel] = 0 ORDER BY [ListOrder] DESC, [SiteModelID] ASC
+SELECT * FROM [SiteModel] ORDER BY [ListOrder] DESC, [SiteModelID] ASC
 GO
 CREATE PROCEDURE dbo.sp_GetModelPage
 @ModelPageID int
@@ -2555,48 +2555,48 @@ INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [Lis
 INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (17, 1, N'样式属性编辑', '/SysMgt/CssItemPropertyMgt.aspx', 0, 17, 1, 0)
 INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (18, 1, N'皮肤管理', '/SysMgt/SiteSkinList.aspx', 0, 18, 1, 1)
 INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (19, 1, N'皮肤编辑', '/SysMgt/SiteSkinMgt.aspx', 0, 19, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (20, 2, N'站点菜单', '/BasicMgt/SiteMenuList.aspx', 0, 20, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (21, 2, N'菜单编辑', '/BasicMgt/SiteMenuMgt.aspx', 0, 21, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (22, 2, N'菜单项目', '/BasicMgt/SiteMenuItem.aspx', 0, 22, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (23, 2, N'站点信息', '/BasicMgt/WebInfoList.aspx', 0, 23, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (24, 2, N'站点信息编辑', '/BasicMgt/WebInfoMgt.aspx', 0, 24, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (25, 2, N'站点代码', '/BasicMgt/SiteCodeSet.aspx', 0, 25, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (26, 2, N'语言包', '/BasicMgt/LanPackList.aspx', 0, 26, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (27, 2, N'语言包编辑', '/BasicMgt/LanPackMgt.aspx', 0, 27, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (28, 2, N'增值服务', '/BasicMgt/SiteServiceList.aspx', 0, 28, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (29, 2, N'增值服务编辑', '/BasicMgt/SiteServiceMgt.aspx', 0, 29, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (30, 2, N'增值服务项目', '/BasicMgt/SiteServiceItem.aspx', 0, 30, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (20, 2, N'站点菜单', '/BasicMgt/SiteMenuList.aspx', 0, 1, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (21, 2, N'菜单编辑', '/BasicMgt/SiteMenuMgt.aspx', 0, 2, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (22, 2, N'菜单项目', '/BasicMgt/SiteMenuItem.aspx', 0, 3, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (23, 2, N'站点信息', '/BasicMgt/WebInfoList.aspx', 0, 4, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (24, 2, N'站点信息编辑', '/BasicMgt/WebInfoMgt.aspx', 0, 5, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (25, 2, N'站点代码', '/BasicMgt/SiteCodeSet.aspx', 0, 6, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (26, 2, N'语言包', '/BasicMgt/LanPackList.aspx', 0, 7, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (27, 2, N'语言包编辑', '/BasicMgt/LanPackMgt.aspx', 0, 8, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (28, 2, N'增值服务', '/BasicMgt/SiteServiceList.aspx', 0, 9, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (29, 2, N'增值服务编辑', '/BasicMgt/SiteServiceMgt.aspx', 0, 10, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (30, 2, N'增值服务项目', '/BasicMgt/SiteServiceItem.aspx', 0, 11, 1, 0)
 GO
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (31, 2, N'文件管理', '/BasicMgt/SiteFileList.aspx', 0, 31, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (32, 2, N'文件上传', '/BasicMgt/SiteFileUp.aspx', 0, 32, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (33, 2, N'文件代码', '/BasicMgt/SiteFileCode.aspx', 0, 33, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (34, 2, N'模块安装', '/BasicMgt/InstallList.aspx', 0, 34, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (35, 2, N'模块卸载', '/BasicMgt/UnInstallMgt.aspx', 0, 35, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (36, 2, N'数据备份', '/BasicMgt/SqlDataMgt.aspx', 0, 36, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (37, 2, N'页面生成', '/BasicMgt/HtmlCreatPage.aspx', 0, 37, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (38, 3, N'模版页', '/BasicMgt/ModelPageList.aspx', 0, 38, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (39, 3, N'模版页编辑', '/BasicMgt/ModelPageMgt.aspx', 0, 39, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (40, 3, N'页面模块', '/BasicMgt/DefaultModelList.aspx', 0, 40, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (41, 3, N'页面模块编辑', '/BasicMgt/DefaultModelMgt.aspx', 0, 41, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (42, 3, N'网站风格', '/BasicMgt/SiteModelList.aspx', 0, 42, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (43, 3, N'网站风格编辑', '/BasicMgt/SiteModelMgt.aspx', 0, 43, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (44, 3, N'风格导入导出', '/BasicMgt/SiteModelIE.aspx', 0, 44, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (45, 3, N'风格设置', '/BasicMgt/SiteModelSetUp.aspx', 0, 45, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (46, 3, N'皮肤设置', '/BasicMgt/SiteSkinItem.aspx', 0, 46, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (47, 3, N'皮肤导入导出', '/BasicMgt/SiteSkinIE.aspx', 0, 47, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (48, 3, N'样式设置', '/BasicMgt/StyleMgt.aspx', 0, 48, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (49, 3, N'样式图片', '/BasicMgt/CssImgUp.aspx', 0, 49, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (50, 4, N'用户权限', '/BasicMgt/UserPowerList.aspx', 0, 50, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (51, 4, N'权限编辑', '/BasicMgt/UserPowerMgt.aspx', 0, 51, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (52, 4, N'权限功能', '/BasicMgt/UserPowerToolMgt.aspx', 0, 52, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (53, 4, N'权限功能分类', '/BasicMgt/UserPowerToolTypeMgt.aspx', 0, 53, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (54, 4, N'用户列表', '/BasicMgt/UserInfoList.aspx', 0, 54, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (55, 4, N'用户编辑', '/BasicMgt/UserInfoMgt.aspx', 0, 55, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (56, 4, N'用户查看', '/BasicMgt/UserInfoView.aspx', 0, 56, 1, 0)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (57, 5, N'个人资料', '/UserMgt/UserInfoMgt.aspx', 0, 57, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (58, 5, N'修改密码', '/UserMgt/UserPassMgt.aspx', 0, 58, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (59, 6, N'证书列表', '/LicenseMgt/LicenseList.aspx', 0, 59, 1, 1)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (60, 6, N'证书查看', '/LicenseMgt/LicenseView.aspx', 0, 60, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (31, 2, N'文件管理', '/BasicMgt/SiteFileList.aspx', 0, 12, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (32, 2, N'文件上传', '/BasicMgt/SiteFileUp.aspx', 0, 13, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (33, 2, N'文件代码', '/BasicMgt/SiteFileCode.aspx', 0, 14, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (34, 2, N'模块安装', '/BasicMgt/InstallList.aspx', 0, 15, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (35, 2, N'模块卸载', '/BasicMgt/UnInstallMgt.aspx', 0, 16, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (36, 2, N'数据备份', '/BasicMgt/SqlDataMgt.aspx', 0, 17, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (37, 2, N'页面生成', '/BasicMgt/HtmlCreatPage.aspx', 0, 18, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (38, 3, N'模版页', '/BasicMgt/ModelPageList.aspx', 0, 1, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (39, 3, N'模版页编辑', '/BasicMgt/ModelPageMgt.aspx', 0, 2, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (40, 3, N'页面模块', '/BasicMgt/DefaultModelList.aspx', 0, 3, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (41, 3, N'页面模块编辑', '/BasicMgt/DefaultModelMgt.aspx', 0, 4, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (42, 3, N'网站风格', '/BasicMgt/SiteModelList.aspx', 0, 5, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (43, 3, N'网站风格编辑', '/BasicMgt/SiteModelMgt.aspx', 0, 6, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (44, 3, N'风格导入导出', '/BasicMgt/SiteModelIE.aspx', 0, 7, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (45, 3, N'风格设置', '/BasicMgt/SiteModelSetUp.aspx', 0, 8, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (46, 3, N'皮肤设置', '/BasicMgt/SiteSkinItem.aspx', 0, 9, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (47, 3, N'皮肤导入导出', '/BasicMgt/SiteSkinIE.aspx', 0, 10, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (48, 3, N'样式设置', '/BasicMgt/StyleMgt.aspx', 0, 11, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (49, 3, N'样式图片', '/BasicMgt/CssImgUp.aspx', 0, 12, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (50, 4, N'用户权限', '/BasicMgt/UserPowerList.aspx', 0, 1, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (51, 4, N'权限编辑', '/BasicMgt/UserPowerMgt.aspx', 0, 2, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (52, 4, N'权限功能', '/BasicMgt/UserPowerToolMgt.aspx', 0, 3, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (53, 4, N'权限功能分类', '/BasicMgt/UserPowerToolTypeMgt.aspx', 0, 4, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (54, 4, N'用户列表', '/BasicMgt/UserInfoList.aspx', 0, 5, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (55, 4, N'用户编辑', '/BasicMgt/UserInfoMgt.aspx', 0, 6, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (56, 4, N'用户查看', '/BasicMgt/UserInfoView.aspx', 0, 7, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (57, 5, N'个人资料', '/UserMgt/UserInfoMgt.aspx', 0, 1, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (58, 5, N'修改密码', '/UserMgt/UserPassMgt.aspx', 0, 2, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (59, 6, N'证书列表', '/LicenseMgt/LicenseList.aspx', 0, 1, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (60, 6, N'证书查看', '/LicenseMgt/LicenseView.aspx', 0, 2, 1, 0)
 GO
 INSERT INTO [UserPowerToolType] ([UserPowerID], [ToolTypeID]) VALUES (10000, '1,2,3,4,5,6')
 INSERT INTO [UserPowerToolType] ([UserPowerID], [ToolTypeID]) VALUES (2, '5')

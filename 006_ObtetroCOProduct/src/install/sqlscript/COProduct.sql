@@ -855,61 +855,61 @@ IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 402)
 INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (402, N'产品设置', 0, 402, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 401)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (401, 401, N'管理首页', '/SysMgt/AdminIndex.aspx', 0, 401, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (401, 401, N'管理首页', '/SysMgt/AdminIndex.aspx', 0, 1, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 402)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (402, 401, N'产品分类', '/COPMgt/COPSortList.aspx', 0, 402, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (402, 401, N'产品分类', '/COPMgt/COPSortList.aspx', 0, 2, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 403)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (403, 401, N'分类编辑', '/COPMgt/COPSortMgt.aspx', 0, 403, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (403, 401, N'分类编辑', '/COPMgt/COPSortMgt.aspx', 0, 3, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 404)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (404, 401, N'产品列表', '/COPMgt/COPItemList.aspx', 0, 404, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (404, 401, N'产品列表', '/COPMgt/COPItemList.aspx', 0, 4, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 405)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (405, 401, N'产品编辑', '/COPMgt/COPItemMgt.aspx', 0, 405, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (405, 401, N'产品编辑', '/COPMgt/COPItemMgt.aspx', 0, 5, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 406)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (406, 401, N'产品搜索', '/COPMgt/COPItemSearch.aspx', 0, 406, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (406, 401, N'产品搜索', '/COPMgt/COPItemSearch.aspx', 0, 6, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 407)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (407, 401, N'推荐列表', '/COPMgt/COPCreamList.aspx', 0, 407, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (407, 401, N'推荐列表', '/COPMgt/COPCreamList.aspx', 0, 7, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 408)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (408, 401, N'推荐编辑', '/COPMgt/COPCreamMgt.aspx', 0, 408, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (408, 401, N'推荐编辑', '/COPMgt/COPCreamMgt.aspx', 0, 8, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 409)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (409, 401, N'询价管理', '/COPMgt/COPInquiryList.aspx', 0, 409, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (409, 401, N'询价管理', '/COPMgt/COPInquiryList.aspx', 0, 9, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 410)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (410, 401, N'询价处理', '/COPMgt/COPInquiryMgt.aspx', 0, 410, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (410, 401, N'询价处理', '/COPMgt/COPInquiryMgt.aspx', 0, 10, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 411)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (411, 402, N'站点菜单', '/BasicMgt/SiteMenuItem.aspx', 0, 411, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (411, 402, N'站点菜单', '/BasicMgt/SiteMenuItem.aspx', 0, 1, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 412)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (412, 402, N'菜单编辑', '/BasicMgt/SiteMenuMgt.aspx', 0, 412, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (412, 402, N'菜单编辑', '/BasicMgt/SiteMenuMgt.aspx', 0, 2, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 413)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (413, 402, N'区块样式', '/BasicMgt/ModelStyleList.aspx', 0, 413, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (413, 402, N'区块样式', '/BasicMgt/ModelStyleList.aspx', 0, 3, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 414)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (414, 402, N'样式编辑', '/BasicMgt/ModelStyleMgt.aspx', 0, 414, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (414, 402, N'样式编辑', '/BasicMgt/ModelStyleMgt.aspx', 0, 4, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 415)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (415, 402, N'页面区块', '/BasicMgt/DefaultModelItem.aspx', 0, 415, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (415, 402, N'页面区块', '/BasicMgt/DefaultModelItem.aspx', 0, 5, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 416)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (416, 402, N'区块编辑', '/BasicMgt/DefaultModelMgt.aspx', 0, 416, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (416, 402, N'区块编辑', '/BasicMgt/DefaultModelMgt.aspx', 0, 6, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 417)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (417, 402, N'菜单列表', '/BasicMgt/SiteMenuList.aspx', 0, 417, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (417, 402, N'菜单列表', '/BasicMgt/SiteMenuList.aspx', 0, 7, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 418)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (418, 402, N'区块列表', '/BasicMgt/DefaultModelList.aspx', 0, 418, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (418, 402, N'区块列表', '/BasicMgt/DefaultModelList.aspx', 0, 8, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 419)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (419, 402, N'证书提示', '/LicenseMgt/LicenseUp.aspx', 0, 419, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (419, 402, N'证书提示', '/LicenseMgt/LicenseUp.aspx', 0, 9, 1, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [UserPowerToolType] WHERE [UserPowerID] = 10000)
 INSERT INTO [UserPowerToolType] ([UserPowerID], [ToolTypeID]) VALUES (10000, '')

@@ -216,13 +216,13 @@ IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 10701)
 INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10701, N'流量统计', 0, 10701, 1, 1)
 GO
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10701)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10701, 10701, N'管理首页', '/SysMgt/AdminIndex.aspx', 0, 99, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10701, 10701, N'管理首页', '/SysMgt/AdminIndex.aspx', 0, 4, 1, 1)
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10702)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10702, 10701, N'统计报告', '/NetStatsMgt/NetStatsIndex.aspx', 0, 98, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10702, 10701, N'统计报告', '/NetStatsMgt/NetStatsIndex.aspx', 0, 3, 1, 1)
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10703)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10703, 10701, N'今日流量', '/NetStatsMgt/NetStatsHour.aspx', 0, 97, 1, 1)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10703, 10701, N'今日流量', '/NetStatsMgt/NetStatsHour.aspx', 0, 2, 1, 1)
 IF NOT EXISTS (SELECT * FROM [Tool] WHERE [ToolID] = 10704)
-INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10704, 10701, N'证书提示', '/LicenseMgt/LicenseUp.aspx', 0, 96, 1, 0)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10704, 10701, N'证书提示', '/LicenseMgt/LicenseUp.aspx', 0, 1, 1, 0)
 GO
 -- The administrator (power 10000) gets the tool group: appended to its list, which other parts extend too.
 IF NOT EXISTS (SELECT * FROM [UserPowerToolType] WHERE [UserPowerID] = 10000)
