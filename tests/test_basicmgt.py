@@ -255,7 +255,7 @@ def test_styles(adm):
     assert "MiniMessage.aspx?MessageId=4" in adm.get(url(adm, "StyleMgt.aspx")).url
 
 
-def test_language_packs(adm):
+def test_language_packs(adm, installed):
     name = "Lan" + TOKEN
     r = post(adm, url(adm, "LanPackMgt.aspx"), {"txtLanName": name, "txtXmlName": "t" + TOKEN})
     assert "添加成功" in message(r)
@@ -270,8 +270,13 @@ def test_language_packs(adm):
     assert post(adm, files, button="$btnDownLoad").content.decode("utf-8-sig") == xml
     adm.get(url(adm, "LanPackMgt.aspx?WebItemID=0&UseID=" + lan))
     assert "正在使用的语言包不能删除" in message(adm.get(url(adm, "LanPackMgt.aspx?WebItemID=0&DelID=" + lan)))
+    clear_cache = installed + "/Main/SysMgt/AdminIndex.aspx?MessageId=58"
+    assert name + "b" in adm.get(clear_cache).text
+    assert re.search(r"<title>\s*Home\s*</title>", browser().get(installed + "/Main/Default.aspx").text)
     r = adm.get(url(adm, "LanPackList.aspx"))
     adm.get(url(adm, "LanPackMgt.aspx?WebItemID=0&UseID=" + row_id(r.text, "简体中文", "UpdateID")))
+    adm.get(clear_cache)
+    assert re.search(r"<title>\s*首页\s*</title>", browser().get(installed + "/Main/Default.aspx").text)
     r = adm.get(url(adm, "LanPackMgt.aspx?WebItemID=0&DelID=" + lan))
     assert "删除成功" in message(r) and name not in r.text
     os.remove(os.path.join(MAIN_SRC, "Language", "t%s.xml" % TOKEN))

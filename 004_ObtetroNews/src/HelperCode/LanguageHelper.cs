@@ -1,1 +1,1 @@
-namespace Obtetro.News.HelperCode { public class LanguageHelper : Obtetro.AppPack.HelperCode.LanguageHelper { } }
+namespace Obtetro.News.HelperCode { public class LanguageHelper : Obtetro.Main.HelperCode.LanguageHelper { } }

@@ -1,1 +1,1 @@
-namespace Obtetro.COProduct.HelperCode { public class LanguageHelper : Obtetro.AppPack.HelperCode.LanguageHelper { } }
+namespace Obtetro.COProduct.HelperCode { public class LanguageHelper : Obtetro.Main.HelperCode.LanguageHelper { } }
