@@ -124,6 +124,15 @@ def test_page_blocks(adm):
     assert name + "b" not in text(r.text)
 
 
+def test_seeded_data_block_edit(adm, installed):
+    block = re.search(r"<tr><td>(\d+)</td><td>站点信息</td>", adm.get(url(adm, "DefaultModelList.aspx")).text).group(1)
+    mgt = url(adm, "DefaultModelMgt.aspx?ModelMode=4&ModelPageID=0&UpdateID=" + block)
+    r = post(adm, mgt, {"txtModelName": "站点信息" + TOKEN}, "$btnUpdate")
+    assert "修改成功" in message(r)
+    assert "站点信息" + TOKEN in browser().get(installed + "/Main/Default.aspx").text
+    post(adm, mgt, {"txtModelName": "站点信息"}, "$btnUpdate")
+
+
 def test_page_block_rules(adm):
     mgt = url(adm, "DefaultModelMgt.aspx?ModelMode=2&ModelPageID=0")
     r = post(adm, mgt, {"txtModelName": "Img" + TOKEN}, files={"FileImg": ("a.txt", b"x", "text/plain")})

@@ -2703,6 +2703,7 @@ GO
 INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [CustomText], [IsTitle], [ListOrder]) VALUES (0, N'欢迎', 2, '100%', '', '1', 1, N'欢迎光临本站。', 1, 3)
 INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [WebItemID], [TableName], [TableColumn], [BindCon], [StyleCode], [IsTitle], [ListOrder]) VALUES (0, N'站点信息', 2, '100%', '', '1', 4, 0, 'WebInfo', 'WebInfoID,Title', 10, N'<ul>[LoopStart]<li><a href="[ItemClip]/WebInfoSet/WebInfoView.aspx?WebInfoID={WebInfoID}">{Title}</a></li>[LoopEnd]</ul>', 1, 2)
 INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [CustomText], [IsTitle], [ListOrder]) VALUES (0, N'脚本', 3, '100%', '', '1', 5, N'<script type="text/javascript">/* 脚本块 */</script>', 0, 1)
+INSERT INTO [ModelStyle] ([WebItemID], [StyleNo], [StyleCode], [TableColumn]) VALUES (0, 0, N'<ul>[LoopStart]<li><a href="[ItemClip]/WebInfoSet/WebInfoView.aspx?WebInfoID={WebInfoID}">{Title}</a></li>[LoopEnd]</ul>', 'WebInfoID,Title')
 GO
 -- BasicMgt
 -- Rows the site-settings pages (005_ObtetroMain/src/BasicMgt) need: the CSS items and the default
