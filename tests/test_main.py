@@ -136,11 +136,15 @@ def test_administrator_stops_at_licence(installed):
 
 def test_sign_out(installed, users):
     s = browser()
-    sign_in(s, installed, users["b"][0], "pass1234")
+    r = sign_in(s, installed, users["b"][0], "pass1234")
+    assert 'href="/Main/UserSet/MiniSignOut.aspx"' in r.text  # the sign-out tool of 个人设置
     assert s.get(installed + "/Main/UserMgt/UserInfoMgt.aspx").url.endswith("/Main/UserMgt/UserInfoMgt.aspx")
     r = s.get(installed + "/Main/UserSet/MiniSignOut.aspx")
     assert r.url.endswith("/Main/MiniDefault.aspx") and not s.cookies.get("UserInfoID")
-    assert "MiniMessage.aspx?MessageId=3" in s.get(installed + "/Main/UserMgt/UserInfoMgt.aspx").url
+    r = s.get(installed + "/Main/UserMgt/UserInfoMgt.aspx")
+    assert r.url == installed + "/MiniMessage.aspx?MessageId=3" and r.status_code == 200  # the masters' ~/
+    assert "您没有访问该页面的权限" in message(r.text)
+    assert 'href="/Main/MiniDefault.aspx"' in s.get(installed + "/Main/Default.aspx").text  # sign-in menu
 
 
 def test_register_refusals(installed, users):

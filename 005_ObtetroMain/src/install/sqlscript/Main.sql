@@ -2607,6 +2607,8 @@ INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (1000
 INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (10000, '57,58', 5)
 INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (10000, '59,60', 6)
 INSERT INTO [UserPowerTool] ([UserPowerID], [ToolID], [ToolTypeID]) VALUES (2, '57,58', 5)
+INSERT INTO [Tool] ([ToolID], [ToolTypeID], [ToolName], [ToolUrl], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (61, 5, N'退出登录', '/UserSet/MiniSignOut.aspx', 0, 3, 1, 1)
+UPDATE [UserPowerTool] SET [ToolID] = [ToolID] + ',61' WHERE [ToolTypeID] = 5
 GO
 INSERT INTO [Icon] ([IconType], [IconName], [IconFile]) VALUES (N'功能', N'默认', '1')
 INSERT INTO [Icon] ([IconType], [IconName], [IconFile]) VALUES (N'功能', N'设置', '2')
@@ -2699,6 +2701,7 @@ INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [Table
 INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'关于我们', '/WebInfoSet/WebInfoView.aspx?WebInfoID=1', 0, 0, 1, 'WebInfo', 0, 2, 1, 0)
 INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'用户注册', '/Register/Register.aspx', 0, 0, 0, '', 0, 1, 1, 0)
 INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'联系我们', '/WebInfoSet/WebInfoView.aspx?WebInfoID=2', 0, 0, 2, 'WebInfo', 0, 1, 2, 0)
+INSERT INTO [SiteMenu] ([MenuName], [LinkUrl], [TargetMode], [WebItemID], [TableID], [TableName], [IsDel], [ListOrder], [ShowMode], [HighLight]) VALUES (N'用户登录', '/MiniDefault.aspx', 0, 0, 0, '', 0, 1, 1, 0)
 GO
 INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [CustomText], [IsTitle], [ListOrder]) VALUES (0, N'欢迎', 2, '100%', '', '1', 1, N'欢迎光临本站。', 1, 3)
 INSERT INTO [DefaultModel] ([ModelPageID], [ModelName], [ModelPlace], [ModelWidth], [ModelHeight], [ClassType], [ModelMode], [WebItemID], [TableName], [TableColumn], [BindCon], [StyleCode], [IsTitle], [ListOrder]) VALUES (0, N'站点信息', 2, '100%', '', '1', 4, 0, 'WebInfo', 'WebInfoID,Title', 10, N'<ul>[LoopStart]<li><a href="[ItemClip]/WebInfoSet/WebInfoView.aspx?WebInfoID={WebInfoID}">{Title}</a></li>[LoopEnd]</ul>', 1, 2)

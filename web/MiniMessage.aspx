@@ -1,0 +1,1 @@
+../005_ObtetroMain/src/MiniMessage.aspx
