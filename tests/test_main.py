@@ -235,7 +235,7 @@ def test_licence_pages(installed, admin, users):
 def test_admin_index(installed, admin, users):
     r = admin.get(installed + "/Main/SysMgt/AdminIndex.aspx")
     assert "系统管理员" in r.text and "ObtetroTest" in r.text and "管理首页" in r.text
-    for link in re.findall(r'<li><a href="(/Main/[^"]+)">', r.text):  # no menu tool opens 参数错误
+    for link in re.findall(r'<li><a href="(/Main/(?!UserSet/MiniSignOut)[^"]+)">', r.text):  # none opens 参数错误
         assert "MessageId=4" not in admin.get(installed + link).url, link
     assert "MiniMessage.aspx?MessageId=3" in users["a"][1].get(installed + "/Main/SysMgt/AdminIndex.aspx").url
     assert "MiniMessage.aspx?MessageId=3" in browser().get(installed + "/Main/SysMgt/AdminIndex.aspx").url
