@@ -287,6 +287,16 @@ def test_site_codes(adm):
     assert "恢复成功" in message(r) and code not in text(r.text)
 
 
+def test_site_codes_reach_the_front_page(adm, installed):
+    head, tail, shut = ('<meta name="code" content="%s%s" />' % (w, TOKEN) for w in ("Head", "Tail", "Shut"))
+    codes = {"CodeBody_1": head, "OpenStatus_1": "1", "CodeBody_2": tail, "OpenStatus_2": "1", "CodeBody_4": shut, "OpenStatus_4": "0"}
+    assert "保存成功" in message(post(adm, url(adm, "SiteCodeSet.aspx"), codes, "btnSend"))
+    page = browser().get(installed + "/Main/Default.aspx").text
+    assert head in page.split("</head>")[0] and tail in page.split("</head>")[1] and shut not in page
+    post(adm, url(adm, "SiteCodeSet.aspx"), {"OpenStatus_1": "0", "OpenStatus_2": "0"}, "btnSend")
+    assert head not in browser().get(installed + "/Main/Default.aspx").text
+
+
 def test_site_files(adm):
     r = post(adm, url(adm, "SiteFileUp.aspx"), {"txtImgName": "Pic" + TOKEN}, files={"FileImg": ("p.png", PNG, "image/png")})
     assert "添加成功" in message(r)

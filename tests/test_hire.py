@@ -337,3 +337,12 @@ def test_common_pages(hire, admin):
     assert "参数错误" in r.text
     r = get(visitor, hire + HIRE + "/_Ajax.aspx?AjaxTemplate=AjaxFileInfo/SiteFileTool")
     assert 'id="EditImageList"' in r.text
+
+
+def test_site_code_applied_to_all_parts(hire, admin):
+    code, sets = '<meta name="code" content="%s" />' % name("Code"), hire + "/Main/BasicMgt/SiteCodeSet.aspx"
+    for status in ("1", "0"):
+        r = post(admin, sets, get(admin, sets).text, {"CodeBody_1": code, "OpenStatus_1": status}, "btnSend")
+        assert "保存成功" in r.text
+        get(admin, sets + "?WebItemID=0&SiteCodeNo=1")
+        assert (code in get(browser(), hire + HIRE + "/HRSet/HRIndex.aspx").text) == (status == "1")

@@ -4,3 +4,6 @@
 <a href="<%= GetMenuUrl(dr["LinkUrl"].ToString(), (int)dr["WebItemID"]) %>" target="<%= GetTarget((byte)dr["TargetMode"]) %>"><%= dr["MenuName"] %></a>
 <% } %>
 </div>
+<%= Obtetro.Main.HelperCode.SiteCodeHelper.GetSiteCode(2) %>
+<%= Obtetro.Main.HelperCode.SiteCodeHelper.GetSiteCode(3) %>
+<%= Obtetro.Main.HelperCode.SiteCodeHelper.GetSiteCode(4) %>

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Obtetro.News.Topic.Topic_NewsView" %>
 <%@ Register TagPrefix="uc" TagName="SiteHead" Src="~/News/SiteGeneral/SiteHead.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SiteTail" Src="~/News/SiteGeneral/SiteTail.ascx" %>
 <%@ Register TagPrefix="uc" TagName="SearchHead" Src="~/News/CtrlNews/SearchHead.ascx" %>
 <%@ Register TagPrefix="uc" TagName="TypeMenu" Src="~/News/CtrlNews/TypeMenu.ascx" %>
 <%@ Register TagPrefix="uc" TagName="NWCreamMenu" Src="~/News/CtrlNews/NWCreamMenu.ascx" %>
@@ -29,5 +30,6 @@
 </td>
 </tr>
 </table>
+<uc:SiteTail ID="SiteTail1" runat="server" />
 </body>
 </html>

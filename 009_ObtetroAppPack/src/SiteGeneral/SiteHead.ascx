@@ -3,6 +3,7 @@
 <head id="Head1" runat="server">
 <title><%= SiteTitle %></title>
 <link href="/Main/Styles/main.css" rel="stylesheet" type="text/css" />
+<%= Obtetro.Main.HelperCode.SiteCodeHelper.GetSiteCode(1) %>
 </head>
 <div class="SiteHead">
 <% foreach (System.Data.DataRow dr in dtSiteMenu.Rows) { %>

@@ -821,6 +821,14 @@ SELECT TOP 1 * FROM [HPVoteIP] WHERE [IPADD] = @IPADD AND [HPArticleID] = @HPArt
 GO
 IF NOT EXISTS (SELECT * FROM [WebItem] WHERE [WebItemID] = 102)
 INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (102, N'帮助', 'Help', 102, 0, 1, 1)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 102 AND [SiteCodeNo] = 1)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (1, N'页头代码', N'', N'', 0, 102, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 102 AND [SiteCodeNo] = 2)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (2, N'页尾代码', N'', N'', 0, 102, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 102 AND [SiteCodeNo] = 3)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (3, N'统计代码', N'', N'', 0, 102, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 102 AND [SiteCodeNo] = 4)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (4, N'客服代码', N'', N'', 0, 102, 0)
 IF NOT EXISTS (SELECT * FROM [SiteService] WHERE [SiteServiceID] = 10202)
 INSERT INTO [SiteService] ([SiteServiceID], [ServiceName], [IsOpen]) VALUES (10202, N'帮助全文检索', 0)
 GO

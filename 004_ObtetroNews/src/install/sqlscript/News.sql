@@ -613,6 +613,14 @@ ORDER BY c.[ListOrder] DESC, c.[NWCreamID] DESC
 GO
 IF NOT EXISTS (SELECT * FROM [WebItem] WHERE [WebItemID] = 3)
 	INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (3, N'新闻', 'News', 3, 0, 1, 1)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 3 AND [SiteCodeNo] = 1)
+	INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (1, N'页头代码', N'', N'', 0, 3, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 3 AND [SiteCodeNo] = 2)
+	INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (2, N'页尾代码', N'', N'', 0, 3, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 3 AND [SiteCodeNo] = 3)
+	INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (3, N'统计代码', N'', N'', 0, 3, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 3 AND [SiteCodeNo] = 4)
+	INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (4, N'客服代码', N'', N'', 0, 3, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 301)
 	INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (301, N'新闻管理', 0, 301, 1, 1)

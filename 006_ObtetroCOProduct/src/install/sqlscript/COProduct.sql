@@ -847,6 +847,14 @@ SELECT COUNT(*) AS Con FROM [COPInquiry] WHERE [Status] = @Status
 GO
 IF NOT EXISTS (SELECT * FROM [WebItem] WHERE [WebItemID] = 4)
 INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (4, N'产品', 'COProduct', 4, 0, 1, 1)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 4 AND [SiteCodeNo] = 1)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (1, N'页头代码', N'', N'', 0, 4, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 4 AND [SiteCodeNo] = 2)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (2, N'页尾代码', N'', N'', 0, 4, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 4 AND [SiteCodeNo] = 3)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (3, N'统计代码', N'', N'', 0, 4, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 4 AND [SiteCodeNo] = 4)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (4, N'客服代码', N'', N'', 0, 4, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 401)
 INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (401, N'产品管理', 0, 401, 1, 1)

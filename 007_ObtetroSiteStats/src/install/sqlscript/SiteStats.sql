@@ -207,6 +207,14 @@ END
 GO
 IF NOT EXISTS (SELECT * FROM [WebItem] WHERE [WebItemID] = 107)
 INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (107, N'统计', 'SiteStats', 93, 0, 0, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 107 AND [SiteCodeNo] = 1)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (1, N'页头代码', N'', N'', 0, 107, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 107 AND [SiteCodeNo] = 2)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (2, N'页尾代码', N'', N'', 0, 107, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 107 AND [SiteCodeNo] = 3)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (3, N'统计代码', N'', N'', 0, 107, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 107 AND [SiteCodeNo] = 4)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (4, N'客服代码', N'', N'', 0, 107, 0)
 GO
 -- The statistics switch that DoStats.aspx and NetStatsIndex read: on once the part is installed.
 IF NOT EXISTS (SELECT * FROM [SiteService] WHERE [SiteServiceID] = 10701)

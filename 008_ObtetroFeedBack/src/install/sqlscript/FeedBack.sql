@@ -558,6 +558,14 @@ SELECT TOP 1 * FROM [FBTopic] WHERE [SendIP] = @SendIP ORDER BY [SendTime] DESC,
 GO
 IF NOT EXISTS (SELECT * FROM [WebItem] WHERE [WebItemID] = 103)
 INSERT INTO [WebItem] ([WebItemID], [ItemName], [ItemClip], [ListOrder], [IsDel], [IsModel], [IsMenu]) VALUES (103, N'反馈', 'FeedBack', 97, 0, 1, 1)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 103 AND [SiteCodeNo] = 1)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (1, N'页头代码', N'', N'', 0, 103, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 103 AND [SiteCodeNo] = 2)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (2, N'页尾代码', N'', N'', 0, 103, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 103 AND [SiteCodeNo] = 3)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (3, N'统计代码', N'', N'', 0, 103, 0)
+IF NOT EXISTS (SELECT * FROM [SiteCode] WHERE [WebItemID] = 103 AND [SiteCodeNo] = 4)
+INSERT INTO [SiteCode] ([SiteCodeNo], [CodeName], [CodeBody], [DefaultCode], [OpenStatus], [WebItemID], [IsRule]) VALUES (4, N'客服代码', N'', N'', 0, 103, 0)
 GO
 IF NOT EXISTS (SELECT * FROM [ToolType] WHERE [ToolTypeID] = 10301)
 INSERT INTO [ToolType] ([ToolTypeID], [ToolTypeName], [IsDel], [ListOrder], [Icon], [IsShow]) VALUES (10301, N'反馈管理', 0, 10301, 1, 1)
