@@ -409,6 +409,7 @@ def test_backup_and_restore(adm, installed):
     if os.path.isdir(backups):  # the one-a-minute rule looks at the newest file
         for f in os.listdir(backups):
             os.utime(os.path.join(backups, f), (time.time() - 120, time.time() - 120))
+    time.sleep(1 - time.time() % 1)  # a backup is named by its second: never the one a failed attempt took
     r = post(adm, mgt, button="$btnBackUp")
     assert "数据库备份成功" in message(r)
     assert "操作过于频繁" in message(post(adm, mgt, button="$btnBackUp"))
@@ -418,10 +419,13 @@ def test_backup_and_restore(adm, installed):
     assert adm.get(r.headers["Location"]).content.startswith(b"SQLite format 3")
     for f in os.listdir(backups):
         os.utime(os.path.join(backups, f), (time.time() - 120, time.time() - 120))
+    before = set(os.listdir(backups))
+    time.sleep(1 - time.time() % 1)
     r = adm.get(mgt + "?ReID=" + newest)
     assert "数据库还原成功" in message(r)
-    assert newest + "_t" in text(r.text)  # the database was backed up before the restore
-    for name in (newest, newest + "_t"):
+    made = [f[:-4] for f in set(os.listdir(backups)) - before if f.endswith("_t.rar")]
+    assert len(made) == 1 and made[0] in text(r.text)  # the database was backed up before the restore
+    for name in (newest, made[0]):
         r = adm.get(mgt + "?DelID=" + name)
     assert "删除成功" in message(r) and newest not in text(r.text)
     assert "所选的记录不存在" in message(adm.get(mgt + "?DelID=none"))
