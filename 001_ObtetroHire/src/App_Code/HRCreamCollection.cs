@@ -39,6 +39,7 @@ namespace Obtetro.Hire.App_Code
             }
             // All four columns are unboxed straight to int, so a NULL in any of them throws
             // InvalidCastException.
+            oHRCream.HRCreamID = HRCreamID;
             oHRCream.HRItemID = (int)oTable.Rows[0]["HRItemID"];
             oHRCream.HRTypeID = (int)oTable.Rows[0]["HRTypeID"];
             oHRCream.HRPositionID = (int)oTable.Rows[0]["HRPositionID"];
