@@ -48,6 +48,7 @@ namespace Obtetro.Hire.App_Code
             // Only the first row is read. The int and DateTime columns are cast directly, so a
             // NULL in any of them throws InvalidCastException. PositionName and Matter go through
             // ToString, which turns NULL into an empty string.
+            oHRPosition.HRPositionID = HRPositionID;
             oHRPosition.HRItemID = (int)dt.Rows[0]["HRItemID"];
             oHRPosition.HRTypeID = (int)dt.Rows[0]["HRTypeID"];
             oHRPosition.PositionName = dt.Rows[0]["PositionName"].ToString();
