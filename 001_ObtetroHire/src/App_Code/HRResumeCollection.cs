@@ -50,6 +50,7 @@ namespace Obtetro.Hire.App_Code
 				throw new Exception();
 			}
 			//添加值
+			hrHRResume.HRResumeID = HRResumeID;
 			//职位ID
 			hrHRResume.HRPositionID =  (int)dtHRResume.Rows[0]["HRPositionID"];
 			//姓名
