@@ -36,6 +36,7 @@ namespace Obtetro.Hire.App_Code
             {
                 throw new Exception();
             }
+            oHRType.HRTypeID = HRTypeID;
             // These direct casts need int columns with no nulls. A DBNull, or a column of another
             // numeric type, throws InvalidCastException.
             oHRType.HRItemID = (int)dt.Rows[0]["HRItemID"];
