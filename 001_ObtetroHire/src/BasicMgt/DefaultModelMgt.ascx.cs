@@ -763,6 +763,8 @@ namespace Obtetro.Hire.BasicMgt
 
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "jpg,gif,bmp,png";
+                        if (UpdateID == 0)
+                            oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
 
@@ -778,6 +780,7 @@ namespace Obtetro.Hire.BasicMgt
                     if (UpdateID == 0)
                     {
                         oStringHelper.MessageID = 50101;
+                        oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID);
                     }
                 }
@@ -796,6 +799,8 @@ namespace Obtetro.Hire.BasicMgt
                     {
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "swf";
+                        if (UpdateID == 0)
+                            oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
 
@@ -809,6 +814,7 @@ namespace Obtetro.Hire.BasicMgt
                     if (UpdateID == 0)
                     {
                         oStringHelper.MessageID = 50101;
+                        oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID);
                     }
                 }
