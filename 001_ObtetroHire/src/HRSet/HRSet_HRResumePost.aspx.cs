@@ -79,6 +79,12 @@ namespace Obtetro.Hire.HRSet
 
         protected void btnSend_Click(object sender, EventArgs e)
         {
+            if (FileUp.PostedFile.ContentLength > 0 && !new IOHelper().ChkFileExt("doc", FileUp.PostedFile.FileName.Remove(0, FileUp.PostedFile.FileName.LastIndexOf(".") + 1)))
+            {
+                this.oStringHelper.MessageID = 22;
+                this.oStringHelper.MessWord = "doc";
+                Response.Redirect("HRPositionView.aspx?MessageId=" + this.oStringHelper.MessageID + "&MessWord=" + this.oStringHelper.MessWord + "&P=" + this.HRPositionID);
+            }
 
             try
             {
