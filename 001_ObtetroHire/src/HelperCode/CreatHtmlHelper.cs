@@ -213,6 +213,10 @@ namespace Obtetro.Hire.HelperCode
                 FileInfo fRescFile = new FileInfo(Resc);
 
                 string strResult = GetWebRequestContent(AspxPage, EncodeName);
+                if (strResult == "")
+                {
+                    return;
+                }
                 strResult = DoHtmlReplace(strResult);
 
                 oIOHelper.ExDir(fRescFile.DirectoryName);
@@ -274,7 +278,7 @@ namespace Obtetro.Hire.HelperCode
         private string GetHtmlPage(string PageName, string FullName)
         {
             string strFileName = "";
-            DataRow[] drHtmlCreat = dtHtmlCreat.Select(" BasePage='" + PageName + "'");
+            DataRow[] drHtmlCreat = dtHtmlCreat.Select(" BasePage='" + PageName.Replace("'", "''") + "'");
             if (drHtmlCreat.Length > 0)
             {
                 byte PageMode = (byte)drHtmlCreat[0]["PageMode"];
