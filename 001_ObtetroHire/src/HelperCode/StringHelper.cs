@@ -298,6 +298,10 @@ namespace Obtetro.Hire.HelperCode
 			RMBNumberString=RMBNumberString.Replace("零萬","零");
 			RMBNumberString=RMBNumberString.Replace("零億","億");
 			RMBNumberString=RMBNumberString.Replace("零零","零");
+			if(RMBNumberString.Length>1 && RMBNumberString.EndsWith("零"))
+			{
+				RMBNumberString=RMBNumberString.Substring(0,RMBNumberString.Length-1);
+			}
 			RMBNumberString=RMBNumberString+"圆整";
        
 			return RMBNumberString;
