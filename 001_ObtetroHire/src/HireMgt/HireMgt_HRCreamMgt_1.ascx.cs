@@ -171,6 +171,10 @@ namespace Obtetro.Hire.HireMgt
         {
             try
             {
+                if (HRPositionID == 0)
+                {
+                    throw new ArgumentException("HRPositionID");
+                }
                 SetAddInfo();
                 oHRCreamCollection.Add(ref oHRCream);
                 oStringHelper.MessageID = 51;
