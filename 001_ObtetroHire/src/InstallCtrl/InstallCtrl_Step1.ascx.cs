@@ -70,7 +70,7 @@ namespace Obtetro.Hire.InstallCtrl
 
                 string tmpOS = System.Environment.OSVersion.Version.ToString();
                 tmpOS = tmpOS.Replace(".", "");
-                tmpOS = tmpOS.Insert(1, ".");
+                tmpOS = tmpOS.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
                 double dOS = double.Parse(tmpOS);
                 if (dOS >= 5)
                 {
