@@ -211,7 +211,7 @@ namespace Obtetro.Hire.InstallCtrl
             String textLine = "";                               //Sql脚本中的一行字符串
             // GO is a client-side batch separator that the server rejects, so batches split on
             // lines that are exactly "GO", with case and spaces counting. Blank lines are dropped,
-            // and text after the last GO is not returned. "A\r\nGO\r\nB\r\nGO" gives two batches.
+            // and text after the last GO forms a final batch. "A\r\nGO\r\nB\r\nGO" gives two batches.
             while (SqlReader.Peek() > -1)
             {
                 textLine = SqlReader.ReadLine();                //读取一行
@@ -231,6 +231,10 @@ namespace Obtetro.Hire.InstallCtrl
                     SqlScriptList.Add(SqlPart);
                     SqlPart = "";
                 }
+            }
+            if (SqlPart.Trim() != "")
+            {
+                SqlScriptList.Add(SqlPart);
             }
             SqlReader.Close();          //关闭SqlReader
 
