@@ -39,6 +39,7 @@ namespace Obtetro.Hire.SysCode
 				throw new Exception();
 			}
 			//如果数据库中有记录
+			oHtmlCreat.HtmlCreatID = HtmlCreatID;
 			oHtmlCreat.PageName = mydataTable.Rows[0]["PageName"].ToString();
 			// Text columns go through ToString, so a NULL becomes an empty string instead of
 			// throwing.
