@@ -34,6 +34,7 @@ namespace Obtetro.Hire.SysCode
             {  
                 throw new Exception();
             }
+            oLanPack.LanPackID = LanPackID;
             oLanPack.LanName = dt.Rows[0]["LanName"].ToString();
             oLanPack.XmlName = dt.Rows[0]["XmlName"].ToString();
             // Unboxing to byte only works if the column is tinyint. A bit or int column throws
