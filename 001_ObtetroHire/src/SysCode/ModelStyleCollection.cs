@@ -22,7 +22,7 @@ namespace Obtetro.Hire.SysCode
 		/// <param name="ModelStyleID">主键</returns>
         public ModelStyle ModelStyle(int ModelStyleID)
         {
-            // Only four columns are copied, and ModelStyleID is not read back from the row.
+            // Only four columns are copied; ModelStyleID is set from the requested key.
             ModelStyle oModelStyle = new ModelStyle();
             SqlParameter[] parameters = new SqlParameter[]{new SqlParameter("@ModelStyleID", SqlDbType.Int)};
             parameters[0].Value = ModelStyleID;
@@ -33,6 +33,7 @@ namespace Obtetro.Hire.SysCode
 	        {
                 throw new Exception();
 	        }
+            oModelStyle.ModelStyleID = ModelStyleID;
             oModelStyle.WebItemID = (int)dtResult.Rows[0]["WebItemID"];
             // Unboxing to byte requires the StyleNo column to be SQL tinyint. A smallint or int
             // column throws InvalidCastException even for small values.
