@@ -39,6 +39,7 @@ namespace Obtetro.Hire.SysCode
             }
             // Text columns go through ToString, so a NULL text column does not throw. The numeric
             // columns are unboxed and throw InvalidCastException on NULL.
+            oSiteCode.SiteCodeID = SiteCodeID;
             oSiteCode.SiteCodeNo = (int)oTable.Rows[0]["SiteCodeNo"];
             oSiteCode.CodeName = oTable.Rows[0]["CodeName"].ToString();
             oSiteCode.CodeBody = oTable.Rows[0]["CodeBody"].ToString();
