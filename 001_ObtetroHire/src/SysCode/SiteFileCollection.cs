@@ -23,7 +23,7 @@ namespace Obtetro.Hire.SysCode
         public SiteFile SiteFile(int SiteFileID)
         {
             // Only ImgName, FileExt and WebItemID are copied. SiteFileID is not read back from the
-            // row.
+            // row; it is set from the requested key.
             SiteFile oSiteFile = new SiteFile();
             SqlParameter[] parameters = new SqlParameter[]{new SqlParameter("@SiteFileID", SqlDbType.Int)};
             parameters[0].Value = SiteFileID;
@@ -39,6 +39,7 @@ namespace Obtetro.Hire.SysCode
             // WebItemID must come back as a non-null SQL int, or the unboxing throws
             // InvalidCastException.
             oSiteFile.WebItemID = (int)dtResult.Rows[0]["WebItemID"];
+            oSiteFile.SiteFileID = SiteFileID;
             return oSiteFile;
         }
     
