@@ -20,6 +20,7 @@ namespace Obtetro.Hire.SysCode
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,System.Data.CommandType.StoredProcedure,"sp_GetToolType",param);
             if (dt.Rows.Count == 0) { throw new Exception(); }
+            oToolType.ToolTypeID = ToolTypeID;
             oToolType.ToolTypeName = (string)dt.Rows[0]["ToolTypeName"];
             oToolType.IsDel = (int)dt.Rows[0]["IsDel"];
             oToolType.ListOrder = (int)dt.Rows[0]["ListOrder"];
