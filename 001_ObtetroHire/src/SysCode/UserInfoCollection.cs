@@ -19,6 +19,7 @@ namespace Obtetro.Hire.SysCode
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetUserInfo",parameters);
 			if(dSys.Rows.Count==0){ throw new Exception(); }
+			oUserInfo.UserInfoID = UserInfoID;
 			oUserInfo.UserName = dSys.Rows[0]["UserName"].ToString();
 			oUserInfo.Password = dSys.Rows[0]["Password"].ToString();
 			oUserInfo.Email = dSys.Rows[0]["Email"].ToString();
