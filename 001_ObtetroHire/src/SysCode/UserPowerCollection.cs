@@ -41,6 +41,7 @@ namespace Obtetro.Hire.SysCode
             // Direct casts need the exact column types. A NULL or a type mismatch throws
             // InvalidCastException, so PowerName and PowerMemo must not be NULL for this read to
             // succeed.
+            oUserPower.UserPowerID = UserPowerID;
             oUserPower.PowerName = (string)oTable.Rows[0]["PowerName"];
             oUserPower.PowerMemo = (string)oTable.Rows[0]["PowerMemo"];
             oUserPower.IsDel = (int)oTable.Rows[0]["IsDel"];
