@@ -41,7 +41,8 @@ namespace Obtetro.Hire.SysCode
             else
             {
                 // The direct casts need non-null columns of matching type, and a DBNull value
-                // throws InvalidCastException. UserPowerToolID is not read back from the row.
+                // throws InvalidCastException. UserPowerToolID is taken from the argument.
+                oUserPowerTool.UserPowerToolID = UserPowerToolID;
                 oUserPowerTool.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
                 oUserPowerTool.ToolID = (string)dt.Rows[0]["ToolID"];
                 oUserPowerTool.ToolTypeID = (int)dt.Rows[0]["ToolTypeID"];
