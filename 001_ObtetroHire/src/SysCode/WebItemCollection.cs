@@ -19,6 +19,7 @@ namespace Obtetro.Hire.SysCode
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetWebItem",parameters);
 			if(dSys.Rows.Count==0){ throw new Exception(); }
+			oWebItem.WebItemID = WebItemID;
 			oWebItem.ItemName = dSys.Rows[0]["ItemName"].ToString();
 			oWebItem.ItemClip = dSys.Rows[0]["ItemClip"].ToString();
 
