@@ -44,6 +44,7 @@ namespace Obtetro.Help.App_Code
             // These casts unbox the exact column type. HPSortID, UserInfoID, ListOrder and IsDel
             // must come back as int and SendTime as datetime, and a NULL in any of them throws
             // InvalidCastException. The text columns turn NULL into an empty string instead.
+            pModel.HPArticleID = HPArticleID;
             pModel.HPSortID = (int)pDT.Rows[0]["HPSortID"];
             pModel.SortPath = pDT.Rows[0]["SortPath"].ToString();
             pModel.Caption = pDT.Rows[0]["Caption"].ToString();
