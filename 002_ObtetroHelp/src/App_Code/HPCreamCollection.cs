@@ -50,6 +50,7 @@ namespace Obtetro.Help.App_Code
 			}
 			
 			//获输出参数值
+			oHPCream.HPCreamID = HPCreamID;
 			oHPCream.HPSortID = ((int)(dt.Rows[0]["HPSortID"]));
 			oHPCream.SortPath = dt.Rows[0]["SortPath"].ToString();
 			oHPCream.HPArticleID = ((int)(dt.Rows[0]["HPArticleID"]));
