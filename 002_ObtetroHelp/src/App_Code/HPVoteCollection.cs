@@ -43,6 +43,7 @@ namespace Obtetro.Help.App_Code
 			}
 				// The int casts need non-null columns of exactly int type, or unboxing throws.
 				// SortPath is read with ToString, so a null there does not throw.
+				oHPVote.HPVoteID  =  HPVoteID ;
 				oHPVote.HPSortID  =  (int)objTable.Rows[0]["HPSortID"] ;
 				oHPVote.SortPath  =  objTable.Rows[0]["SortPath"].ToString() ;
 				oHPVote.HPArticleID  =  (int)objTable.Rows[0]["HPArticleID"] ;
