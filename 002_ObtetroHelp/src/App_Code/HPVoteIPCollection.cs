@@ -40,6 +40,7 @@ namespace Obtetro.Help.App_Code
 			{
 				throw(new Exception());
 			}
+				oHPVoteIP.HPVoteIPID  =  HPVoteIPID ;
 				oHPVoteIP.IPADD  =  objTable.Rows[0]["IPADD"].ToString() ;
 				oHPVoteIP.HPArticleID  =  (int)objTable.Rows[0]["HPArticleID"] ;
 				// The DateTime cast needs a non-null VoteDate, or unboxing throws.
