@@ -241,10 +241,10 @@ namespace Obtetro.Help.HPMgt
             //添加项目从1-->项目数+1
             i = dtHPCream.Rows.Count + AddOrder;
 
-            int[] x = new int[i+1];
-			for (int j=1;j<i;j++)
+            int[] x = new int[i];
+			for (int j=0;j<i;j++)
 			{
-                x[j] = j;
+                x[j] = j + 1;
 			}
             ddlListOrder.DataSource = x;
             ddlListOrder.DataBind();
