@@ -417,6 +417,7 @@ namespace Obtetro.Help.HelperCode
             nstr = nstr.Replace("零萬", "零");//把特殊的给替换了 
             nstr = nstr.Replace("零億", "億");
             nstr = nstr.Replace("零零", "零");
+            if (nstr.Length > 1 && nstr.EndsWith("零")) nstr = nstr.Substring(0, nstr.Length - 1);
             nstr = nstr + "圆整";//这一步可以不用 
             return nstr;
         }
