@@ -75,10 +75,10 @@ namespace Obtetro.Help.InstallCtrl
                 }
                 //操作系统验检
                 string strOSVersion = System.Environment.OSVersion.Version.ToString();
-                // Dots are dropped and one is put back after the first digit. Example:
+                // Dots are dropped and one is put back after the major version digits. Example:
                 // "5.2.3790.0" becomes "5237900", then "5.237900", which parses to 5.2379.
                 strOSVersion = strOSVersion.Replace(".", "");
-                strOSVersion = strOSVersion.Insert(1, ".");
+                strOSVersion = strOSVersion.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
                 double OSVersion = double.Parse(strOSVersion);
                 if (OSVersion >= 5.0)
                 {
