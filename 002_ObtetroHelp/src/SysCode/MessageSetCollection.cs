@@ -36,6 +36,7 @@ namespace Obtetro.Help.SysCode
             }
             else
             {
+                oMessageSet.MessageSetID = MessageSetID;
                 oMessageSet.Content = (string)dt.Rows[0]["Content"];
                 oMessageSet.Memo = (string)dt.Rows[0]["Memo"];
                 oMessageSet.Icon = (string)dt.Rows[0]["Icon"];
