@@ -43,6 +43,7 @@ namespace Obtetro.Help.SysCode
 			}
 				// The byte casts need OpenStatus and IsRule to come back as tinyint. Any wider
 				// integer type fails to unbox.
+				oSiteCode.SiteCodeID  =  SiteCodeID ;
 				oSiteCode.SiteCodeNo  =  (int)objTable.Rows[0]["SiteCodeNo"] ;
 				oSiteCode.CodeName  =  objTable.Rows[0]["CodeName"].ToString() ;
 				oSiteCode.CodeBody  =  objTable.Rows[0]["CodeBody"].ToString() ;
