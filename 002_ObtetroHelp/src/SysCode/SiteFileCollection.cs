@@ -25,7 +25,7 @@ namespace Obtetro.Help.SysCode
 
 		/// <summary>
 		/// Throws a bare Exception when no row matches, unlike
-		/// UserPowerToolCollection.UserPowerTool. SiteFileID is not copied onto the result.
+		/// UserPowerToolCollection.UserPowerTool. SiteFileID is copied onto the result from the argument.
 		/// </summary>
 		public SiteFile SiteFile(int SiteFileID)
 		{
@@ -46,6 +46,7 @@ namespace Obtetro.Help.SysCode
 			oSiteFile.ImgName = oDataTable.Rows[0]["ImgName"].ToString();
 			oSiteFile.FileExt = oDataTable.Rows[0]["FileExt"].ToString();
 			oSiteFile.WebItemID = (int)oDataTable.Rows[0]["WebItemID"];
+			oSiteFile.SiteFileID = SiteFileID;
 
 			return oSiteFile;
 		}
