@@ -33,6 +33,7 @@ namespace Obtetro.Help.SysCode
 			if(dt1.Rows.Count==0)
 				throw new Exception();
 
+			oSiteMenu.SiteMenuID=SiteMenuID;
 			oSiteMenu.MenuName=dt1.Rows[0]["MenuName"].ToString();
 			oSiteMenu.LinkUrl=dt1.Rows[0]["LinkUrl"].ToString();
 			oSiteMenu.TargetMode=(byte)dt1.Rows[0]["TargetMode"];
