@@ -33,6 +33,7 @@ namespace Obtetro.Help.SysCode
 			if(dt1.Rows.Count==0)
 				throw new Exception();
 
+			oSiteService.SiteServiceID=SiteServiceID;
 			oSiteService.ServiceName=dt1.Rows[0]["ServiceName"].ToString();
 			oSiteService.IsOpen=(byte)dt1.Rows[0]["IsOpen"];
 
@@ -74,6 +75,9 @@ namespace Obtetro.Help.SysCode
 			
 			Obtetro.Help.HelperCode.SqlHelper oSqlHelper=new Obtetro.Help.HelperCode.SqlHelper();
 			DataTable dt1=oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_UpdSiteService",parameters);
+
+			//清除SiteService
+			HttpContext.Current.Cache.Remove("SiteService");
 		}
 	
 		/// <summary>
