@@ -52,6 +52,7 @@ namespace Obtetro.Help.SysCode
 			}
 			
 			//获输出参数值
+			oUserItemPower.UserItemPowerID = UserItemPowerID;
 			oUserItemPower.WebItemID = ((int)(dt.Rows[0]["WebItemID"]));
 			oUserItemPower.UserInfoID = ((int)(dt.Rows[0]["UserInfoID"]));
 			oUserItemPower.UserPowerID = ((int)(dt.Rows[0]["UserPowerID"]));
