@@ -48,6 +48,7 @@ namespace Obtetro.Help.SysCode
                 // These are direct casts. A NULL PowerName or PowerMemo arrives as DBNull, and the
                 // string cast then throws InvalidCastException. IsDel, ListOrder and Icon must
                 // come back as int, and IsShow as bit.
+                oUserPower.UserPowerID = UserPowerID;
                 oUserPower.PowerName = (string)(oDataTable.Rows[0]["PowerName"]);
                 oUserPower.PowerMemo = (string)(oDataTable.Rows[0]["PowerMemo"]);
                 oUserPower.IsDel = (int)(oDataTable.Rows[0]["IsDel"]);
