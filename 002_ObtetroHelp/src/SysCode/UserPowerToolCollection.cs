@@ -25,7 +25,7 @@ namespace Obtetro.Help.SysCode
 
 		/// <summary>
 		/// When no row matches, this returns a new, empty UserPowerTool rather than null or an
-		/// exception. Its UserPowerToolID is not filled in from the row.
+		/// exception. When a row matches, its UserPowerToolID is set to the requested id.
 		/// </summary>
 		public UserPowerTool UserPowerTool(int UserPowerToolID)
 		{
@@ -42,6 +42,7 @@ namespace Obtetro.Help.SysCode
 				return oUserPowerTool;
 
 			// Direct casts throw InvalidCastException if a column comes back as DBNull.
+			oUserPowerTool.UserPowerToolID = UserPowerToolID;
 			oUserPowerTool.UserPowerID = (int)oDataTable.Rows[0]["UserPowerID"];
 			oUserPowerTool.ToolID = (string)oDataTable.Rows[0]["ToolID"];
 			oUserPowerTool.ToolTypeID = (int)oDataTable.Rows[0]["ToolTypeID"];
