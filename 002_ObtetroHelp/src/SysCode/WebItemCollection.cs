@@ -43,6 +43,7 @@ namespace Obtetro.Help.SysCode
             {
                 // ToString turns a NULL ItemName or ItemClip into an empty string instead of
                 // throwing.
+                oWebItem.WebItemID = WebItemID;
                 oWebItem.ItemName = oDataTable.Rows[0]["ItemName"].ToString();
                 oWebItem.ItemClip = oDataTable.Rows[0]["ItemClip"].ToString();
                 oWebItem.ListOrder = (int)(oDataTable.Rows[0]["ListOrder"]);
