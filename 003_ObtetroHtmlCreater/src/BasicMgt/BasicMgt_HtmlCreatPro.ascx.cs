@@ -265,9 +265,9 @@ namespace Obtetro.HtmlCreater.BasicMgt
                 }
             }
             
-            Response.End();
+            UpdCreatHtml(HtmlCreatID);
 
-        UpdCreatHtml(HtmlCreatID);
+            Response.End();
         
         
         }
@@ -318,6 +318,10 @@ namespace Obtetro.HtmlCreater.BasicMgt
             {
                 FileInfo HtmlPagePath = new FileInfo(RootUriFile);//创建文件对象
                 string htmlCont = GetWebRequestContent(AspxPage, EncodeName);
+                if (htmlCont.Length == 0)
+                {
+                    return;
+                }
 
                 ////将子类全部写的相对路径，写为绝对路径，便于SEO
                 htmlCont = DoHtmlReplace(htmlCont);
