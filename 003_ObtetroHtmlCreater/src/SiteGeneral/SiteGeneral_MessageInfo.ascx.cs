@@ -35,7 +35,7 @@ namespace Obtetro.HtmlCreater.SiteGeneral
                 string strMessWord = "";
                 if (Request.QueryString["MessWord"] != null)
                 {
-                    strMessWord = Request.QueryString["MessWord"];
+                    strMessWord = HttpUtility.HtmlEncode(Request.QueryString["MessWord"]);
                 }
                 lblMessage.Text = getMessage(Int32.Parse(Request.QueryString["MessageID"]), strMessWord);
             }
