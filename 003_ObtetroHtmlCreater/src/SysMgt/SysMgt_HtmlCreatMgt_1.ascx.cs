@@ -57,13 +57,16 @@ namespace Obtetro.HtmlCreater.SysMgt
             if (Request.QueryString["WebItemID"] != null)
             {
                 WebItemID = int.Parse(Request.QueryString["WebItemID"]);
-                ddlWebItemID.ClearSelection();
-                for (int i = 0; i < ddlWebItemID.Items.Count; i++)
+                if (!IsPostBack)
                 {
-                    if (ddlWebItemID.Items[i].Value == WebItemID.ToString())
+                    ddlWebItemID.ClearSelection();
+                    for (int i = 0; i < ddlWebItemID.Items.Count; i++)
                     {
-                        ddlWebItemID.Items[i].Selected = true;
-                        break;
+                        if (ddlWebItemID.Items[i].Value == WebItemID.ToString())
+                        {
+                            ddlWebItemID.Items[i].Selected = true;
+                            break;
+                        }
                     }
                 }
             }
