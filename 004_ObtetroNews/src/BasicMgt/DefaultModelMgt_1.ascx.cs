@@ -537,7 +537,15 @@ namespace Obtetro.News.BasicMgt
                     case 3: SetAddInfo3(); break;   //FLASH
                 }
                 oDefaultModelCollection.Add(ref oDefaultModel);
-                UpFile(ModelMode, oDefaultModel.DefaultModelID); //图片,FLASH扩张名操作
+                try
+                {
+                    UpFile(ModelMode, oDefaultModel.DefaultModelID); //图片,FLASH扩张名操作
+                }
+                catch (System.Threading.ThreadAbortException)
+                {
+                    oDefaultModelCollection.Delete(oDefaultModel.DefaultModelID);   //文件未上传时移除刚添加的模块
+                    throw;
+                }
                 oStringHelper.MessageID = 51;
             }
             catch
