@@ -171,7 +171,7 @@ namespace Obtetro.News.HelperCode
                 MadePage(AspxPage, GetHtmlPage(BasePage, AspxPage));
 
                 string strHtmlFile = GetWebRequestContent(AspxPage, EncodeName);
-                string strPage = Regex.Match(strHtmlFile, PageRule).Value;
+                string strPage = Regex.Match(strHtmlFile ?? "", PageRule).Value;
                 int CntPage = 1;
                 try
                 {
@@ -230,6 +230,10 @@ namespace Obtetro.News.HelperCode
             {
                 FileInfo ofile = new FileInfo(HtmlPageName);
                 string strFileLine = GetWebRequestContent(AspxPage, EncodeName);
+                if (strFileLine == null)
+                {
+                    return;
+                }
                 strFileLine = DoHtmlReplace(strFileLine);
                 oIOHelper.ExDir(ofile.DirectoryName);
                 oIOHelper.WriteText(HtmlPageName, strFileLine, EncodeName);
@@ -370,7 +374,7 @@ namespace Obtetro.News.HelperCode
             }
             catch
             {
-                return "";
+                return null;
             }
 
         }
