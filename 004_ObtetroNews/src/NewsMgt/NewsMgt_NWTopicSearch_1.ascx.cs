@@ -55,9 +55,10 @@ namespace Obtetro.News.NewsMgt
             SearchKey = SearchKey.TrimEnd();
             SearchKey = SearchKey.Replace("&nbsp;", ' '.ToString());
             SearchKey = SearchKey.Replace("&nbsp", ' '.ToString());
+            SearchKey = SearchKey.Replace("\"", "");
             if (SearchKey.IndexOf(' ') != -1)
             {
-                SearchKey2 = "\"" + SearchKey.Replace(' '.ToString(), "\" or \"") + "\"";
+                SearchKey2 = "\"" + string.Join("\" or \"", SearchKey.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) + "\"";
 
             }
             else
