@@ -44,6 +44,7 @@ namespace Obtetro.News.SysCode
 				throw new System.Exception() ;
 			
 			// Set Properties
+			oLanPack.LanPackID = LanPackID;
 			oLanPack.LanName = odt.Rows[0]["LanName"].ToString();
 			oLanPack.XmlName = odt.Rows[0]["XmlName"].ToString();
 			oLanPack.IsUse = (byte)odt.Rows[0]["IsUse"];
