@@ -28,9 +28,9 @@ namespace Obtetro.News.SysCode
 		/// </summary>
         public SiteMenu SiteMenu(int SiteMenuID)
 		{
-            // The returned object never gets SiteMenuID set, so it stays 0. Callers that need the
-            // ID must keep the value they passed in.
+            // The returned object carries the SiteMenuID that was passed in.
             SiteMenu odSiteMenu = new SiteMenu();
+            odSiteMenu.SiteMenuID = SiteMenuID;
 			
 			System.Data.SqlClient.SqlParameter[] arrParams ={
             new System.Data.SqlClient.SqlParameter("@SiteMenuID",System.Data.SqlDbType.Int)										 
