@@ -30,6 +30,7 @@ namespace Obtetro.News.SysCode
                 throw new Exception();
             }
 
+            oSiteService.SiteServiceID = SiteServiceID;
             oSiteService.ServiceName = dt.Rows[0]["ServiceName"].ToString();
             oSiteService.IsOpen = (byte)dt.Rows[0]["IsOpen"];
 
@@ -74,6 +75,7 @@ namespace Obtetro.News.SysCode
             SqlHelper oSqlHelper = new SqlHelper();
 
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdSiteService", sqlParams);
+            HttpContext.Current.Cache.Remove("SiteService");
         }
 
         /// <summary>
