@@ -19,8 +19,9 @@ namespace Obtetro.News.SysCode
 		//输出一个网站栏目
 		public WebItem WebItem(int WebItemID)
 		{
-			// WebItemID is never copied from the row into the returned object.
+			// WebItemID is taken from the argument rather than from the row.
 			WebItem oWebItem = new WebItem();
+			oWebItem.WebItemID = WebItemID;
 			SqlParameter[] arParams = new SqlParameter[1];
 			arParams[0] = new SqlParameter("@WebItemID",SqlDbType.Int);
 			arParams[0].Value = WebItemID;
@@ -225,6 +226,7 @@ namespace Obtetro.News.SysCode
 		public ModelStyle ModelStyle(int ModelStyleID)
 		{
 			ModelStyle m = new ModelStyle();
+			m.ModelStyleID = ModelStyleID;
 			SqlParameter[] myParams = new SqlParameter[1];
 			myParams[0] = new SqlParameter("@ModelStyleID",SqlDbType.Int);
 			myParams[0].Value = ModelStyleID;
