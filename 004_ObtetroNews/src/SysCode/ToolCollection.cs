@@ -30,8 +30,9 @@ namespace Obtetro.News.SysCode
         /// </summary>
         public Tool Tool(int ToolID)
         {
-            // As with SiteMenu, ToolID is not set on the returned object.
+            // ToolID is set on the returned object from the requested ID.
             Tool oTool =new Tool();
+            oTool.ToolID = ToolID;
 
             System.Data.SqlClient.SqlParameter[] arrParams ={
             new System.Data.SqlClient.SqlParameter("@ToolID",System.Data.SqlDbType.Int)										 
