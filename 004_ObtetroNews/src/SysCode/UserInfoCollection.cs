@@ -34,9 +34,10 @@ namespace Obtetro.News.SysCode
         /// </summary>
         public UserInfo UserInfo(int UserInfoID)
         {
-            // Fills a new UserInfo from the first returned row. UserInfoID is never read from the
-            // row, so the returned object keeps 0 there unless the caller sets it.
+            // Fills a new UserInfo from the first returned row. UserInfoID is not read from the
+            // row; it is taken from the argument.
             UserInfo iUserInfo = new UserInfo();
+            iUserInfo.UserInfoID = UserInfoID;
             SqlParameter[] sps = new SqlParameter[1];
             sps[0] = new SqlParameter("@UserInfoID", SqlDbType.Int);
             sps[0].Value = UserInfoID;
