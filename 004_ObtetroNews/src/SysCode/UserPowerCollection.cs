@@ -43,6 +43,7 @@ namespace Obtetro.News.SysCode
 				throw new System.Exception() ;
 			
 			// Set Properties
+			oUserPower.UserPowerID = UserPowerID;
 			oUserPower.PowerName = (string)odt.Rows[0]["PowerName"];
 			oUserPower.PowerMemo = (string)odt.Rows[0]["PowerMemo"];
 			oUserPower.IsDel = (int)odt.Rows[0]["IsDel"];
