@@ -33,8 +33,9 @@ namespace Obtetro.News.SysCode
 			if(dtResult.Rows.Count ==0)
 				throw new Exception() ;
 
-			// Only UserPowerID and ToolTypeID are copied, and UserPowerToolTypeID is not set from
-			// the row. A DBNull in either column makes the cast throw.
+			// Only UserPowerID and ToolTypeID are copied from the row, and UserPowerToolTypeID is
+			// taken from the argument. A DBNull in either column makes the cast throw.
+			oUserPowerToolType.UserPowerToolTypeID = UserPowerToolTypeID ;
 			oUserPowerToolType.UserPowerID = (int) dtResult.Rows[0]["UserPowerID"] ;
             oUserPowerToolType.ToolTypeID = (string) dtResult.Rows[0]["ToolTypeID"] ;
 
