@@ -99,7 +99,7 @@ namespace Obtetro.Main.AjaxFileInfo
             {
                 Result = 2;
             }
-            else if (!Regex.IsMatch(UserName, @"[^`]{4,16}"))
+            else if (!Regex.IsMatch(UserName, @"^[^`]{3,20}\z"))
             {
                 Result = 3;
             }
