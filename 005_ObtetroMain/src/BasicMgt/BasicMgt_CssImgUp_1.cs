@@ -116,7 +116,13 @@ namespace Obtetro.Main.BasicMgt
       }
       protected void btnImgDown_Click(object sender, EventArgs e)
       {
-          string TempPath = Server.MapPath("/Main" + OldImgUrl);
+          string TempPath = Path.GetFullPath(Server.MapPath("/Main" + OldImgUrl));
+          string BasePath = Path.GetFullPath(Server.MapPath("/Main/"));
+          if (!TempPath.StartsWith(BasePath, StringComparison.OrdinalIgnoreCase)
+              || !oIOHelper.ChkFileExt("jpg,gif,bmp,png", Path.GetExtension(TempPath).TrimStart('.')))
+          {
+              return;
+          }
           FileInfo TempFile = new FileInfo(TempPath);
           Response.AddHeader("Content-Disposition", "attachment;filename=" +
                        HttpUtility.UrlEncode(TempFile.Name));
