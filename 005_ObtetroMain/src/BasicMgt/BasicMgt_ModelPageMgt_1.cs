@@ -162,6 +162,12 @@ namespace Obtetro.Main.BasicMgt
             try
             {
                 SetInfo();
+                if (oModelPage.PageName != PageName && dtModelPage.Select("PageName='" + oModelPage.PageName.Replace("'", "''") + "' AND ModelPageID<>" + UpdateID, "").Length > 0)
+                {
+                    oStringHelper.MessageID = 7;
+                    oStringHelper.MessWord = "模版页名称";
+                    Response.Redirect("ModelPageMgt.aspx?MessageId=" + oStringHelper.MessageID);
+                }
                 oModelPage.ModelPageID = UpdateID;
                 oModelPageCollection.Update(oModelPage);
                 UpdPage(PageName, oModelPage.PageName);
