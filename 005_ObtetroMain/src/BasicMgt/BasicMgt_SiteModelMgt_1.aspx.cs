@@ -92,8 +92,10 @@ namespace Obtetro.Main.BasicMgt{
         }
         private void SetInfo() {
             oSiteModel.ModelName = oStringHelper.PutString(txtModelName.Text);
-            oSiteModel.IsDefault = IsDefault;
-            oSiteModel.IsDel = IsDel;
+            if (Request.QueryString["UpdateID"] == null) {
+                oSiteModel.IsDefault = IsDefault;
+                oSiteModel.IsDel = IsDel;
+            }
             oSiteModel.ListOrder = Int32.Parse(ddlListOrder.SelectedItem.Value);
         }
 
