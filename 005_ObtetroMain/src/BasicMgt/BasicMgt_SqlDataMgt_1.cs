@@ -34,7 +34,7 @@ namespace Obtetro.Main.BasicMgt
 
         private void DelFile(string FileName)
         {
-            string FilePath = SqlClip + FileName + ".rar";
+            string FilePath = SqlClip + Path.GetFileName(FileName) + ".rar";
             if (File.Exists(FilePath))
             {
                 File.Delete(FilePath);
