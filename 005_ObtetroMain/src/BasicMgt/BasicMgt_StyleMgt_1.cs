@@ -164,7 +164,7 @@ namespace Obtetro.Main.BasicMgt
                 string[] StrCodeValue = CodeValue.Split(',');
                 if (StrCodeValue.Length > 0)
                 {
-                    string Code = "style=\"" + string.Format(dtCssItemProperty.Rows[i]["FormCode"].ToString(), StrCodeValue) + "\"";
+                    string Code = "style=\"" + HttpUtility.HtmlAttributeEncode(string.Format(dtCssItemProperty.Rows[i]["FormCode"].ToString(), StrCodeValue)) + "\"";
                     Content = Content.Replace(dtCssItemProperty.Rows[i]["PropertyValue"].ToString(), Code);
                 }
             }
