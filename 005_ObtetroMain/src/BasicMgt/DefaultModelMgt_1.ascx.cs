@@ -518,7 +518,7 @@ namespace Obtetro.Main.BasicMgt
             oDefaultModel.ClassType = rboClassType.SelectedItem.Value;
             oDefaultModel.BindCon = byte.Parse(txtBindCon.Text);
             oDefaultModel.BindMode = byte.Parse(rblBindMode.SelectedItem.Value);
-            oDefaultModel.ShowType =0;
+            oDefaultModel.ShowType = byte.Parse(rblShowType.SelectedItem.Value);
             oDefaultModel.Style = byte.Parse(rblStyle.SelectedItem.Value);
             oDefaultModel.CustomText = "";
             oDefaultModel.ModelMode = ModelMode;
