@@ -266,7 +266,7 @@ namespace Obtetro.Main.BasicMgt
             item = Server.MapPath("/") + ItemClip + "\\Language\\";
             oIOHelper.ExDir(item);
             string ddd;
-            ddd = item + DownFile + ".xml";
+            ddd = item + Path.GetFileName(DownFile) + ".xml";
             if (File.Exists(ddd))
             {
                 FileInfo DownloadFile = new FileInfo(ddd);
