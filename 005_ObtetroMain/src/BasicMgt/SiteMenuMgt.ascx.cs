@@ -47,6 +47,7 @@ namespace Obtetro.Main.BasicMgt
             if (Request.QueryString["HLID"] != null)
             {
                 HLID = int.Parse(Request.QueryString["HLID"]);
+                UpdateID = HLID;
                 btnSend.Visible = false;
                 btnUpdate.Visible = true;
                 GetInfo(HLID);
