@@ -74,6 +74,11 @@ namespace Obtetro.Main.BasicMgt
 			{
 				int intDelID = int.Parse(Request.QueryString["DelID"] );
 				oUserInfo=oUserInfoCollection.UserInfo(intDelID);
+				if(oUserInfo.UserPowerID >(int)Session["UserPowerID"])
+				{
+					Response.Write("抱歉，不可删除比您的权限大的序号。");
+					Response.End();
+				}
 				oUserInfoCollection.Delete(intDelID);
 
 				oStringHelper.MessageID = 53;
