@@ -44,13 +44,16 @@ namespace Obtetro.Main.BasicMgt
             if (Request.QueryString["WebItemID"] != null)
             {
                 WebItemID = int.Parse(Request.QueryString["WebItemID"]);
-                ddlWebItemID.ClearSelection();
-                for (int i = 0; i < ddlWebItemID.Items.Count; i++)
+                if (!IsPostBack)
                 {
-                    if (ddlWebItemID.Items[i].Value == WebItemID.ToString())
+                    ddlWebItemID.ClearSelection();
+                    for (int i = 0; i < ddlWebItemID.Items.Count; i++)
                     {
-                        ddlWebItemID.Items[i].Selected = true;
-                        break;
+                        if (ddlWebItemID.Items[i].Value == WebItemID.ToString())
+                        {
+                            ddlWebItemID.Items[i].Selected = true;
+                            break;
+                        }
                     }
                 }
             }
@@ -107,6 +110,7 @@ namespace Obtetro.Main.BasicMgt
                     oSiteFile.ImgName = oStringHelper.PutString(txtImgName.Text);
                     oSiteFile.FileExt = extention;
                     oSiteFile.WebItemID = int.Parse(ddlWebItemID.SelectedItem.Value);
+                    if (!IsAllowedExt(extention)) throw new ArgumentException();
                     oSiteFileCollection.Add(ref oSiteFile);
                     int SiteFileID = oSiteFile.SiteFileID;
                     string FilePath = Server.MapPath("/Main/") + "\\SiteFile\\" + oIOHelper.GetFullUri(SiteFileID, 2000);//上传文件夹
@@ -142,6 +146,7 @@ namespace Obtetro.Main.BasicMgt
                     oSiteFile.ImgName = oStringHelper.PutString(txtImgName.Text);
                     oSiteFile.FileExt = extention;
                     oSiteFile.WebItemID = int.Parse(ddlWebItemID.SelectedItem.Value);
+                    if (!IsAllowedExt(extention)) throw new ArgumentException();
                     oSiteFileCollection.UpdSiteFileExt(UpdateID, oSiteFile.ImgName, oSiteFile.FileExt);
                     int SiteFileID = UpdateID;
                     string FilePath = Server.MapPath("/Main/") + "\\SiteFile\\" + oIOHelper.GetFullUri(SiteFileID, 2000);//上传文件夹
@@ -200,6 +205,17 @@ namespace Obtetro.Main.BasicMgt
             ddlWebItemID.DataBind();
             ddlWebItemID.Items.Insert(0, new ListItem("系统", "0"));
             ddlWebItemID.Items[0].Selected = true;
+        }
+
+        //检查扩展名
+        private bool IsAllowedExt(string ext)
+        {
+            foreach (char c in ext)
+            {
+                if (!((c >= 'a' && c <= 'z') || (c >= '0' && c <= '9'))) return false;
+            }
+            string[] blocked = { "asp", "aspx", "asa", "asax", "ascx", "ashx", "asmx", "axd", "cdx", "cer", "config", "cs", "cshtml", "vb", "vbhtml", "master", "svc", "soap", "rem", "xamlx", "shtml", "shtm", "stm", "htr", "idc", "htaccess" };
+            return Array.IndexOf(blocked, ext) < 0;
         }
 
         //生成图像,缩图
