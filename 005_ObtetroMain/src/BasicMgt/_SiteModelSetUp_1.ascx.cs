@@ -188,6 +188,11 @@ namespace Obtetro.Main.BasicMgt
                 }
             }
 
+            if (StrSql != "")
+            {
+                ArraySql.Add(StrSql);
+            }
+
             objReader.Close();//释放对象
 
             return ArraySql;
