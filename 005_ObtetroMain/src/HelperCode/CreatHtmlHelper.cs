@@ -153,6 +153,8 @@ namespace Obtetro.Main.HelperCode
 			}
 			//添加已创建记录
 			UpdCreatHtml( HtmlCreatID );
+
+			ProcessPercent = 100;
 		}
 		public void DoCreatHtml2()
 		{
@@ -177,7 +179,7 @@ namespace Obtetro.Main.HelperCode
 
 				// Fetches the first page again to read its page count with PageRule. If there is
 				// no match or the text is not a number, int.Parse throws and one page is assumed.
-				string str = GetWebRequestContent( AspxPage , EncodeName );
+				string str = GetWebRequestContent( AspxPage , EncodeName ) ?? "";
 				string sPage = Regex.Match( str , PageRule ).Value;
 				int PageCount = 1;
 				try
@@ -246,6 +248,8 @@ namespace Obtetro.Main.HelperCode
 
 				//模拟WebRequest 取得页面数据
 				StrHtmlContent = GetWebRequestContent( AspxPage , EncodeName );
+				if( StrHtmlContent == null )
+					return;
 
 				//进行Html页面中Url地址置换处理
 				StrHtmlContent = DoHtmlReplace( StrHtmlContent );
@@ -442,8 +446,8 @@ namespace Obtetro.Main.HelperCode
 			}
 			catch
 			{
-				// Any failure yields an empty string, so MadePage then writes an empty file.
-				return "";
+				// Any failure yields null, so MadePage then leaves the existing file as it is.
+				return null;
 			}
 		}
 
