@@ -56,7 +56,7 @@ namespace Obtetro.Main.InstallCtrl
                 string strOSVersion = System.Environment.OSVersion.Version.ToString();
 
                 strOSVersion = strOSVersion.Replace(".", "");
-                strOSVersion = strOSVersion.Insert(1, ".");
+                strOSVersion = strOSVersion.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
 
                 double strVger;
                 strVger = double.Parse(strOSVersion);
