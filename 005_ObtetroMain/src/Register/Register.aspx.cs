@@ -32,7 +32,7 @@ namespace Obtetro.Main.Register
             GoPage = "/Main/Default.aspx";
             if (Request.Params["txtCode"] != null)
             {
-                if (Session["ImgCode"] == null || Session["ImgCode"].ToString() != Request.Params["txtCode"].ToLower())
+                if (Session["ImgCode"] == null || Session["ImgCode"].ToString() == "" || Session["ImgCode"].ToString() != Request.Params["txtCode"].ToLower())
                 {
                     oStringHelper.MessageID = 6;
                     Response.Redirect(GoPage + "?MessageId=" + oStringHelper.MessageID, true);
