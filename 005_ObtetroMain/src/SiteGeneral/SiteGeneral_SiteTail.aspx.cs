@@ -42,7 +42,7 @@ namespace Obtetro.Main.SiteGeneral
         public string GetMenuUrl(string LinkUrl, int WebItemID)
         {
             string MenuUri = "";
-            if (LinkUrl.IndexOf("http://") == -1)
+            if (LinkUrl.IndexOf("http://") == -1 && LinkUrl.IndexOf("https://") == -1)
             {
                 string MenuUrl = GetItemClip(WebItemID);
                 MenuUri = MenuUrl + LinkUrl;
