@@ -26,6 +26,7 @@ namespace Obtetro.Main.SysCode
         {
             // This reads WebItemID, StyleNo, StyleCode and TableColumn from the first row only.
             ModelStyle oModelStyle = new ModelStyle();
+            oModelStyle.ModelStyleID = ModelStyleID;
 
             SqlParameter[] myParas = new SqlParameter[1];
             myParas[0] = new SqlParameter("@ModelStyleID", SqlDbType.Int);
