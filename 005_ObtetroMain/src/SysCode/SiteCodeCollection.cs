@@ -42,6 +42,7 @@ namespace Obtetro.Main.SysCode
 			// The direct casts need these columns to come back as int and tinyint, and a NULL in
 			// them throws InvalidCastException. NULL text columns become empty strings through
 			// ToString. SiteCodeID is not read back from the row.
+			oSiteCode.SiteCodeID=SiteCodeID;
 			oSiteCode.SiteCodeNo=(int)odt.Rows[0]["SiteCodeNo"];
 			oSiteCode.CodeName=odt.Rows[0]["CodeName"].ToString();
 			oSiteCode.CodeBody=odt.Rows[0]["CodeBody"].ToString();
