@@ -24,8 +24,8 @@ namespace Obtetro.Main.SysCode
         /// <returns>站点模型</returns>
         public SiteModel SiteModel(int SiteModelID)
         {
-            // Only ModelName, IsDefault, IsDel and ListOrder are copied, and only from the first
-            // row. Any further rows are ignored.
+            // The ID is taken from the argument. ModelName, IsDefault, IsDel and ListOrder are
+            // copied only from the first row. Any further rows are ignored.
             SiteModel oSiteModel = new SiteModel();
 
             SqlParameter[] myParas = new SqlParameter[1];
@@ -40,6 +40,7 @@ namespace Obtetro.Main.SysCode
             {
                 throw new Exception();
             }
+            oSiteModel.SiteModelID = SiteModelID;
             oSiteModel.ModelName = SiteModelTable.Rows[0]["ModelName"].ToString();
             // These are direct unboxing casts, so IsDefault must come back as tinyint and IsDel
             // and ListOrder as int. A NULL or another numeric type throws InvalidCastException.
