@@ -41,6 +41,7 @@ namespace Obtetro.Main.SysCode
             {
                 throw new Exception();		    
 		    }	
+		    oWebInfo.WebInfoID=WebInfoID;
 		    oWebInfo.Title=dt.Rows[0]["Title"].ToString();
 		    oWebInfo.Content=dt.Rows[0]["Content"].ToString();
 		    oWebInfo.GoUrl=dt.Rows[0]["GoUrl"].ToString();
