@@ -69,6 +69,7 @@ namespace Obtetro.Main.SysCode
 
             SqlHelper oSql = new SqlHelper();
             DataTable dt = oSql.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", param);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         public void Update(WebItem oWebItem)
@@ -89,6 +90,7 @@ namespace Obtetro.Main.SysCode
 
             SqlHelper oSql = new SqlHelper();
             DataTable dt = oSql.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", param);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         public void Delete(int WebItemID)
@@ -98,6 +100,7 @@ namespace Obtetro.Main.SysCode
 
             SqlHelper oSql = new SqlHelper();
             oSql.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", param);
+            HttpRuntime.Cache.Remove("WebItem");
 
         }
 
@@ -117,6 +120,7 @@ namespace Obtetro.Main.SysCode
 
             SqlHelper oSql = new SqlHelper();
             DataTable dt = oSql.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", param);
+            HttpRuntime.Cache.Remove("WebItem");
         }
         #endregion 增\改\删\查 栏目
 
@@ -147,6 +151,7 @@ namespace Obtetro.Main.SysCode
 
             SqlHelper oSql = new SqlHelper();
             DataTable dt = oSql.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", param);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         public DataTable ListWebItemOrd()
@@ -174,8 +179,8 @@ namespace Obtetro.Main.SysCode
             }
 
             // The cache indexer stores the value with no expiry or dependency, so the list stays
-            // until memory pressure or an application restart evicts it. Update, Delete and
-            // UpdWebItemOrd do not clear it, so reads here can lag the database.
+            // until a write method removes it or memory pressure or an application restart evicts
+            // it. Add, Update, Delete, PreDelete and UpdWebItemOrd remove it, so the next read reloads.
             if (HttpContext.Current.Cache["WebItem"] != null)
             {
                 // Every caller gets the same DataTable instance. Changing its rows changes the
