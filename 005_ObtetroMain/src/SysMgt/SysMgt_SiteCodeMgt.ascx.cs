@@ -36,8 +36,8 @@ namespace Obtetro.Main.SysMgt
             if (Request.QueryString["WebItemID"] != null)
             {
                 WebItemID = int.Parse(Request.QueryString["WebItemID"]);
-                ddlWebItemID.ClearSelection();
-                for (var i = 0; i < ddlWebItemID.Items.Count; i++)
+                if (!IsPostBack) ddlWebItemID.ClearSelection();
+                for (var i = 0; !IsPostBack && i < ddlWebItemID.Items.Count; i++)
                 {
                     if (ddlWebItemID.Items[i].Value == WebItemID.ToString())
                     {
