@@ -179,7 +179,7 @@ namespace Obtetro.Main.SysMgt
 
             IOHelper oIOHelper = new IOHelper();
 
-            if (BigFileImg.PostedFile.ContentLength > 0 && TinyFileImg.PostedFile.ContentLength > 0)
+            if (BigFileImg.PostedFile.ContentLength > 0 || TinyFileImg.PostedFile.ContentLength > 0)
             {
                 //检查文件格式正确性
                 if (BigFileImg.PostedFile.ContentLength > 0)
