@@ -88,7 +88,7 @@ namespace Obtetro.Main.UserSet
                 Cache["WebItem"] = oWebItemCollection.ListWebItemOrd();
                 WriteCookie((int)dt.Rows[0]["UserInfoID"]);
                 oStringHelper.MessageID = 54;
-                if (Request.QueryString["NextPage"] != null)
+                if (Request.QueryString["NextPage"] != null && IsLocalUrl(Request.QueryString["NextPage"]))
                 {
                     string strNextPage = Request.QueryString["NextPage"];
                     Response.Redirect(strNextPage);
@@ -147,6 +147,12 @@ namespace Obtetro.Main.UserSet
             c2 = new HttpCookie("UserInfoID", SecurityHelper.SEncryptString(UserInfoID.ToString()));
             c2.Expires = DateTime.MinValue;
             Response.AppendCookie(c2);
+        }
+        private static bool IsLocalUrl(string url)
+        {
+            if (String.IsNullOrEmpty(url)) return false;
+            string path = url.Split('?', '#')[0].Replace('\\', '/').Replace("\t", "").Replace("\r", "").Replace("\n", "").Trim();
+            return path.IndexOf(':') == -1 && !path.StartsWith("//");
         }
         protected void btnReg_Click(object sender, EventArgs e)
         {
