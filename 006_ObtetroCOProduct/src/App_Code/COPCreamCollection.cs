@@ -42,6 +42,7 @@ namespace  Obtetro.COProduct.App_Code
 				throw new Exception();
 			}
 			
+				oCOPCream.COPCreamID = COPCreamID;
 				oCOPCream.COPItemID = (int) oDataTable.Rows[0]["COPItemID"];
 				oCOPCream.COPSortID = (int) oDataTable.Rows[0]["COPSortID"];
 				// ToString turns a DBNull SortPath into an empty string rather than null.
