@@ -41,6 +41,7 @@ namespace  Obtetro.COProduct.App_Code
 			
 				// The text fields go through ToString, so DBNull becomes an empty string. PostTime
 				// and Status are unboxed and throw on DBNull.
+				oCOPInquiry.COPInquiryID = COPInquiryID;
 				oCOPInquiry.COPItemID = (int) oDataTable.Rows[0]["COPItemID"];
 				oCOPInquiry.Caption = oDataTable.Rows[0]["Caption"].ToString();
 				oCOPInquiry.Matter = oDataTable.Rows[0]["Matter"].ToString();
