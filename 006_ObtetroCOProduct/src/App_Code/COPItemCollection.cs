@@ -35,6 +35,7 @@ namespace Obtetro.COProduct.App_Code
 			}
 			else
 			{
+				oCOPItem.COPItemID=COPItemID;
 				// These direct casts throw InvalidCastException if a column is NULL or of another
 				// SQL type. The string columns instead read NULL as an empty string through
 				// ToString.
