@@ -35,6 +35,7 @@ namespace Obtetro.COProduct.App_Code
 			{
 				throw new Exception();
 			}
+			oCOPSort.COPSortID = COPSortID;
 			oCOPSort.SortName = dt.Rows[0]["SortName"].ToString();
 			// Each direct cast unboxes the column value, so the SQL type must match exactly (int
 			// here, tinyint for the byte fields) and the column must not be NULL. A DBNull or a
