@@ -72,7 +72,7 @@ namespace Obtetro.COProduct
                 string MessWord = "";
                 if (Request.QueryString["MessWord"] != null)
                 {
-                    MessWord = Request.QueryString["MessWord"];
+                    MessWord = Server.HtmlEncode(Request.QueryString["MessWord"]);
                 }
                 //取得提示信息
                 lblMessage.Text = getMessage(int.Parse(Request.QueryString["MessageID"]), MessWord);
