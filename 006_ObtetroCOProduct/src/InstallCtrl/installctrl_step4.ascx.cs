@@ -172,7 +172,7 @@ namespace Obtetro.COProduct.InstallCtrl
         private ArrayList GetSqlList(string SqlScript)
         {
             // Splits a script into batches on lines that are exactly "GO". Blank lines are dropped
-            // and every kept line gets "\r\n". Text after the last GO is never added, and "go" or
+            // and every kept line gets "\r\n". Text after the last GO forms a final batch, and "go" or
             // " GO" stay inside the batch.
             if (System.IO.File.Exists(SqlScript) == false)
             {
@@ -200,6 +200,10 @@ namespace Obtetro.COProduct.InstallCtrl
                     arraySQL.Add(SqlCode);
                     SqlCode = "";
                 }
+            }
+            if (SqlCode.Trim() != "")
+            {
+                arraySQL.Add(SqlCode);
             }
             sr.Close();
             return arraySQL;
