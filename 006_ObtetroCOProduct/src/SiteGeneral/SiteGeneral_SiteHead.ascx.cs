@@ -165,7 +165,7 @@ namespace Obtetro.COProduct.SiteGeneral
         {
             string strReturn = "";
 
-            if (LinkUrl.IndexOf("http://") == -1)
+            if (LinkUrl.IndexOf("http://") == -1 && LinkUrl.IndexOf("https://") == -1)
             {
                 string strUrl = GetItemClip(WebItemID);
                 strReturn = strUrl + LinkUrl;
