@@ -161,7 +161,7 @@ namespace Obtetro.SiteStats
                 string strMW = "";
                 if (Request.QueryString["MessWord"] != null)
                 {
-                    strMW = Request.QueryString["MessWord"];
+                    strMW = Server.HtmlEncode(Request.QueryString["MessWord"]);
                 }
                 lblMessage.Text = getMessage(int.Parse(Request.QueryString["MessageID"]), strMW);//MessageID转化为消息
             }
