@@ -101,7 +101,7 @@ namespace Obtetro.SiteStats.InstallCtrl
 				if(ex.Number==2627)
 				{
 					oUserInfo=GetUserInfoByUserName(oUserInfo.UserName);
-					UpdUserInfoPass(oUserInfo.UserInfoID,oUserInfo.Password);
+					UpdUserInfoPass(oUserInfo.UserInfoID,SecurityHelper.SEncryptString(Password));
 					strOK=oUserInfo.UserInfoID;
 				}
 				else
