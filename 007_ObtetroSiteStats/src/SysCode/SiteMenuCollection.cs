@@ -39,6 +39,7 @@ namespace Obtetro.SiteStats.SysCode
 			}
 			else
 			{
+				oSiteMenu.SiteMenuID = SiteMenuID;
 				oSiteMenu.MenuName = dt.Rows[0]["MenuName"].ToString();
 				oSiteMenu.LinkUrl = dt.Rows[0]["LinkUrl"].ToString();
 				// These direct unboxing casts need TargetMode and ShowMode to come back as tinyint
