@@ -19,7 +19,7 @@ namespace Obtetro.SiteStats.SysCode
         /// <summary>
         /// Loads one category and throws a plain Exception when no row matches, so a missing ID
         /// cannot be told apart from other failures by exception type. Only the columns read below
-        /// are filled; ToolTypeID on the returned object stays 0.
+        /// are filled, and ToolTypeID is set from the argument.
         /// </summary>
         public ToolType ToolType(int ToolTypeID)
         {
@@ -37,6 +37,7 @@ namespace Obtetro.SiteStats.SysCode
             // These are direct unboxing casts. A NULL column, or one whose SQL type does not
             // match, throws InvalidCastException. For example, a tinyint IsDel comes back as byte
             // and cannot be cast to int.
+            lToolType.ToolTypeID = ToolTypeID;
             lToolType.ToolTypeName = (string)dt.Rows[0]["ToolTypeName"];
             lToolType.IsDel = (int)dt.Rows[0]["IsDel"];
             lToolType.ListOrder = (int)dt.Rows[0]["ListOrder"];
