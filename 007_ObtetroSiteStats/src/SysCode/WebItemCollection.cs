@@ -33,6 +33,7 @@ namespace Obtetro.SiteStats.SysCode
 			DataTable dt = oHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetWebItem", parameters);
 			if (dt.Rows.Count == 0) throw new Exception();
 
+			oWebItem.WebItemID = WebItemID;
 			oWebItem.ItemName = dt.Rows[0]["ItemName"].ToString();
 			oWebItem.ItemClip = dt.Rows[0]["ItemClip"].ToString();
 			// The casts need ListOrder and IsDel to come back as int and IsModel and IsMenu as
