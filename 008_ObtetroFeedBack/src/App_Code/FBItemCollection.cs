@@ -34,6 +34,7 @@ namespace Obtetro.FeedBack.App_Code
 		// A missing ID raises an exception rather than returning an empty object.
 		if (oDataTable.Rows.Count==0) throw new System.Exception();
 		//导入属性
+		oFBItem.FBItemID = FBItemID;
 		oFBItem.ItemName = oDataTable.Rows[0]["ItemName"].ToString();
 		oFBItem.ItemInfo = oDataTable.Rows[0]["ItemInfo"].ToString();
 		// Status must come back as tinyint and ListOrder and IsDel as int; a NULL or any other
