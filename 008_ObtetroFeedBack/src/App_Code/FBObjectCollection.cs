@@ -35,6 +35,8 @@ namespace Obtetro.FeedBack.App_Code
 			}
 			else
 			{
+                oFBObject.FBObjectID = FBObjectID;
+
                 oFBObject.ObjectName = objRs.Rows[0]["ObjectName"].ToString();
 
                 oFBObject.ListOrder = (int)objRs.Rows[0]["ListOrder"];
