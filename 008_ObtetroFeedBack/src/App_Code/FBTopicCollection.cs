@@ -45,6 +45,7 @@ namespace Obtetro.FeedBack.App_Code
                 // Unboxing casts need non-null values of exactly int or datetime. A DBNull or
                 // another numeric type throws InvalidCastException. Text columns go through
                 // ToString, which turns DBNull into an empty string.
+                oFBTopic.FBTopicID = FBTopicID;
                 oFBTopic.FBItemID = (int)dt.Rows[0]["FBItemID"];
                 oFBTopic.FBTypeID = (int)dt.Rows[0]["FBTypeID"];
                 oFBTopic.FBObjectID = (int)dt.Rows[0]["FBObjectID"];
