@@ -33,6 +33,7 @@ namespace Obtetro.FeedBack.App_Code
 			{
 				throw new Exception();
 			}
+			oFBType.FBTypeID=FBTypeID;
 			oFBType.FBItemID=(int)dt.Rows[0]["FBItemID"];
 			// TypeName goes through ToString, so DBNull becomes "". The int casts below throw on
 			// DBNull.
