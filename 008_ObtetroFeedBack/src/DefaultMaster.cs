@@ -202,7 +202,7 @@ namespace Obtetro.FeedBack
                 String MessWord = "";
                 if (Request.QueryString["MessWord"] != null)
                 {
-                    MessWord = Request.QueryString["MessWord"];
+                    MessWord = HttpUtility.HtmlEncode(Request.QueryString["MessWord"]);
                 }
                 lblMessage.Text = getMessage(int.Parse(Request.QueryString["MessageID"]), MessWord);
             }
@@ -438,7 +438,7 @@ namespace Obtetro.FeedBack
             //as use system
             if (Request.QueryString["imgname"] != null)
             {
-                SecondNav = " > <a href=" + "../FBMgt/StyleMgt.aspx>样式设定</a> > " + Request.QueryString["imgname"];
+                SecondNav = " > <a href=" + "../FBMgt/StyleMgt.aspx>样式设定</a> > " + HttpUtility.HtmlEncode(Request.QueryString["imgname"]);
             }
 
             SiteNav = FirstNav + SecondNav;
