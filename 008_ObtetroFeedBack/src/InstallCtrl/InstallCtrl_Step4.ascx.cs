@@ -54,8 +54,8 @@ namespace Obtetro.FeedBack.InstallCtrl
             string MainBase = ioconfig.ReadText(ServerConfigName, "UTF-8");
             // Takes the text after the first "catalog=" in Web.config, up to the next semicolon.
             // For example, "Initial Catalog=FeedDb;User Id=sa" gives "FeedDb". The match is
-            // case-sensitive.
-            MainBaseConn = Regex.Match(MainBase, "(?<=catalog=)[^;]*").Value;
+            // case-insensitive.
+            MainBaseConn = Regex.Match(MainBase, "(?<=catalog=)[^;]*", RegexOptions.IgnoreCase).Value;
             txtDataBase.Text = MainBaseConn;
             txtDataBase.Enabled = false;
         }
