@@ -104,7 +104,7 @@ namespace Obtetro.FeedBack.InstallCtrl
             {
                 if (Ex.Number == 2627)
                 {
-                    oUserInfo = GetUserInfoByUserName(oUserInfo.UserName);
+                    oUserInfo.UserInfoID = GetUserInfoByUserName(oUserInfo.UserName).UserInfoID;
                     UpdUserInfoPass(oUserInfo.UserInfoID, oUserInfo.Password);
                     UserInfoID = oUserInfo.UserInfoID;
                 }
