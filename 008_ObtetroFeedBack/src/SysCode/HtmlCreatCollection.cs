@@ -38,6 +38,7 @@ namespace Obtetro.FeedBack.SysCode
 			// must catch it to treat the row as absent.
 			if (oDataTable.Rows.Count==0) throw new System.Exception();
 			//导入属性
+			oHtmlCreat.HtmlCreatID = HtmlCreatID;
 			oHtmlCreat.PageName = oDataTable.Rows[0]["PageName"].ToString();
 			oHtmlCreat.BasePage = oDataTable.Rows[0]["BasePage"].ToString();
 			oHtmlCreat.PageParam = oDataTable.Rows[0]["PageParam"].ToString();
