@@ -32,6 +32,7 @@ namespace Obtetro.FeedBack.SysCode
 			{
 				throw new Exception();
 			}
+			oLanPack.LanPackID=LanPackID;
 			oLanPack.LanName=dt.Rows[0]["LanName"].ToString();
 			oLanPack.XmlName=dt.Rows[0]["XmlName"].ToString();
 			// The byte cast needs a tinyint column and throws InvalidCastException on DBNull or
