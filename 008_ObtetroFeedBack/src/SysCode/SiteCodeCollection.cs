@@ -46,7 +46,8 @@ namespace Obtetro.FeedBack.SysCode
             oSiteCode.CodeBody = (string)dt.Rows[0]["CodeBody"].ToString();
             oSiteCode.DefaultCode = (string)dt.Rows[0]["DefaultCode"].ToString();
             oSiteCode.OpenStatus = (byte)dt.Rows[0]["OpenStatus"];
-            // SiteCodeID is not read from the row, so the returned object keeps its default ID.
+            // SiteCodeID is taken from the argument the row was looked up by.
+            oSiteCode.SiteCodeID = SiteCodeID;
             oSiteCode.WebItemID = (int)dt.Rows[0]["WebItemID"];
             oSiteCode.IsRule = (byte)dt.Rows[0]["IsRule"];
 
