@@ -36,6 +36,7 @@ namespace Obtetro.FeedBack.SysCode
 			}
 			// These direct casts throw InvalidCastException if a column holds DBNull or a
 			// different SQL type. IsDel must be an int column and IsShow a bit column.
+			oTool.ToolID=ToolID;
 			oTool.ToolTypeID=(int)dt.Rows[0]["ToolTypeID"];
 			oTool.ToolName=(string)dt.Rows[0]["ToolName"];
 			oTool.ToolUrl=(string)dt.Rows[0]["ToolUrl"];
