@@ -45,8 +45,9 @@ namespace Obtetro.FeedBack.SysCode
             {
                 
                 // PowerName and PowerMemo must both be non-null strings, and IsDel, ListOrder and
-                // Icon must be int. A DBNull throws InvalidCastException. UserPowerID is not
-                // copied into the returned object.
+                // Icon must be int. A DBNull throws InvalidCastException. UserPowerID is
+                // taken from the argument.
+                oUserPower.UserPowerID = UserPowerID;
                 oUserPower.PowerName = (string)dt.Rows[0]["PowerName"];
                 oUserPower.PowerMemo = (string)dt.Rows[0]["PowerMemo"];
                 oUserPower.IsDel = (Int32)dt.Rows[0]["IsDel"];
