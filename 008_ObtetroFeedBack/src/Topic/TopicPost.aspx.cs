@@ -148,7 +148,10 @@ namespace Obtetro.FeedBack.Topic
         {
             oFBTopic.FBItemID = FBItemID;
             oFBTopic.FBTypeID = int.Parse(this.rblFBTypeID.SelectedItem.Value);
-            oFBTopic.FBObjectID = int.Parse(ddlFBObjectID.SelectedItem.Value);
+            if (ddlFBObjectID.SelectedItem != null)
+            {
+                oFBTopic.FBObjectID = int.Parse(ddlFBObjectID.SelectedItem.Value);
+            }
             oFBTopic.Matter = oStringHelper.PutString(txtMatter.Text);
             oFBTopic.SendUser = oStringHelper.PutString(txtSendUser.Text);
             oFBTopic.SendTime = DateTime.Now;
