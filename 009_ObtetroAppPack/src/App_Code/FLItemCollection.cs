@@ -21,6 +21,7 @@ namespace Obtetro.AppPack.App_Code {
 			DataTable dt = sqlH.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetFLItem", paras);
 			// An unknown ID throws instead of returning null, so callers must guard the lookup.
 			if(dt.Rows.Count == 0) { throw new Exception();}
+			oFLItem.FLItemID = FLItemID;
 			oFLItem.ItemName = dt.Rows[0]["ItemName"].ToString();
 			// Direct casts need the column to arrive as a non-null int. A DBNull value throws
 			// InvalidCastException.
