@@ -39,6 +39,7 @@ namespace Obtetro.AppPack.App_Code
                 throw new Exception();
             }
 
+            oFLUnit.FLUnitID = FLUnitID;
             oFLUnit.FLItemID = (int)dt.Rows[0]["FLItemID"];
             oFLUnit.LinkName = dt.Rows[0]["LinkName"].ToString();
             oFLUnit.LinkUrl = dt.Rows[0]["LinkUrl"].ToString();
