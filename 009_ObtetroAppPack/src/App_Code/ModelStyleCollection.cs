@@ -40,6 +40,7 @@ namespace Obtetro.AppPack.App_Code
                 throw new Exception();
             }
 
+            oModelStyle.ModelStyleID = ModelStyleID;
             oModelStyle.WebItemID = (int)dt.Rows[0]["WebItemID"];
             oModelStyle.StyleNo = (byte)dt.Rows[0]["StyleNo"];
             oModelStyle.StyleCode = dt.Rows[0]["StyleCode"].ToString();
