@@ -27,6 +27,7 @@ namespace Obtetro.AppPack.App_Code
             {
                 throw new Exception();
             }
+            oSMItem.SMItemID = SMItemID;
             oSMItem.ItemName = oDataTable.Rows[0]["ItemName"].ToString();
             oSMItem.ItemInfo = oDataTable.Rows[0]["ItemInfo"].ToString();
             oSMItem.SortStyle = (byte)oDataTable.Rows[0]["SortStyle"];
