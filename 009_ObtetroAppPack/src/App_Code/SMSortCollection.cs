@@ -28,8 +28,9 @@ namespace Obtetro.AppPack.App_Code
         /// </summary>
 		public SMSort SMSort(int SMSortID)
 		{
-			// Fills a category from the first row; the key is not copied back into the object.
+			// Fills a category from the first row and sets its key from the one requested.
 			SMSort oSMSort = new SMSort();
+			oSMSort.SMSortID = SMSortID;
 	        SqlParameter[] parms = new SqlParameter[1];
             parms[0] = new SqlParameter("@SMSortID",SqlDbType.Int);
             parms[0].Value = SMSortID;
