@@ -853,6 +853,7 @@ namespace Obtetro.AppPack.BasicMgt
                     {
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "jpg,gif,bmp,png";
+                        if (UpdateID == 0) oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
                     oDefaultModelCollection.UpdDefaultModelImgExt(DefaultModelID, ImgExt);
@@ -867,6 +868,7 @@ namespace Obtetro.AppPack.BasicMgt
                     if (UpdateID == 0)
                     {
                         oStringHelper.MessageID = 50101;  //请上传图片
+                        oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID);
                     }
                 }
@@ -881,6 +883,7 @@ namespace Obtetro.AppPack.BasicMgt
                     {
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "swf";
+                        if (UpdateID == 0) oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
                     string path = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\ModelFile\\";
@@ -894,6 +897,7 @@ namespace Obtetro.AppPack.BasicMgt
                     if (UpdateID == 0)
                     {
                         oStringHelper.MessageID = 50101;  //请上传文件
+                        oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID);
                     }
                 }
