@@ -78,8 +78,8 @@ namespace Obtetro.AppPack.BasicMgt
             try
             {
                 SetInfo();
-                oModelStyleCollection.Add(ref oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Add(ref oModelStyle);
 
                 oStringHelper.MessageID = 51;
             }
@@ -94,8 +94,8 @@ namespace Obtetro.AppPack.BasicMgt
             {
                 SetInfo();
                 oModelStyle.ModelStyleID = UpdateID;
-                oModelStyleCollection.Update(oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Update(oModelStyle);
 
                 UpdDefaultModel(oModelStyle);
 
