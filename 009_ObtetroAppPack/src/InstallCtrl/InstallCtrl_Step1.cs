@@ -81,7 +81,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 }
                 string OSVSRS = System.Environment.OSVersion.Version.ToString();
                 OSVSRS = OSVSRS.Replace(".", "");
-                OSVSRS = OSVSRS.Insert(1, ".");
+                OSVSRS = OSVSRS.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
                 double nOSVSRS = double.Parse(OSVSRS);
                 if ((nOSVSRS >= 5))
                 {
