@@ -88,7 +88,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
             }
             int UserInfoID = DoUserAdd();
-            if ((UserInfoID == 0))
+            if ((UserInfoID != 0))
             {
                 Session.Remove("ErrMsg");
                 Session["InstallStep"] = 6;
