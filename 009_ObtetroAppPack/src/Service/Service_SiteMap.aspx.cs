@@ -66,8 +66,8 @@ public class Service_SiteMap : System.Web.UI.Page
 			{
 				ListStr+="<div class='"+ClassValue+" textList' style='"+StyleValue+"'"+GetDelClass((int)dt.Rows[i]["IsDel"])+">";
 				ListStr+=GetLevel(dt.Rows[i]["SortPath"].ToString(),i,dt.Rows.Count);
-				if(dt.Rows[i]["LinkUrl"].ToString ()!="") ListStr+="<a href='"+dt.Rows[i]["LinkUrl"]+"' target='"+GetModeName( (byte)dt.Rows[i]["TargetMode"])+"' >"+dt.Rows[i]["SortName"]+"</a></div>";
-				else ListStr+=dt.Rows[i]["SortName"]+"</div>";
+				if(dt.Rows[i]["LinkUrl"].ToString ()!="") ListStr+="<a href='"+HttpUtility.HtmlAttributeEncode(dt.Rows[i]["LinkUrl"].ToString())+"' target='"+GetModeName( (byte)dt.Rows[i]["TargetMode"])+"' >"+HttpUtility.HtmlEncode(dt.Rows[i]["SortName"].ToString())+"</a></div>";
+				else ListStr+=HttpUtility.HtmlEncode(dt.Rows[i]["SortName"].ToString())+"</div>";
 				
 				string ShowStr=GetCDSort_s((int)dt.Rows[i]["SMSortID"]);
 				ListStr+=ShowStr;
