@@ -49,7 +49,7 @@ namespace Obtetro.AppPack.SiteGeneral
         public string GetMenuUrl(string LinkUrl, int WebItemID)
         {
             string strMenuUrl = "";
-            if (LinkUrl.IndexOf("http://") == -1)
+            if (LinkUrl.IndexOf("http://") == -1 && LinkUrl.IndexOf("https://") == -1)
             {
                 string ItemClip = GetItemClip(WebItemID);
                 strMenuUrl = ItemClip + LinkUrl;
