@@ -36,6 +36,7 @@ namespace Obtetro.AppPack.SysCode
 			{
 				throw new Exception();
 			}
+			oHtmlCreat.HtmlCreatID=HtmlCreatID;
 			oHtmlCreat.PageName=dt.Rows[0]["PageName"].ToString();
 			oHtmlCreat.BasePage=dt.Rows[0]["BasePage"].ToString();
 			oHtmlCreat.PageParam=dt.Rows[0]["PageParam"].ToString();
