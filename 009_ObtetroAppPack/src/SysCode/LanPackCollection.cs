@@ -52,6 +52,7 @@ namespace Obtetro.AppPack.SysCode
 				throw new System.Exception();
 			}
 
+			oLanPack.LanPackID=LanPackID;
 			oLanPack.LanName=dtPara.Rows[0]["LanName"].ToString();
 			oLanPack.XmlName=dtPara.Rows[0]["XmlName"].ToString();
 			// Unboxing needs exact types, so IsUse must come back as tinyint and ListOrder as int.
