@@ -27,6 +27,7 @@ namespace Obtetro.AppPack.SysCode
             {
                 throw new Exception();
             }
+            oMessageSet.MessageSetID = int.Parse(oDataTable.Rows[0]["MessageSetID"].ToString());
             oMessageSet.Content = (string)oDataTable.Rows[0]["Content"];
             oMessageSet.Memo = (string)oDataTable.Rows[0]["Memo"];
             oMessageSet.Icon = (string)oDataTable.Rows[0]["Icon"];
