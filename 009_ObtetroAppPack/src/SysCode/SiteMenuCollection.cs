@@ -27,6 +27,7 @@ namespace Obtetro.AppPack.SysCode
 			DataTable myDataTable = myHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_GetSiteMenu",myParameters);
 			if (myDataTable.Rows.Count==0)
 				throw new Exception();
+			oSiteMenu.SiteMenuID = SiteMenuID;
 			oSiteMenu.MenuName = myDataTable.Rows[0]["MenuName"].ToString();
 			oSiteMenu.LinkUrl = myDataTable.Rows[0]["LinkUrl"].ToString();
 			oSiteMenu.TargetMode = (byte)myDataTable.Rows[0]["TargetMode"];
