@@ -75,6 +75,7 @@ namespace Obtetro.AppPack.SysCode
 
 			SqlHelper oSqlHelper=new SqlHelper();
 			DataTable dt=oSqlHelper.ExecuteDataTable(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_AddSiteService",parameter);
+			System.Web.HttpContext.Current.Cache.Remove("SiteService");
 		}
 
 		/// <summary>
@@ -92,6 +93,7 @@ namespace Obtetro.AppPack.SysCode
 			parameter[2].Value=oSiteService.IsOpen;
 			SqlHelper oSqlHelper=new SqlHelper();
 			DataTable dt=oSqlHelper.ExecuteDataTable(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_UpdSiteService",parameter);	
+			System.Web.HttpContext.Current.Cache.Remove("SiteService");
 		}
 
 		/// <summary>
@@ -105,6 +107,7 @@ namespace Obtetro.AppPack.SysCode
 			parameter[0].Value=SiteServiceID;
 			SqlHelper oSqlHelper=new SqlHelper();
 			oSqlHelper.ExecuteNonQuery(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_DelSiteService",parameter);	
+			System.Web.HttpContext.Current.Cache.Remove("SiteService");
 		}
 
 
