@@ -29,6 +29,7 @@ namespace Obtetro.AppPack.SysCode
             {
                 throw new Exception();
             }
+            oToolType.ToolTypeID = ToolTypeID;
             oToolType.ToolTypeName = (string)oDataTable.Rows[0]["ToolTypeName"];
             oToolType.IsDel = (int)oDataTable.Rows[0]["IsDel"];
             oToolType.ListOrder = (int)oDataTable.Rows[0]["ListOrder"];
