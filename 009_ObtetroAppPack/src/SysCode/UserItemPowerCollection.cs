@@ -29,8 +29,8 @@ namespace Obtetro.AppPack.SysCode
         /// </summary>
 		public UserItemPower UserItemPower(int UserItemPowerID)
 		{
-			// Builds a record from the first row returned for the key. Only the three columns
-			// below are copied; the key itself is not read back into the object.
+			// Builds a record from the first row returned for the key. The three columns
+			// below are copied, and the key is set from the argument.
 			UserItemPower oUserItemPower = new UserItemPower();
 	        SqlParameter[] parms = new SqlParameter[1];
             parms[0] = new SqlParameter("@UserItemPowerID",SqlDbType.Int);
@@ -45,6 +45,7 @@ namespace Obtetro.AppPack.SysCode
 		    }
 		    // These are unboxing casts. Each column must come back as a non-NULL int, or an
 		    // InvalidCastException is thrown.
+		    oUserItemPower.UserItemPowerID = UserItemPowerID;
 		    oUserItemPower.WebItemID = (int)oDataTable.Rows[0]["WebItemID"] ;
 		    oUserItemPower.UserInfoID = (int)oDataTable.Rows[0]["UserInfoID"] ;
 		    oUserItemPower.UserPowerID = (int)oDataTable.Rows[0]["UserPowerID"] ;
