@@ -35,6 +35,7 @@ namespace Obtetro.AppPack.SysCode
                 throw new Exception();
             }
 
+            oWebItem.WebItemID = WebItemID;
             oWebItem.ItemName = dt.Rows[0]["ItemName"].ToString();
             oWebItem.ItemClip = dt.Rows[0]["ItemClip"].ToString();
             oWebItem.ListOrder = (int)dt.Rows[0]["ListOrder"];
