@@ -22,8 +22,8 @@ namespace Obtetro.Hire.App_Code
 		/// <param name="HRItemID">主键</returns>
         public HRItem HRItem(int HRItemID)
         {
-            // The returned object only gets these five columns. Its HRItemID is never read back,
-            // so set it yourself before passing the object to Update or PreDelete.
+            // The returned object gets these five columns, and its HRItemID is set from the
+            // argument.
             HRItem oHRItem = new HRItem();
             SqlParameter[] parameters = new SqlParameter[]{new SqlParameter("@HRItemID", SqlDbType.Int)};
             parameters[0].Value = HRItemID;
@@ -35,6 +35,7 @@ namespace Obtetro.Hire.App_Code
 	        {
                 throw new Exception();
 	        }
+            oHRItem.HRItemID = HRItemID;
             oHRItem.ItemName = dtResult.Rows[0]["ItemName"].ToString();
             oHRItem.ItemIntro = dtResult.Rows[0]["ItemIntro"].ToString();
             oHRItem.Memo = dtResult.Rows[0]["Memo"].ToString();

@@ -46,6 +46,7 @@ namespace Obtetro.Hire.SysCode
 			// Each (int) and (byte) cast unboxes the cell, so the column must come back exactly as
 			// SQL int or tinyint. A NULL cell or a column of another numeric type (smallint,
 			// bigint) throws InvalidCastException here instead of being converted.
+			oDefaultModel.DefaultModelID = DefaultModelID;
 			oDefaultModel.ModelPageID = (int)tabOne.Rows[0]["ModelPageID"];
 			// ToString on a NULL cell yields String.Empty, so every string property loaded here is
 			// never null, and a NULL column cannot be told apart from an empty one after the load.

@@ -50,6 +50,7 @@ namespace Obtetro.Hire.SysCode
 				throw new Exception();
 			}
 			//添加值
+			msMessageSet.MessageSetID = MessageSetID;
 			//表示消息内容
 			msMessageSet.Content =  (string)dtMessageSet.Rows[0]["Content"];
 			//说明（模块显示的文本）

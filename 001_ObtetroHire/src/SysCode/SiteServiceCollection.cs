@@ -37,6 +37,7 @@ namespace Obtetro.Hire.SysCode
 				throw new Exception();
 			}
 			//如果数据库中有记录
+			oSiteService.SiteServiceID = SiteServiceID;
 			oSiteService.ServiceName = mydataTable.Rows[0]["ServiceName"].ToString();
 			// IsOpen must be a tinyint column to unbox as byte; a NULL throws.
 			oSiteService.IsOpen = (byte)mydataTable.Rows[0]["IsOpen"];

@@ -50,6 +50,7 @@ namespace Obtetro.Hire.SysCode
 				throw new Exception();
 			}
 			//添加值
+			toTool.ToolID = ToolID;
 			//表示管理模块类型的ID，被Web.Tool表引用
 			toTool.ToolTypeID =  (int)dtTool.Rows[0]["ToolTypeID"];
 			//表示管理模块的名称

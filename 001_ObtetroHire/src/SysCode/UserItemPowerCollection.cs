@@ -42,8 +42,8 @@ namespace Obtetro.Hire.SysCode
                 throw new Exception();
 
             }
-            // The direct casts need non-null int columns. UserItemPowerID keeps its default and is
-            // not read from the row.
+            // The direct casts need non-null int columns. UserItemPowerID is set from the argument.
+            oUserItemPower.UserItemPowerID = UserItemPowerID;
             oUserItemPower.WebItemID = (int)dt.Rows[0]["WebItemID"];
             oUserItemPower.UserInfoID = (int)dt.Rows[0]["UserInfoID"];
             oUserItemPower.UserPowerID = (int)dt.Rows[0]["UserPowerID"];

@@ -39,6 +39,7 @@ namespace Obtetro.Help.App_Code
                 // catch it to tell "not found" apart from other faults.
                 throw new Exception();
             }
+            oHPSort.HPSortID = HPSortID;
             oHPSort.SortName = dataTable.Rows[0]["SortName"].ToString();
             // Unboxing casts need the exact column types: int for ParentID, IsDel and ListOrder,
             // and tinyint for the Byte fields. A DBNull or a widened column type throws

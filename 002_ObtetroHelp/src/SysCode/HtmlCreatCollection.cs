@@ -39,6 +39,7 @@ namespace Obtetro.Help.SysCode
             {
                 throw (new Exception());
             }
+            oHtmlCreat.HtmlCreatID = HtmlCreatID;
             // The text columns go through ToString, so a NULL in the database comes back as an
             // empty string.
             oHtmlCreat.PageName = dt.Rows[0]["PageName"].ToString();

@@ -34,7 +34,8 @@ namespace Obtetro.Help.SysCode
             {
                 throw (new Exception());
             }
-            // ToolID is not read from the row here.
+            // ToolID is set from the argument.
+            oTool.ToolID = ToolID;
             oTool.ToolTypeID = (int)dt.Rows[0]["ToolTypeID"];
             // Unlike HtmlCreatCollection, the strings are cast directly, so a NULL ToolName or
             // ToolUrl throws InvalidCastException instead of becoming an empty string. IsShow must

@@ -36,6 +36,7 @@ namespace Obtetro.Help.SysCode
             }
             else
             {
+                oUserInfo.UserInfoID = UserInfoID;
                 oUserInfo.UserName = dt.Rows[0]["UserName"].ToString();
                 oUserInfo.Password = dt.Rows[0]["Password"].ToString();
                 oUserInfo.Email = dt.Rows[0]["Email"].ToString();

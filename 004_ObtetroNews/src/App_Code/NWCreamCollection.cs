@@ -32,6 +32,7 @@ namespace Obtetro.News.App_Code
             {
                 throw new Exception();
             }
+            oNWCream.NWCreamID = NWCreamID;
             oNWCream.NWTopicID = (int)tb1.Rows[0]["NWTopicID"];
             oNWCream.NWSortID = (int)tb1.Rows[0]["NWSortID"];
             oNWCream.SortPath = tb1.Rows[0]["SortPath"].ToString();

@@ -37,6 +37,7 @@ namespace Obtetro.News.App_Code
             {
                 throw new Exception();
             }
+            oNWSort.NWSortID = NWSortID;
             // SortName, SortPath and BindImgWidth are read with ToString, so a DBNull in those
             // columns becomes an empty string instead of throwing.
             oNWSort.SortName = tb1.Rows[0]["SortName"].ToString();

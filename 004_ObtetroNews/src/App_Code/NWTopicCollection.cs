@@ -28,9 +28,8 @@ namespace Obtetro.News.App_Code
         /// <returns></returns>
         public NWTopic NWTopic(int NWTopicID)
         {
-            // NWTopicID is not among the fields read back from the row, so the returned object
-            // keeps its default ID. Set it before passing the object to Update, UpdNWTopicMgt or
-            // PreDelete.
+            // NWTopicID is not among the fields read back from the row; it is set from the
+            // argument.
             NWTopic oNWTopic = new NWTopic();
             System.Data.SqlClient.SqlParameter[] sqlParams = new System.Data.SqlClient.SqlParameter[1];
             sqlParams[0] = new SqlParameter("@NWTopicID", SqlDbType.Int);
@@ -43,6 +42,7 @@ namespace Obtetro.News.App_Code
                 // "not found" has to catch it, because this method never returns null.
                 throw new Exception();
             }
+            oNWTopic.NWTopicID = NWTopicID;
             // These casts unbox, so each column must come back as exactly the CLR type named: int
             // for the int fields, byte for Status (tinyint) and DateTime for PostTime. A NULL in
             // any of them, or a type change in the procedure such as bigint or smallint, throws

@@ -40,6 +40,7 @@ namespace Obtetro.News.SysCode
             {
                 throw new Exception();
             }
+            iMessageSet.MessageSetID = MessageSetID;
             // Direct string casts: a NULL in Content, Memo or Icon throws InvalidCastException.
             // The ToString reads in UserInfoCollection turn NULL into an empty string instead.
             iMessageSet.Content = (string)iDT.Rows[0]["Content"];

@@ -32,8 +32,9 @@ namespace Obtetro.News.SysCode
 			if(dtResult.Rows.Count ==0)
 				throw new Exception() ;
 
+			oSiteFile.SiteFileID = SiteFileID;
 			// ToString turns a DBNull name or extension into an empty string, but a DBNull
-			// WebItemID makes the cast throw. SiteFileID is not copied from the row.
+			// WebItemID makes the cast throw. SiteFileID is set from the argument.
 			oSiteFile.ImgName = dtResult.Rows[0]["ImgName"].ToString() ;
             oSiteFile.FileExt = dtResult.Rows[0]["FileExt"].ToString() ;
             oSiteFile.WebItemID = (int) dtResult.Rows[0]["WebItemID"] ;

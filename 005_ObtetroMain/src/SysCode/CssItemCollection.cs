@@ -22,8 +22,9 @@ namespace Obtetro.Main.SysCode
 		}
 		
 		/// <summary>
-		/// Throws a plain Exception when no row comes back. Only ItemName, HtmlCode and ListOrder
-		/// are filled, and ListOrder must come back as a non-NULL int or the cast throws.
+		/// Throws a plain Exception when no row comes back. CssItemID is set from the argument,
+		/// ItemName, HtmlCode and ListOrder are filled from the row, and ListOrder must come back
+		/// as a non-NULL int or the cast throws.
 		/// </summary>
 		public CssItem CssItem(int CssItemID)
 		{
@@ -37,6 +38,7 @@ namespace Obtetro.Main.SysCode
 			{
 				throw new Exception();
 			}			
+			oCssItem.CssItemID=CssItemID;
 			oCssItem.ItemName=odt.Rows[0]["ItemName"].ToString();
 			oCssItem.HtmlCode=odt.Rows[0]["HtmlCode"].ToString();
 			oCssItem.ListOrder=(int)odt.Rows[0]["ListOrder"];

@@ -40,6 +40,7 @@ namespace Obtetro.Main.SysCode
 				// ID.
 				throw new System.Exception();
 			}
+			oCssItemProperty.CssItemPropertyID=CssItemPropertyID;
 			// Only the first row is read. The int casts throw InvalidCastException if a column is
 			// NULL, while ToString on a NULL text column gives an empty string rather than null.
 			oCssItemProperty.SiteSkinID=(int)oDataTable.Rows[0]["SiteSkinID"];

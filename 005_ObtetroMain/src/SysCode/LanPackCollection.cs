@@ -35,6 +35,7 @@ namespace Obtetro.Main.SysCode
             if (dt.Rows.Count == 0)
                 throw new Exception();
 
+            oLanPack.LanPackID = LanPackID;
             oLanPack.LanName = dt.Rows[0]["LanName"].ToString();
             oLanPack.XmlName = dt.Rows[0]["XmlName"].ToString();
             // Unboxing needs the exact column types: IsUse must come back as tinyint and ListOrder

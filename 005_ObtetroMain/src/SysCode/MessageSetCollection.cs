@@ -40,6 +40,7 @@ namespace Obtetro.Main.SysCode
 			{
 				throw new Exception();
 			}  
+			oMessageSet.MessageSetID = MessageSetID;
 			// These are direct casts, unlike SiteFileCollection's ToString. A DBNull Content, Memo
 			// or Icon throws InvalidCastException, and MessageType must come back as tinyint to
 			// unbox as byte.

@@ -43,6 +43,7 @@ namespace Obtetro.Main.SysCode
 			{
 				throw new Exception();
 			}  
+			oSiteFile.SiteFileID = SiteFileID;
 			// ToString turns a DBNull ImgName or FileExt into an empty string. The (int) cast
 			// below is stricter: it throws if WebItemID is DBNull or is not an Int32.
 			oSiteFile.ImgName = myDataTable.Rows[0]["ImgName"].ToString();

@@ -36,6 +36,7 @@ namespace Obtetro.Main.SysCode
 			if(dtTable.Rows.Count==0)
 				throw new System.Exception();
 
+			oSiteMenu.SiteMenuID=SiteMenuID;
 			oSiteMenu.MenuName=dtTable.Rows[0]["MenuName"].ToString();
 			oSiteMenu.LinkUrl=dtTable.Rows[0]["LinkUrl"].ToString();
 			// Direct casts require these columns to come back non-null and as exactly tinyint or

@@ -39,6 +39,7 @@ namespace Obtetro.Main.SysCode
 			{
 				throw new Exception();
 			}  
+			oSiteSkin.SiteSkinID = SiteSkinID;
 			// Text columns go through ToString, so DBNull becomes an empty string. The casts below
 			// throw on DBNull and need IsDefault as tinyint and IsDel and ListOrder as int.
 			oSiteSkin.SkinName = myDataTable.Rows[0]["SkinName"].ToString();

@@ -45,6 +45,7 @@ namespace Obtetro.Main.SysCode
             {
                 throw new Exception();
             }
+            item.ToolID = ToolID;
             item.ToolTypeID = (int)dt.Rows[0]["ToolTypeID"];
             item.ToolName = (string)dt.Rows[0]["ToolName"];
             item.ToolUrl = (string)dt.Rows[0]["ToolUrl"];

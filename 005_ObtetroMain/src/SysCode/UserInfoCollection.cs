@@ -37,6 +37,7 @@ namespace Obtetro.Main.SysCode
             }
             else
             {
+                oUserInfo.UserInfoID = UserInfoID;
                 oUserInfo.UserName = dt.Rows[0]["UserName"].ToString();
                 oUserInfo.Password = dt.Rows[0]["Password"].ToString();
                 oUserInfo.Email = dt.Rows[0]["Email"].ToString();

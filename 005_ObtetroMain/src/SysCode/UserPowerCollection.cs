@@ -45,6 +45,7 @@ namespace Obtetro.Main.SysCode
             }
             else
             {
+                oUserPower.UserPowerID = UserPowerID;
                 // These are direct casts. A NULL PowerName or PowerMemo arrives as DBNull, and the
                 // string cast then throws InvalidCastException. IsDel, ListOrder and Icon must
                 // come back as int, and IsShow as bit.

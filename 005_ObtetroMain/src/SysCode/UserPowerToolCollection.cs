@@ -27,8 +27,8 @@ namespace Obtetro.Main.SysCode
    
         /// <summary>
         /// Unlike the WebInfo lookup, a missing ID returns an empty object instead of throwing.
-        /// Only UserPowerID, ToolID and ToolTypeID are filled from the row; UserPowerToolID stays
-        /// at its default.
+        /// Only UserPowerID, ToolID and ToolTypeID are filled from the row; UserPowerToolID is set
+        /// from the argument.
         /// </summary>
         public UserPowerTool UserPowerTool(int UserPowerToolID)
         {
@@ -42,6 +42,7 @@ namespace Obtetro.Main.SysCode
 		    }	
 		    else
 		    {
+		    oUserPowerTool.UserPowerToolID=UserPowerToolID;
 		    oUserPowerTool.UserPowerID=(int)dt.Rows[0]["UserPowerID"];
 		    // The string cast throws InvalidCastException if ToolID is DBNull.
 		    oUserPowerTool.ToolID=(string)dt.Rows[0]["ToolID"];

@@ -36,6 +36,7 @@ namespace Obtetro.Main.SysCode
             if (dt.Rows.Count == 0)
                 throw new Exception();
 
+            oWebItem.WebItemID = WebItemID;
             oWebItem.ItemName = dt.Rows[0]["ItemName"].ToString();
             oWebItem.ItemClip = dt.Rows[0]["ItemClip"].ToString();
             oWebItem.ListOrder = (int)dt.Rows[0]["ListOrder"];

@@ -26,12 +26,13 @@ namespace Obtetro.COProduct.SysCode
 			SqlHelper mySqlHelper = new SqlHelper();
 			DataTable dt = mySqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetUserPowerTool", parameters);
 			// An unknown ID does not throw: the object comes back with default field values (0 and
-			// null). Even on a hit, UserPowerToolID is not set on the returned object.
+			// null). On a hit, UserPowerToolID is set from the argument.
 			if (dt.Rows.Count == 0)
 			{
 			}
 			else
 			{
+				oUserPowerTool.UserPowerToolID = UserPowerToolID;
 				oUserPowerTool.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
 				// Direct casts need an int or a non-NULL string column; a DBNull throws
 				// InvalidCastException.

@@ -40,6 +40,7 @@ namespace  Obtetro.COProduct.SysCode
 				throw new Exception();
 			}
 			
+				oWebItem.WebItemID = WebItemID;
 				oWebItem.ItemName = oDataTable.Rows[0]["ItemName"].ToString();
 				oWebItem.ItemClip = oDataTable.Rows[0]["ItemClip"].ToString();
 				oWebItem.ListOrder = (int) oDataTable.Rows[0]["ListOrder"];

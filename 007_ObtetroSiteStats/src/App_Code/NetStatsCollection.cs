@@ -20,8 +20,8 @@ namespace Obtetro.SiteStats.App_Code
 		//查询单个实体
 		public NetStats NetStats(int NetStatsID)
 		{
-			// Throws a plain Exception when no row matches. Only the four statistic columns are
-			// copied into the result.
+			// Throws a plain Exception when no row matches. The four statistic columns are copied
+			// from the row, and NetStatsID is set from the argument.
 			NetStats oNetStats = new NetStats();
 			SqlParameter[] parameters = {
 					new SqlParameter("@NetStatsID", SqlDbType.Int)
@@ -32,6 +32,7 @@ namespace Obtetro.SiteStats.App_Code
 			DataTable dt = oHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetNetStats", parameters);
 			if (dt.Rows.Count == 0) throw new Exception();
 
+			oNetStats.NetStatsID = NetStatsID;
 			// STDate is an int date in yyyymmdd form (see GetStatsDate). STHour must come back as
 			// tinyint for the byte cast, and a NULL or any other type throws InvalidCastException.
 			oNetStats.STDate = (int)dt.Rows[0]["STDate"];

@@ -43,6 +43,7 @@ namespace Obtetro.SiteStats.App_Code
             }
             else
             {
+				oNetStatsIP.NetStatsIPID = NetStatsIPID;
 				oNetStatsIP.IPADD = dt.Rows[0]["IPADD"].ToString();
 				// A direct cast needs an int column. A NULL or any other type throws
 				// InvalidCastException.

@@ -17,7 +17,8 @@ namespace Obtetro.SiteStats.SysCode {
 
         /// <summary>
         /// Throws a plain Exception rather than returning null when no row matches, so callers must
-        /// catch it. Only ImgName, FileExt and WebItemID are copied onto the returned object.
+        /// catch it. ImgName, FileExt and WebItemID are copied from the row, and SiteFileID is set
+        /// from the argument.
         /// </summary>
         public SiteFile SiteFile(int SiteFileID) {
             SiteFile oSiteFile = new SiteFile();
@@ -30,6 +31,7 @@ namespace Obtetro.SiteStats.SysCode {
             if(objTable.Rows.Count == 0){
             	throw new System.Exception();
             }
+            oSiteFile.SiteFileID = SiteFileID;
             oSiteFile.ImgName = objTable.Rows[0]["ImgName"].ToString();
             oSiteFile.FileExt = objTable.Rows[0]["FileExt"].ToString();
             // The direct cast needs the column to come back as a non-null SQL int; a DBNull or

@@ -180,8 +180,7 @@ namespace Obtetro.SiteStats.SysCode
         }
 
         /// <summary>
-        /// Throws a plain Exception when the ID has no row. LanPackID on the returned object stays
-        /// 0.
+        /// Throws a plain Exception when the ID has no row. LanPackID is set from the argument.
         /// </summary>
         public LanPack LanPack(int LanPackID)
         {
@@ -195,6 +194,7 @@ namespace Obtetro.SiteStats.SysCode
             {
                 throw new Exception();
             }
+            lLanPack.LanPackID = LanPackID;
             // ToString turns a NULL name into an empty string. The unboxing casts below throw
             // InvalidCastException on NULL instead.
             lLanPack.LanName = dt.Rows[0]["LanName"].ToString();
@@ -228,7 +228,7 @@ namespace Obtetro.SiteStats.SysCode
         }
         /// <summary>
         /// LanPackID is sent with the four other fields. An object loaded through LanPack(int)
-        /// still has LanPackID 0 unless the caller sets it.
+        /// has LanPackID set from the argument.
         /// </summary>
         public void Update(LanPack oLanPack)
         {

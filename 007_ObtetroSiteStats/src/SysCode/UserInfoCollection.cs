@@ -32,6 +32,7 @@ namespace Obtetro.SiteStats.SysCode
             }
             else
             {
+                oUserInfo.UserInfoID = UserInfoID;
                 oUserInfo.UserName = m_DataTable.Rows[0]["UserName"].ToString();
                 oUserInfo.Password = m_DataTable.Rows[0]["Password"].ToString(); ;
                 oUserInfo.Email = m_DataTable.Rows[0]["Email"].ToString(); ;

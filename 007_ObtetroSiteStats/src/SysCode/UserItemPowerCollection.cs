@@ -30,6 +30,7 @@ namespace Obtetro.SiteStats.SysCode {
             if(objTable.Rows.Count == 0){
             	throw new System.Exception();
             }
+            oUserItemPower.UserItemPowerID = UserItemPowerID;
             oUserItemPower.WebItemID = (int)objTable.Rows[0]["WebItemID"];
             oUserItemPower.UserInfoID = (int)objTable.Rows[0]["UserInfoID"];
             oUserItemPower.UserPowerID = (int)objTable.Rows[0]["UserPowerID"];

@@ -36,8 +36,9 @@ namespace Obtetro.SiteStats.SysCode
             }
             else
             {
-                // Only these three columns are filled, and UserPowerToolID stays at its default. A
+                // These three columns are filled, and UserPowerToolID is set from the argument. A
                 // NULL ToolID throws InvalidCastException on the string cast.
+                oUserPowerTool.UserPowerToolID = UserPowerToolID;
                 oUserPowerTool.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
                 oUserPowerTool.ToolID = (string)dt.Rows[0]["ToolID"];
                 oUserPowerTool.ToolTypeID = (int)dt.Rows[0]["ToolTypeID"];

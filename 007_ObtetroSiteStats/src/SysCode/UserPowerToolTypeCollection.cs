@@ -15,9 +15,9 @@ namespace Obtetro.SiteStats.SysCode
 		}
 
 		/// <summary>
-		/// Loads one row through sp_GetUserPowerToolType; no row throws a bare Exception. Only
-		/// UserPowerID and ToolTypeID are copied, so the returned object's UserPowerToolTypeID
-		/// stays 0.
+		/// Loads one row through sp_GetUserPowerToolType; no row throws a bare Exception.
+		/// UserPowerID and ToolTypeID are copied, and the returned object's UserPowerToolTypeID
+		/// is set from the argument.
 		/// </summary>
 		public Obtetro.SiteStats.SysCode.UserPowerToolType UserPowerToolType(int UserPowerToolTypeID)
 		{
@@ -40,6 +40,7 @@ namespace Obtetro.SiteStats.SysCode
 			}
 			else
 			{
+				oUserPowerToolType.UserPowerToolTypeID = UserPowerToolTypeID;
 				oUserPowerToolType.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
 				// The direct string cast throws InvalidCastException if ToolTypeID is NULL.
 				oUserPowerToolType.ToolTypeID = (string)dt.Rows[0]["ToolTypeID"];

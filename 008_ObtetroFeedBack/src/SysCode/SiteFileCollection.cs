@@ -35,6 +35,7 @@ namespace Obtetro.FeedBack.SysCode
 			}
 			else
 			{
+                oSiteFile.SiteFileID = SiteFileID;
                 oSiteFile.ImgName = objRs.Rows[0]["ImgName"].ToString();
 
                 oSiteFile.FileExt = objRs.Rows[0]["FileExt"].ToString();

@@ -46,7 +46,8 @@ namespace Obtetro.FeedBack.SysCode
                 
                 // These casts need non-null columns of the exact types: string, int and bit. A
                 // DBNull or a different numeric type throws InvalidCastException. ToolTypeID is
-                // not copied into the returned object.
+                // set from the argument.
+                oToolType.ToolTypeID = ToolTypeID;
                 oToolType.ToolTypeName = (string)dt.Rows[0]["ToolTypeName"];
                 oToolType.IsDel = (Int32)dt.Rows[0]["IsDel"];
                 oToolType.ListOrder = (Int32)dt.Rows[0]["ListOrder"];

@@ -35,6 +35,7 @@ namespace Obtetro.FeedBack.SysCode
 			}
 			else
 			{
+                oUserItemPower.UserItemPowerID = UserItemPowerID;
                 oUserItemPower.WebItemID = (int)objRs.Rows[0]["WebItemID"];
                 oUserItemPower.UserInfoID = (int)objRs.Rows[0]["UserInfoID"];
                 oUserItemPower.UserPowerID = (int)objRs.Rows[0]["UserPowerID"];

@@ -40,6 +40,7 @@ namespace Obtetro.FeedBack.SysCode {
 			}
 			else
 			{
+				oUserPowerTool.UserPowerToolID = UserPowerToolID;
 				oUserPowerTool.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
 				oUserPowerTool.ToolID = (string)dt.Rows[0]["ToolID"];
 				oUserPowerTool.ToolTypeID = (int)dt.Rows[0]["ToolTypeID"];

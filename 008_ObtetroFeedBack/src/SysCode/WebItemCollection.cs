@@ -39,8 +39,9 @@ namespace Obtetro.FeedBack.SysCode
                 throw (new Exception());
             }
 
-            // WebItemID is not set on the result. IsDel is cast as int but IsModel and IsMenu as
+            // WebItemID is set from the argument. IsDel is cast as int but IsModel and IsMenu as
             // byte, so the column types must match or the cast throws.
+            oWebItem.WebItemID = WebItemID;
             oWebItem.ItemName = (string)dt.Rows[0]["ItemName"].ToString();
             oWebItem.ItemClip = (string)dt.Rows[0]["ItemClip"].ToString();
             oWebItem.ListOrder = (int)dt.Rows[0]["ListOrder"];

@@ -34,8 +34,8 @@ namespace Obtetro.AppPack.SysCode
 
 			//实例化配置表数据类
 			SiteService oSiteService = new SiteService();
-			// sp_GetSiteService must return ServiceName and IsOpen. SiteServiceID is not copied
-			// into the returned object.
+			// sp_GetSiteService must return ServiceName and IsOpen. SiteServiceID is set
+			// from the argument.
 			SqlParameter[] parameter=new SqlParameter[1];
 			parameter[0] = new SqlParameter("@SiteServiceID", SqlDbType.Int);
 			parameter[0].Value = SiteServiceID;
@@ -49,6 +49,7 @@ namespace Obtetro.AppPack.SysCode
 				throw new System.Exception();
 			}
 
+			oSiteService.SiteServiceID=SiteServiceID;
 			oSiteService.ServiceName=dtPara.Rows[0]["ServiceName"].ToString();
 			// IsOpen must come back as tinyint, and a NULL or any other type throws
 			// InvalidCastException.

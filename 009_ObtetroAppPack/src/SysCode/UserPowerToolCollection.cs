@@ -46,8 +46,8 @@ namespace Obtetro.AppPack.SysCode
 			}
 			else
 			{
-				// UserPowerToolID is not copied from the row and stays 0; the caller already holds
-				// it as the argument.
+				// UserPowerToolID is not copied from the row; it is set from the argument.
+				oUserPowerTool.UserPowerToolID=UserPowerToolID;
 				oUserPowerTool.UserPowerID=(int)dtPara.Rows[0]["UserPowerID"];
 				// The string cast throws InvalidCastException on a NULL ToolID, and both int
 				// columns must come back as SQL int.

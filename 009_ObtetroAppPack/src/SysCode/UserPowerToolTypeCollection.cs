@@ -21,6 +21,7 @@ namespace Obtetro.AppPack.SysCode {
 			DataTable dt = sqlH.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetUserPowerToolType", paras);
 			// A missing ID throws rather than returning null.
 			if(dt.Rows.Count == 0) { throw new Exception();}
+			oUserPowerToolType.UserPowerToolTypeID = UserPowerToolTypeID;
 			oUserPowerToolType.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
 			// The string cast throws InvalidCastException if the column is DBNull.
 			oUserPowerToolType.ToolTypeID = (string)dt.Rows[0]["ToolTypeID"];
