@@ -48,7 +48,7 @@ namespace Obtetro.Hire.SiteGeneral
         public string GetMenuUrl(string LinkUrl, int WebItemID)
         {
             string strUrl = "";
-            if (LinkUrl.IndexOf("http://") == -1)
+            if (LinkUrl.IndexOf("http://") == -1 && LinkUrl.IndexOf("https://") == -1)
             {
                 string ItemClip = GetItemClip(WebItemID);
                 strUrl = ItemClip + LinkUrl;

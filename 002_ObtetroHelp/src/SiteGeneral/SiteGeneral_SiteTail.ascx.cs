@@ -42,7 +42,7 @@ namespace Obtetro.Help.SiteGeneral
         public string GetMenuUrl(string LinkUrl, int WebItemID)
         {
             string strMenu = "";
-            if (LinkUrl.IndexOf("http://") == -1)
+            if (LinkUrl.IndexOf("http://") == -1 && LinkUrl.IndexOf("https://") == -1)
             {
                 string ItemClip = GetItemClip(WebItemID);
                 strMenu = ItemClip + LinkUrl;

@@ -37,7 +37,7 @@ namespace Obtetro.FeedBack.SiteGeneral
         public string GetMenuUrl(string LinkUrl, int WebItemID)
         {
             string MenuUrl = "";
-            if (LinkUrl.IndexOf("http://") == -1)
+            if (LinkUrl.IndexOf("http://") == -1 && LinkUrl.IndexOf("https://") == -1)
             {
                 string ItemClip = GetItemClip(WebItemID);
                 MenuUrl = ItemClip + LinkUrl;
