@@ -33,7 +33,7 @@ namespace Obtetro.Main.BasicMgt
                   && Request.QueryString["k"] != null)
           {
               OldImgUrl = "/Styles/" + Request.QueryString["img"];
-              ImgName = Request.QueryString["imgname"];
+              ImgName = HttpUtility.HtmlEncode(Request.QueryString["imgname"]);
               CssItemPropertyID = int.Parse(Request.QueryString["c"]);
               k = int.Parse(Request.QueryString["k"]);
               try
