@@ -173,7 +173,7 @@ namespace Obtetro.Help.BasicMgt
         /// <summary>
         /// GO is a client batch separator, not T-SQL, so the file is split on it before execution.
         /// Only a line that is exactly "GO" counts, with no spaces or lower case. Blank lines are
-        /// dropped, and lines after the last GO are not returned.
+        /// dropped, and lines after the last GO form a final batch.
         /// </summary>
         private ArrayList GetSqlList(string SqlScript)
         {
@@ -213,6 +213,10 @@ namespace Obtetro.Help.BasicMgt
 
                     }
                 }
+            }
+            if (sqlFragment.Trim() != "")
+            {
+                arList.Add(sqlFragment);
             }
             objReader.Close();
             return arList;

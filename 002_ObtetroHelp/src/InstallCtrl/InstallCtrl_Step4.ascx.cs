@@ -170,6 +170,10 @@ namespace Obtetro.Help.InstallCtrl
                     Sqlsg = "";
                 }
             }
+            if (Sqlsg.Trim() != "")
+            {
+                SqlList.Add(Sqlsg);
+            }
             sr.Close();
             return SqlList;
         }

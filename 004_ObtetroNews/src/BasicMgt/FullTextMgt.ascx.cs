@@ -144,6 +144,10 @@ namespace Obtetro.News.BasicMgt
                     cmdText = "";
                 }
             }
+            if (cmdText.Trim() != "")
+            {
+                list.Add(cmdText);
+            }
             SqlFile.Close();
 
             return list;

@@ -170,6 +170,10 @@ namespace Obtetro.News.InstallCtrl
                     ss = "";
                 }
             }
+            if (ss.Trim() != "")
+            {
+                mySqlstr.Add(ss);
+            }
             mySr.Close();
             return mySqlstr;
         }

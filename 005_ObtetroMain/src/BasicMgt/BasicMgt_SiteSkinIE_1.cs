@@ -242,6 +242,10 @@ namespace Obtetro.Main.BasicMgt
                   sMainSql = "";
               }
           }
+          if (sMainSql.Trim() != "")
+          {
+              seqline.Add(sMainSql);
+          }
           objReader.Close();
           return seqline;
       }

@@ -182,6 +182,10 @@ namespace Obtetro.Main.InstallCtrl
                     str += "\r\n";
                 }
             }
+            if (str.Trim() != "")
+            {
+                SqlList.Add(str);
+            }
             SRead.Close();
             return SqlList;
         }

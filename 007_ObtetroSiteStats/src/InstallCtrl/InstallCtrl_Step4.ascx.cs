@@ -166,6 +166,10 @@ namespace Obtetro.SiteStats.InstallCtrl
 				}
 					
 			}
+			if (strsql.Trim() != "")
+			{
+				strList.Add(strsql);
+			}
 			sr.Close();
 			return strList;
 		}

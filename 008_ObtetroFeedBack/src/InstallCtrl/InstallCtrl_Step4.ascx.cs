@@ -184,8 +184,7 @@ namespace Obtetro.FeedBack.InstallCtrl
         }
         /// <summary>
         /// A batch ends only at a line that is exactly "GO". "go" or " GO" stays inside the batch,
-        /// and empty lines are dropped. Text after the last GO is never added, so each script must
-        /// end with a GO line.
+        /// and empty lines are dropped. Text after the last GO forms a final batch.
         /// </summary>
         private ArrayList GetSqlList(string SqlScript)
         {
@@ -217,6 +216,10 @@ namespace Obtetro.FeedBack.InstallCtrl
                     ret.Add(retline);
                     retline = "";
                 }
+            }
+            if (retline.Trim() != "")
+            {
+                ret.Add(retline);
             }
             SQLReader.Close();
             return ret;

@@ -179,6 +179,10 @@ namespace Obtetro.AppPack.InstallCtrl
                     SSql = "";
                 }
             }
+            if (SSql.Trim() != "")
+            {
+                SqlList.Add(SSql);
+            }
             objReader.Close();
             return SqlList;
         }
