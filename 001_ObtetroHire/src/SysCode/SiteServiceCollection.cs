@@ -61,6 +61,7 @@ namespace Obtetro.Hire.SysCode
 			//建立实例
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable mydataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_AddSiteService",sParams);
+			System.Web.HttpContext.Current.Cache.Remove("SiteService");
 		}
 		/// <summary>
 		/// 依据提交的详细信息修改一条记录。
@@ -77,6 +78,7 @@ namespace Obtetro.Hire.SysCode
 			//建立实例
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable mydataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_UpdSiteService",sParams);			
+			System.Web.HttpContext.Current.Cache.Remove("SiteService");
 		}
 		/// <summary>
 		/// 依据提交的详细信息删除一条记录。
@@ -89,6 +91,7 @@ namespace Obtetro.Hire.SysCode
 			//建立实例
 			SqlHelper oSqlHelper = new SqlHelper();
 			oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_DelSiteService",sParams);
+			System.Web.HttpContext.Current.Cache.Remove("SiteService");
 		}
 		/// <summary>
 		/// 用来列表列出网站能力。

@@ -44,6 +44,7 @@ namespace Obtetro.Hire.SysCode
 
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem",parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -58,6 +59,7 @@ namespace Obtetro.Hire.SysCode
 
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem",parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 
 		}
 		
@@ -67,6 +69,7 @@ namespace Obtetro.Hire.SysCode
             parameters[0]=new SqlParameter("@WebItemID",SqlDbType.Int); parameters[0].Value=WebItemID;
 		    SqlHelper Sqlh= new SqlHelper();
             Sqlh.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem",parameters);
+            HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		public void PreDelete(WebItem oWebItem)
@@ -77,6 +80,7 @@ namespace Obtetro.Hire.SysCode
 
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem",parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 
 		}
 		public DataTable WebItems()
@@ -95,6 +99,7 @@ namespace Obtetro.Hire.SysCode
             
             SqlHelper Sqlh= new SqlHelper();
             DataTable dWebItem=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd",parameters);
+            HttpRuntime.Cache.Remove("WebItem");
         }
         public DataTable ListWebItemOrd()
 		{

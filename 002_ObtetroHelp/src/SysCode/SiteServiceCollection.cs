@@ -58,6 +58,7 @@ namespace Obtetro.Help.SysCode
 
 			Obtetro.Help.HelperCode.SqlHelper oSqlHelper=new Obtetro.Help.HelperCode.SqlHelper();
 			DataTable dt1=oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_AddSiteService",parameters);
+			HttpContext.Current.Cache.Remove("SiteService");
 		}
 
 		/// <summary>
@@ -92,6 +93,7 @@ namespace Obtetro.Help.SysCode
 			
 			Obtetro.Help.HelperCode.SqlHelper oSqlHelper=new Obtetro.Help.HelperCode.SqlHelper();
 			oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_DelSiteService",parameters);
+			HttpContext.Current.Cache.Remove("SiteService");
 		}
 
 		

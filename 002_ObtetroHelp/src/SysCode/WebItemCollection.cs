@@ -78,6 +78,7 @@ namespace Obtetro.Help.SysCode
 			parms[4].Value = oWebItem.IsDel;
 			SqlHelper oSqlHelper = new SqlHelper();
             DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", parms);		
+            HttpRuntime.Cache.Remove("WebItem");
         }
         #endregion
         #region 更新
@@ -100,6 +101,7 @@ namespace Obtetro.Help.SysCode
 			parms[4].Value = oWebItem.IsDel;
 			SqlHelper oSqlHelper = new SqlHelper();
             DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", parms);
+            HttpRuntime.Cache.Remove("WebItem");
         }
         #endregion
         #region 删除
@@ -113,6 +115,7 @@ namespace Obtetro.Help.SysCode
             parms[0].Value = WebItemID;
             SqlHelper oSqlHelper = new SqlHelper();
             oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", parms);
+            HttpRuntime.Cache.Remove("WebItem");
         }
         #endregion
         #region 逻辑删除
@@ -129,6 +132,7 @@ namespace Obtetro.Help.SysCode
             parms[1].Value = oWebItem.IsDel;
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", parms); 
+            HttpRuntime.Cache.Remove("WebItem");
         }
         #endregion
         #endregion
@@ -147,8 +151,8 @@ namespace Obtetro.Help.SysCode
         }
         #region 更新排序
         /// <summary>
-        /// Changes ListOrder for one item only. The cached WebItem table is not touched here, so
-        /// ListWebItemCache keeps returning the earlier order until that entry leaves the cache.
+        /// Changes ListOrder for one item only, then removes the cached WebItem table so
+        /// ListWebItemCache reloads the new order.
         /// </summary>
         public void UpdWebItemOrd(int WebItemID,int ListOrder)
         {
@@ -159,6 +163,7 @@ namespace Obtetro.Help.SysCode
             parms[1].Value = ListOrder;
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", parms);
+            HttpRuntime.Cache.Remove("WebItem");
         }
         #endregion
         #region 列出排序

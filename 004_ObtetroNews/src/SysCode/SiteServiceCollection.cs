@@ -55,6 +55,7 @@ namespace Obtetro.News.SysCode
             SqlHelper oSqlHelper = new SqlHelper();
 
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddSiteService", sqlParams);
+            HttpContext.Current.Cache.Remove("SiteService");
         }
 
         /// <summary>
@@ -91,6 +92,7 @@ namespace Obtetro.News.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelSiteService", sqlParams);
+            HttpContext.Current.Cache.Remove("SiteService");
         }
 
         /// <summary>

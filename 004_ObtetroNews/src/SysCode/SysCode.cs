@@ -70,6 +70,7 @@ namespace Obtetro.News.SysCode
 			SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt;
             dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", arParams);
+            HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//编辑网站栏目
@@ -91,6 +92,7 @@ namespace Obtetro.News.SysCode
 			SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt;
             dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", arParams);
+            HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//删除一个网站栏目
@@ -102,6 +104,7 @@ namespace Obtetro.News.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
             oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", arParams);
+            HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//预删除
@@ -118,6 +121,7 @@ namespace Obtetro.News.SysCode
 			SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt;
             dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", arParams);
+            HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//输出所有网站栏目
@@ -141,6 +145,7 @@ namespace Obtetro.News.SysCode
 			SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt;
             dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", arParams);
+            HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//按排序显示所有网站栏目
@@ -154,10 +159,9 @@ namespace Obtetro.News.SysCode
 
         /// <summary>
         /// The list is loaded from the database once and the same DataTable instance is then handed
-        /// to every request until the cache drops it. Nothing in this class removes or refreshes
-        /// the "WebItem" entry, so changes made through Add, Update, UpdWebItemOrd, PreDelete or
-        /// Delete only show up here after that. Callers that change the returned table change it
-        /// for everyone.
+        /// to every request until the cache drops it. Add, Update, UpdWebItemOrd, PreDelete and
+        /// Delete remove the "WebItem" entry, so their changes show up on the next call. Callers
+        /// that change the returned table change it for everyone.
         /// </summary>
         public DataTable ListWebItemCache()
         {

@@ -69,6 +69,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//Update
@@ -88,6 +89,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -100,6 +102,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -116,6 +119,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -139,6 +143,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 

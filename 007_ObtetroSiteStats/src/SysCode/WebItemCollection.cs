@@ -64,6 +64,7 @@ namespace Obtetro.SiteStats.SysCode
 
 			HelperCode.SqlHelper oHelper = new HelperCode.SqlHelper();
 			DataTable dt = oHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//更新数据库相对应实体
@@ -83,6 +84,7 @@ namespace Obtetro.SiteStats.SysCode
 
 			HelperCode.SqlHelper oHelper = new HelperCode.SqlHelper();
 			DataTable dt = oHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//从数据库中删除相对应实体
@@ -94,6 +96,7 @@ namespace Obtetro.SiteStats.SysCode
 
 			HelperCode.SqlHelper oHelper = new HelperCode.SqlHelper();
 			oHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		public void PreDelete(WebItem oWebItem)
@@ -108,6 +111,7 @@ namespace Obtetro.SiteStats.SysCode
 
 			HelperCode.SqlHelper oHelper = new HelperCode.SqlHelper();
 			DataTable dt = oHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 		}
 
 
@@ -123,8 +127,7 @@ namespace Obtetro.SiteStats.SysCode
 		//修改站点栏目排序
 		public void UpdWebItemOrd(int WebItemID, int ListOrder)
 		{
-			// ListWebItemCache does not see order changes made here while it still holds its
-			// cached table.
+			// The cached table is removed after the change, so ListWebItemCache sees the new order.
 			SqlParameter[] parameters = {
 					new SqlParameter("@WebItemID", SqlDbType.Int),
 					new SqlParameter("@ListOrder", SqlDbType.Int)};
@@ -133,6 +136,7 @@ namespace Obtetro.SiteStats.SysCode
 
 			HelperCode.SqlHelper oHelper = new HelperCode.SqlHelper();
 			DataTable dt = oHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//获取站点栏目排序列表

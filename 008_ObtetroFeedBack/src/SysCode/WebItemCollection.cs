@@ -74,6 +74,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -97,6 +98,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -111,6 +113,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -129,6 +132,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -152,8 +156,8 @@ namespace Obtetro.FeedBack.SysCode
         /// <param name="ListOrder"></param>
         public void UpdWebItemOrd(int WebItemID, int ListOrder)
         {
-            // The cached "WebItem" table is not cleared here, so ListWebItemCache serves the old
-            // order until that entry is removed.
+            // The cached "WebItem" table is removed after the change, so ListWebItemCache reloads
+            // the new order.
             SqlParameter[] p = new SqlParameter[2];
             p[0] = new SqlParameter("@WebItemID", SqlDbType.Int);
             p[0].Value = WebItemID;
@@ -162,6 +166,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>

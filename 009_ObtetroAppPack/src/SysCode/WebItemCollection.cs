@@ -66,6 +66,7 @@ namespace Obtetro.AppPack.SysCode
 
             SqlHelper mySqlHelper = new SqlHelper();
             DataTable dt = mySqlHelper.ExecuteDataTable(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure,"sp_AddWebItem", myParameter);
+            System.Web.HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -87,6 +88,7 @@ namespace Obtetro.AppPack.SysCode
 
             SqlHelper mySqlHelper = new SqlHelper();
             DataTable dt = mySqlHelper.ExecuteDataTable(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", myParameter);
+            System.Web.HttpRuntime.Cache.Remove("WebItem");
         }
 
         public void Delete(int WebItemID)
@@ -97,6 +99,7 @@ namespace Obtetro.AppPack.SysCode
 
             SqlHelper mySqlHelper = new SqlHelper();
             mySqlHelper.ExecuteNonQuery(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", myParameter);
+            System.Web.HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -113,6 +116,7 @@ namespace Obtetro.AppPack.SysCode
 
             SqlHelper mySqlHelper = new SqlHelper();
             DataTable dt = mySqlHelper.ExecuteDataTable(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", myParameter);
+            System.Web.HttpRuntime.Cache.Remove("WebItem");
         }
 
         public DataTable WebItems()
@@ -139,6 +143,7 @@ namespace Obtetro.AppPack.SysCode
 
             SqlHelper mySqlHelper = new SqlHelper();
             DataTable dt = mySqlHelper.ExecuteDataTable(System.Configuration.ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", myParameter);
+            System.Web.HttpRuntime.Cache.Remove("WebItem");
         }
 
         public DataTable ListWebItemOrd()
@@ -154,9 +159,8 @@ namespace Obtetro.AppPack.SysCode
         /// The list is kept in the application-wide ASP.NET Cache under "WebItem" and loaded
         /// through ListWebItemOrd on a miss. It is stored by indexer, so no expiry or dependency is
         /// set, though the cache may still evict it. The Add, Update, PreDelete, Delete and reorder
-        /// methods here never touch "WebItem". A cached list therefore stays as it was until the
-        /// entry is removed or evicted. Every caller gets the same DataTable instance, so editing
-        /// it changes the list for all requests.
+        /// methods here remove "WebItem", so the next call reloads the list. Every caller gets the
+        /// same DataTable instance, so editing it changes the list for all requests.
         /// </summary>
         public DataTable ListWebItemCache()
         {
