@@ -777,6 +777,8 @@ namespace Obtetro.Main.BasicMgt
                     {
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "jpg,gif,bmp,png";
+                        if (UpdateID == 0)
+                            oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord + "&ModelPageID=" + ModelPageID);
                     }
                     oDefaultModelCollection.UpdDefaultModelImgExt(DefaultModelID, ImgExt);  //更新模块表中文件的扩展名
@@ -790,6 +792,7 @@ namespace Obtetro.Main.BasicMgt
                     if (UpdateID == 0)
                     {
                         oStringHelper.MessageID = 27;
+                        oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&ModelPageID=" + ModelPageID);
                     }
                 }
@@ -804,6 +807,8 @@ namespace Obtetro.Main.BasicMgt
                     {
                         oStringHelper.MessageID = 22;
                         oStringHelper.MessWord = "swf";
+                        if (UpdateID == 0)
+                            oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord + "&ModelPageID=" + ModelPageID);
                     }
                     string FilePath = Server.MapPath("/") + "Main\\ModelFile\\";
@@ -816,6 +821,7 @@ namespace Obtetro.Main.BasicMgt
                     if (UpdateID == 0)
                     {
                         oStringHelper.MessageID = 27;
+                        oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&ModelPageID=" + ModelPageID);
                     }
                 }
