@@ -437,6 +437,10 @@ namespace Obtetro.AppPack.HelperCode
             strChinese = strChinese.Replace("零萬", "零");
             strChinese = strChinese.Replace("零億", "億");
             strChinese = strChinese.Replace("零零", "零");
+            if(((strChinese.Length > 1) && strChinese.EndsWith("零")))
+            {
+                strChinese = strChinese.Substring(0, (strChinese.Length - 1));
+            }
             strChinese = (strChinese + "圆整");
             return strChinese;
         }
