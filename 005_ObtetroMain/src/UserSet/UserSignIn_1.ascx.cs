@@ -36,7 +36,7 @@ namespace Obtetro.Main.UserSet
         protected void btnSend_Click(object sender, EventArgs e)
         {
             string Code = txtCode.Text;
-            if (Session["ImgCode"] == null || Session["ImgCode"].ToString() != Code.ToLower())
+            if (Session["ImgCode"] == null || Session["ImgCode"].ToString() == "" || Session["ImgCode"].ToString() != Code.ToLower())
             {
                 oStringHelper.MessageID = 6;
                 Response.Redirect("/Main/MiniDefault.aspx?MessageId=" + oStringHelper.MessageID, true);
