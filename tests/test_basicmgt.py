@@ -77,16 +77,17 @@ def empty_file():
     return ("", b"", "application/octet-stream")
 
 
-def test_site_menus(adm):
+def test_site_menus(adm, installed):
     head, foot = "Head" + TOKEN, "Foot" + TOKEN
     r = post(adm, url(adm, "SiteMenuMgt.aspx"), {"txtMenuName": head, "txtLinkUrl": "/h.aspx"})
     assert "添加成功" in message(r)
     r = post(adm, url(adm, "SiteMenuMgt.aspx"), {"txtMenuName": foot, "txtLinkUrl": "/f.aspx", "rblShowMode": "2", "rblTargetMode": "1"})
     assert "页尾" in row(r.text, foot) and "新窗" in row(r.text, foot)
     menu_id = row_id(r.text, head, "UpdateID")
-    r = post(adm, url(adm, "SiteMenuMgt.aspx?UpdateID=" + menu_id), {"txtMenuName": head + "b"}, "$btnUpdate")
+    r = post(adm, url(adm, "SiteMenuMgt.aspx?UpdateID=" + menu_id), {"txtMenuName": head + "b", "txtLinkUrl": "https://example.com/h"}, "$btnUpdate")
     assert "修改成功" in message(r)
     assert head + "b" in r.text[:r.text.find('id="form1"')]  # the site header shows the menu
+    assert 'href="https://example.com/h"' in browser().get(installed + "/Main/Default.aspx").text
     r = adm.get(url(adm, "SiteMenuMgt.aspx?UPOrdID=" + menu_id))
     assert re.search(r"<td>1</td>", row(r.text, head + "b"))
     r = adm.get(url(adm, "SiteMenuMgt.aspx?PreDelID=" + menu_id))
@@ -154,6 +155,11 @@ def test_template_pages_and_static_page(adm):
     page_id = row_id(r.text, name, "UpdateID")
     assert "已经存在" in message(post(adm, url(adm, "ModelPageMgt.aspx"), {"txtPageName": name, "txtPageInfo": "again"}))
     assert "默认模版页不能修改或删除" in message(post(adm, url(adm, "ModelPageMgt.aspx"), {"txtPageName": "Default", "txtPageInfo": "x"}))
+    other = row_id(post(adm, url(adm, "ModelPageMgt.aspx"), {"txtPageName": name + "c", "txtPageInfo": "b"}).text, name + "c", "UpdateID")
+    r = post(adm, url(adm, "ModelPageMgt.aspx?UpdateID=" + other), {"txtPageName": name}, "$btnUpdate")
+    page = adm.get(url(adm, "ModelPageList.aspx")).text
+    assert len(re.findall(r">\s*%s\s*<" % name, page)) == 1 and row(page, name + "c")  # renaming onto a taken name is refused
+    adm.get(url(adm, "ModelPageMgt.aspx?DelID=" + other))
     r = post(adm, url(adm, "ModelPageMgt.aspx?UpdateID=" + page_id), {"txtPageName": name + "b"}, "$btnUpdate")
     assert "修改成功" in message(r) and os.path.exists(os.path.join(MAIN_SRC, "Model", name + "b.aspx"))
     # the page's static-page row, shown by HtmlCreatPage
@@ -202,6 +208,8 @@ def test_templates(adm):
     assert "Tpl" + TOKEN in text(adm.get(url(adm, "SiteServiceList.aspx")).text)  # its SQL ran
     r = adm.get(url(adm, "SiteSkinItem.aspx"))
     assert "是" in row(r.text, "Zip" + TOKEN)  # its skin is in use
+    r = post(adm, url(adm, "SiteModelMgt.aspx?UpdateID=" + model), {"txtModelName": "Zip" + TOKEN + "b"}, "$btnUpdate")
+    assert "是" in row(r.text, "Zip" + TOKEN + "b")  # an edit keeps the model in use
     with open(os.path.join(MAIN_SRC, "Styles", "main.css"), encoding="utf-8-sig") as f:
         assert "color:red;" in f.read()
     post(adm, url(adm, "SiteSkinItem.aspx"), {"SiteSkinID": "1"}, "btnChoose")

@@ -201,6 +201,11 @@ def test_visitor_posts_and_admin_replies(feedback, admin, item):
 
     r = visitor.get(feedback + "/Default.aspx?S=%d" % item["id"])
     assert matter in r.text and "回复" + item["tag"] in r.text and item["name"] in r.text
+    bare = add_item(admin, feedback, "无对象" + item["tag"])  # an item with no objects takes messages too
+    bare_type = add_type(admin, feedback, bare, "类型" + item["tag"])
+    url = feedback + "/Topic/TopicPost.aspx?S=%d" % bare
+    r = post(visitor, url, visitor.get(url).text, {"rblFBTypeID": str(bare_type), "txtMatter": matter, "txtSendUser": "访客"})
+    assert "MessageId=10303" in r.url
 
 
 def test_front_page_refuses_a_second_post_within_ten_minutes(feedback, item):

@@ -279,6 +279,8 @@ def test_full_text_switch_and_fill(news, admin, data):
     assert "全文索引已开始增量填充" in r.text
     r = mgt(admin, news, "/NewsMgt/NWTopicSearch.aspx?NWSortID=%d&SearchKey=alpha" % data["top_id"])
     assert data["first"] in r.text and data["second"] not in r.text
+    r = mgt(admin, news, "/NewsMgt/NWTopicSearch.aspx?NWSortID=%d&SearchKey=alpha%%20%%20zzzz" % data["top_id"])
+    assert data["first"] in r.text and data["second"] not in r.text
     r = admin.get(url, timeout=300)
     r = submit(admin, url, r.text, {}, "$btnIsFullText")
     assert "已关闭" in r.text
@@ -338,6 +340,9 @@ def test_sort_binds_a_page_block(news, admin, data):
     assert data["first"] in page and data["second"] in page
     r = mgt(admin, news, "/BasicMgt/DefaultModelMgt.aspx?ModelMode=4&ModelPageID=1&DelID=%d" % model)
     assert "删除成功" in r.text and data["top"] not in r.text
+    name, url, form = "无图" + uid(), news + NEWS + "/BasicMgt/DefaultModelMgt.aspx?ModelMode=2&ModelPageID=0", "ctl00$ChpCenter3$DefaultModelMgt_1_1$"
+    r = submit(admin, url, admin.get(url, timeout=300).text, {"txtModelName": name, form + "rblShowType": "1"}, "$btnSend", {form + "FileImg": ("", b"")})
+    assert "请上传文件" in r.text and name not in mgt(admin, news, "/BasicMgt/DefaultModelList.aspx").text  # no file: no block
 
 
 # 9. Common pages

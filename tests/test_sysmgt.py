@@ -174,6 +174,8 @@ def test_skin_add_with_samples_edit_order_predelete_delete(site, installed):
     r = send(s, b + "SiteSkinMgt.aspx?UpdateID=%d" % sid, {"txtSkinName": "改名皮肤"}, "$btnUpdate",
              files=skin_files(page, ("", b""), ("", b"")))
     assert message(r.text) == "修改成功！" and row(r.text, sid)[1] == "改名皮肤"
+    send(s, b + "SiteSkinMgt.aspx?UpdateID=%d" % sid, {}, "$btnUpdate", files=skin_files(page, ("b.jpg", JPG + b"2"), ("", b"")))
+    assert s.get(installed + "/Main/SiteSkin/%d/Sample_B.jpg" % sid, timeout=60).content == JPG + b"2"  # the big sample alone is saved
     order = int(row(r.text, sid)[4])
     r = go(s, b + "SiteSkinMgt.aspx?UPOrdID=%d" % sid)
     assert int(row(r.text, sid)[4]) == order + 1
