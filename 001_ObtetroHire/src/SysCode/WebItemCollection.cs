@@ -19,6 +19,7 @@ namespace Obtetro.Hire.SysCode
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_GetWebItem",parameters);
 			if(dSys.Rows.Count==0){ throw new Exception(); }
+			oWebItem.WebItemID = WebItemID;
 			oWebItem.ItemName = dSys.Rows[0]["ItemName"].ToString();
 			oWebItem.ItemClip = dSys.Rows[0]["ItemClip"].ToString();
 
@@ -43,6 +44,7 @@ namespace Obtetro.Hire.SysCode
 
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem",parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -57,6 +59,7 @@ namespace Obtetro.Hire.SysCode
 
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem",parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 
 		}
 		
@@ -66,6 +69,7 @@ namespace Obtetro.Hire.SysCode
             parameters[0]=new SqlParameter("@WebItemID",SqlDbType.Int); parameters[0].Value=WebItemID;
 		    SqlHelper Sqlh= new SqlHelper();
             Sqlh.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem",parameters);
+            HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		public void PreDelete(WebItem oWebItem)
@@ -76,6 +80,7 @@ namespace Obtetro.Hire.SysCode
 
 			SqlHelper Sqlh= new SqlHelper();
 			DataTable dSys=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem",parameters);
+			HttpRuntime.Cache.Remove("WebItem");
 
 		}
 		public DataTable WebItems()
@@ -94,6 +99,7 @@ namespace Obtetro.Hire.SysCode
             
             SqlHelper Sqlh= new SqlHelper();
             DataTable dWebItem=Sqlh.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd",parameters);
+            HttpRuntime.Cache.Remove("WebItem");
         }
         public DataTable ListWebItemOrd()
 		{

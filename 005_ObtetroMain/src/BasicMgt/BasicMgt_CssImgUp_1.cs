@@ -33,7 +33,7 @@ namespace Obtetro.Main.BasicMgt
                   && Request.QueryString["k"] != null)
           {
               OldImgUrl = "/Styles/" + Request.QueryString["img"];
-              ImgName = Request.QueryString["imgname"];
+              ImgName = HttpUtility.HtmlEncode(Request.QueryString["imgname"]);
               CssItemPropertyID = int.Parse(Request.QueryString["c"]);
               k = int.Parse(Request.QueryString["k"]);
               try
@@ -116,7 +116,13 @@ namespace Obtetro.Main.BasicMgt
       }
       protected void btnImgDown_Click(object sender, EventArgs e)
       {
-          string TempPath = Server.MapPath("/Main" + OldImgUrl);
+          string TempPath = Path.GetFullPath(Server.MapPath("/Main" + OldImgUrl));
+          string BasePath = Path.GetFullPath(Server.MapPath("/Main/"));
+          if (!TempPath.StartsWith(BasePath, StringComparison.OrdinalIgnoreCase)
+              || !oIOHelper.ChkFileExt("jpg,gif,bmp,png", Path.GetExtension(TempPath).TrimStart('.')))
+          {
+              return;
+          }
           FileInfo TempFile = new FileInfo(TempPath);
           Response.AddHeader("Content-Disposition", "attachment;filename=" +
                        HttpUtility.UrlEncode(TempFile.Name));

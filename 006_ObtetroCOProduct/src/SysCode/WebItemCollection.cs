@@ -40,6 +40,7 @@ namespace  Obtetro.COProduct.SysCode
 				throw new Exception();
 			}
 			
+				oWebItem.WebItemID = WebItemID;
 				oWebItem.ItemName = oDataTable.Rows[0]["ItemName"].ToString();
 				oWebItem.ItemClip = oDataTable.Rows[0]["ItemClip"].ToString();
 				oWebItem.ListOrder = (int) oDataTable.Rows[0]["ListOrder"];
@@ -68,6 +69,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 		}
 
 		//Update
@@ -87,6 +89,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -99,6 +102,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -115,6 +119,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 
@@ -138,6 +143,7 @@ namespace  Obtetro.COProduct.SysCode
 
 			SqlHelper oSqlHelper = new SqlHelper();
 			DataTable oDataTable = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", parameters);
+			System.Web.HttpRuntime.Cache.Remove("WebItem");
 
 		}
 

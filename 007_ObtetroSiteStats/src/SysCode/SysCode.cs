@@ -19,7 +19,7 @@ namespace Obtetro.SiteStats.SysCode
         /// <summary>
         /// Loads one category and throws a plain Exception when no row matches, so a missing ID
         /// cannot be told apart from other failures by exception type. Only the columns read below
-        /// are filled; ToolTypeID on the returned object stays 0.
+        /// are filled, and ToolTypeID is set from the argument.
         /// </summary>
         public ToolType ToolType(int ToolTypeID)
         {
@@ -37,6 +37,7 @@ namespace Obtetro.SiteStats.SysCode
             // These are direct unboxing casts. A NULL column, or one whose SQL type does not
             // match, throws InvalidCastException. For example, a tinyint IsDel comes back as byte
             // and cannot be cast to int.
+            lToolType.ToolTypeID = ToolTypeID;
             lToolType.ToolTypeName = (string)dt.Rows[0]["ToolTypeName"];
             lToolType.IsDel = (int)dt.Rows[0]["IsDel"];
             lToolType.ListOrder = (int)dt.Rows[0]["ListOrder"];
@@ -179,8 +180,7 @@ namespace Obtetro.SiteStats.SysCode
         }
 
         /// <summary>
-        /// Throws a plain Exception when the ID has no row. LanPackID on the returned object stays
-        /// 0.
+        /// Throws a plain Exception when the ID has no row. LanPackID is set from the argument.
         /// </summary>
         public LanPack LanPack(int LanPackID)
         {
@@ -194,6 +194,7 @@ namespace Obtetro.SiteStats.SysCode
             {
                 throw new Exception();
             }
+            lLanPack.LanPackID = LanPackID;
             // ToString turns a NULL name into an empty string. The unboxing casts below throw
             // InvalidCastException on NULL instead.
             lLanPack.LanName = dt.Rows[0]["LanName"].ToString();
@@ -227,7 +228,7 @@ namespace Obtetro.SiteStats.SysCode
         }
         /// <summary>
         /// LanPackID is sent with the four other fields. An object loaded through LanPack(int)
-        /// still has LanPackID 0 unless the caller sets it.
+        /// has LanPackID set from the argument.
         /// </summary>
         public void Update(LanPack oLanPack)
         {

@@ -54,8 +54,8 @@ namespace Obtetro.FeedBack.InstallCtrl
             string MainBase = ioconfig.ReadText(ServerConfigName, "UTF-8");
             // Takes the text after the first "catalog=" in Web.config, up to the next semicolon.
             // For example, "Initial Catalog=FeedDb;User Id=sa" gives "FeedDb". The match is
-            // case-sensitive.
-            MainBaseConn = Regex.Match(MainBase, "(?<=catalog=)[^;]*").Value;
+            // case-insensitive.
+            MainBaseConn = Regex.Match(MainBase, "(?<=catalog=)[^;]*", RegexOptions.IgnoreCase).Value;
             txtDataBase.Text = MainBaseConn;
             txtDataBase.Enabled = false;
         }
@@ -184,8 +184,7 @@ namespace Obtetro.FeedBack.InstallCtrl
         }
         /// <summary>
         /// A batch ends only at a line that is exactly "GO". "go" or " GO" stays inside the batch,
-        /// and empty lines are dropped. Text after the last GO is never added, so each script must
-        /// end with a GO line.
+        /// and empty lines are dropped. Text after the last GO forms a final batch.
         /// </summary>
         private ArrayList GetSqlList(string SqlScript)
         {
@@ -217,6 +216,10 @@ namespace Obtetro.FeedBack.InstallCtrl
                     ret.Add(retline);
                     retline = "";
                 }
+            }
+            if (retline.Trim() != "")
+            {
+                ret.Add(retline);
             }
             SQLReader.Close();
             return ret;

@@ -39,8 +39,9 @@ namespace Obtetro.FeedBack.SysCode
                 throw (new Exception());
             }
 
-            // WebItemID is not set on the result. IsDel is cast as int but IsModel and IsMenu as
+            // WebItemID is set from the argument. IsDel is cast as int but IsModel and IsMenu as
             // byte, so the column types must match or the cast throws.
+            oWebItem.WebItemID = WebItemID;
             oWebItem.ItemName = (string)dt.Rows[0]["ItemName"].ToString();
             oWebItem.ItemClip = (string)dt.Rows[0]["ItemClip"].ToString();
             oWebItem.ListOrder = (int)dt.Rows[0]["ListOrder"];
@@ -73,6 +74,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_AddWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -96,6 +98,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -110,6 +113,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             oSqlHelper.ExecuteNonQuery(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_DelWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -128,6 +132,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PreDelWebItem", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
@@ -151,8 +156,8 @@ namespace Obtetro.FeedBack.SysCode
         /// <param name="ListOrder"></param>
         public void UpdWebItemOrd(int WebItemID, int ListOrder)
         {
-            // The cached "WebItem" table is not cleared here, so ListWebItemCache serves the old
-            // order until that entry is removed.
+            // The cached "WebItem" table is removed after the change, so ListWebItemCache reloads
+            // the new order.
             SqlParameter[] p = new SqlParameter[2];
             p[0] = new SqlParameter("@WebItemID", SqlDbType.Int);
             p[0].Value = WebItemID;
@@ -161,6 +166,7 @@ namespace Obtetro.FeedBack.SysCode
 
             SqlHelper oSqlHelper = new SqlHelper();
             DataTable dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_UpdWebItemOrd", p);
+            HttpRuntime.Cache.Remove("WebItem");
         }
 
         /// <summary>
