@@ -44,7 +44,7 @@ namespace Obtetro.Help.SiteGeneral
         /// </summary>
         private void ChkInstall()
         {
-            bool isIntall = false;//是否安装
+            bool isInstalled = false;//是否安装
             // The cache key includes GetSiteBasic(5), so each value keeps its own install flag.
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] == null)
             {
@@ -55,24 +55,24 @@ namespace Obtetro.Help.SiteGeneral
                 if (!File.Exists(strFile))
                 {
                     Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] = true;
-                    isIntall = true;
+                    isInstalled = true;
                 }
                 else
                 {
                     Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] = false;
-                    isIntall = false;
+                    isInstalled = false;
                 }
             }
             else
             {
                 if ((bool)Cache["IsIntall" + SiteHelper.GetSiteBasic(5)])
                 {
-                    isIntall = false;
+                    isInstalled = false;
                 }
             }
 
 
-            if (isIntall)
+            if (isInstalled)
             {
                 // The flag is removed before redirecting, so the next request checks for the file
                 // again.

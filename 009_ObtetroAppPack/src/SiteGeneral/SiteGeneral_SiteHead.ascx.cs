@@ -61,7 +61,7 @@ namespace Obtetro.AppPack.SiteGeneral
         {
             // Only a fresh file check can trigger the redirect; a cached result, true or false,
             // never does.
-            bool strIsIntall = false;
+            bool isInstalled = false;
             //根据缓存来检验是否安装
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(SiteBasicEnum.CacheKey)] == null)
             {
@@ -72,24 +72,24 @@ namespace Obtetro.AppPack.SiteGeneral
                 if (File.Exists(Configpath) == false)
                 {
                     Cache["IsIntall" + SiteHelper.GetSiteBasic(SiteBasicEnum.CacheKey)] = true;
-                    strIsIntall = true;
+                    isInstalled = true;
                 }
                 else
                 {
                     // Caching false spares later requests the disk check while the entry lives.
                     Cache["IsIntall" + SiteHelper.GetSiteBasic(SiteBasicEnum.CacheKey)] = false;
-                    strIsIntall = false;
+                    isInstalled = false;
                 }
             }
             else
             {
                 if ((bool)Cache["IsIntall" + SiteHelper.GetSiteBasic(SiteBasicEnum.CacheKey)] == true)
                 {
-                    strIsIntall = false;
+                    isInstalled = false;
                 }
             }
 
-            if (strIsIntall)
+            if (isInstalled)
             {
                 //清空 Cache
                 Cache.Remove("IsIntall" + SiteHelper.GetSiteBasic(SiteBasicEnum.CacheKey));
