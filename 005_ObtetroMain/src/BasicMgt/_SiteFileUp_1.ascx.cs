@@ -243,15 +243,15 @@ namespace Obtetro.Main.BasicMgt
         //缩图定位
         private Int32[] GetImgSize(int OldWidth, int OldHeight, int Width, int Height)
         {
-            float intScaleH = (float)(Height * 0.1 / Width * 10);//新图比例
-            float intScaleW = (float)(Width * 0.1 / Height * 10);
+            float scaleH = (float)(Height * 0.1 / Width * 10);//新图比例
+            float scaleW = (float)(Width * 0.1 / Height * 10);
             int WidthNew = 0;
             int HeightNew = 0;
             int XNew = 0;
             int YNew = 0;
             if (OldWidth > OldHeight)
             {
-                WidthNew = (int)(OldHeight / intScaleH);
+                WidthNew = (int)(OldHeight / scaleH);
                 HeightNew = OldHeight;
                 YNew = 0;
                 XNew = (OldWidth - WidthNew) / 2;
@@ -259,7 +259,7 @@ namespace Obtetro.Main.BasicMgt
             else
             {
                 WidthNew = OldWidth;
-                HeightNew = (int)(OldWidth / intScaleW);
+                HeightNew = (int)(OldWidth / scaleW);
                 YNew = (OldHeight - HeightNew) / 2;
                 XNew = 0;
             }
