@@ -58,9 +58,9 @@ namespace Obtetro.Main.InstallCtrl
                 strOSVersion = strOSVersion.Replace(".", "");
                 strOSVersion = strOSVersion.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
 
-                double strVger;
-                strVger = double.Parse(strOSVersion);
-                if (strVger >= 5)
+                double osVersion;
+                osVersion = double.Parse(strOSVersion);
+                if (osVersion >= 5)
                 {
                     IsOS = 1;
                 }
