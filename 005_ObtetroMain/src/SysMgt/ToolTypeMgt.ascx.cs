@@ -79,10 +79,10 @@ namespace Obtetro.Main.SysMgt
             DataTable dt = oUserPowerCollection.ListUserPowerByOrder(20000);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                int strUserPowerID = (int)dt.Rows[i]["UserPowerID"];
-                if (Cache["dtToolType" + strUserPowerID] != null)
+                int userPowerID = (int)dt.Rows[i]["UserPowerID"];
+                if (Cache["dtToolType" + userPowerID] != null)
                 {
-                    Cache.Remove("dtToolType" + strUserPowerID);
+                    Cache.Remove("dtToolType" + userPowerID);
                 }
             }
         }
