@@ -88,12 +88,12 @@ namespace Obtetro.SiteStats.InstallCtrl
 		}
 		private int DoUserAdd()
 		{
-			int strOK=0;
+			int userInfoID=0;
 			SetInfo();
 			try
 			{
 				UserAdd(ref oUserInfo);
-				strOK=oUserInfo.UserInfoID;
+				userInfoID=oUserInfo.UserInfoID;
 
 			}
 			catch(SqlException ex)
@@ -102,16 +102,16 @@ namespace Obtetro.SiteStats.InstallCtrl
 				{
 					oUserInfo=GetUserInfoByUserName(oUserInfo.UserName);
 					UpdUserInfoPass(oUserInfo.UserInfoID,SecurityHelper.SEncryptString(Password));
-					strOK=oUserInfo.UserInfoID;
+					userInfoID=oUserInfo.UserInfoID;
 				}
 				else
 				{
-					strOK=0;
+					userInfoID=0;
 
 					Session["ErrMsg"]="抱歉，发生错误：" + ex.Message.ToString() ;
 				}
 			}
-			return strOK;
+			return userInfoID;
 		}
 		private void UserAdd(ref UserInfo oUserInfo)
 		{
