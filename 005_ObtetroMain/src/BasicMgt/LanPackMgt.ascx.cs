@@ -128,11 +128,11 @@ namespace Obtetro.Main.BasicMgt
                 string item;
                 item = Server.MapPath("/") + ItemClip + "\\Language\\";
                 oIOHelper.ExDir(item);
-                string ddd;
-                ddd = item + XmlName + ".xml";
+                string xmlFile;
+                xmlFile = item + XmlName + ".xml";
                 try
                 {
-                    File.Delete(ddd);
+                    File.Delete(xmlFile);
                 }
                 catch 
                 {
@@ -140,7 +140,7 @@ namespace Obtetro.Main.BasicMgt
                     Response.Redirect("LanPackMgt.aspx?MessageId=" + oStringHelper.MessageID);
                 }
 
-                FileUp.PostedFile.SaveAs(ddd);
+                FileUp.PostedFile.SaveAs(xmlFile);
                 Cache.Remove("LanPack" + WebItemID);
                 oStringHelper.MessageID = 59;
                 Response.Redirect("LanPackList.aspx?MessageId=" + oStringHelper.MessageID + "&WebItemID=" + WebItemID);
@@ -166,11 +166,11 @@ namespace Obtetro.Main.BasicMgt
             //取得项目信息
             WebItemCollection oWebItemCollection = new WebItemCollection();
             System.Data.DataTable dt = oWebItemCollection.ListWebItemCache();
-            System.Data.DataRow[] vrow = dt.Select("WebItemID=" + WebItemID, "");
-            if (vrow.Length > 0)
+            System.Data.DataRow[] row = dt.Select("WebItemID=" + WebItemID, "");
+            if (row.Length > 0)
             {
-                ItemName = vrow[0]["ItemName"].ToString();
-                ItemClip = vrow[0]["ItemClip"].ToString();
+                ItemName = row[0]["ItemName"].ToString();
+                ItemClip = row[0]["ItemClip"].ToString();
             }
             else
             {
@@ -265,11 +265,11 @@ namespace Obtetro.Main.BasicMgt
             string item;
             item = Server.MapPath("/") + ItemClip + "\\Language\\";
             oIOHelper.ExDir(item);
-            string ddd;
-            ddd = item + Path.GetFileName(DownFile) + ".xml";
-            if (File.Exists(ddd))
+            string xmlFile;
+            xmlFile = item + Path.GetFileName(DownFile) + ".xml";
+            if (File.Exists(xmlFile))
             {
-                FileInfo DownloadFile = new FileInfo(ddd);
+                FileInfo DownloadFile = new FileInfo(xmlFile);
                 this.Response.AddHeader("Content-Disposition", "attachment;filename=" + System.Web.HttpUtility.UrlEncode(DownloadFile.Name));
                 this.Response.AddHeader("Content-Length", DownloadFile.Length.ToString());
                 this.Response.ContentType = "APPLICATION/OCTET-STREAM";
