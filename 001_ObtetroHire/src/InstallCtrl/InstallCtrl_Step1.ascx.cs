@@ -68,11 +68,11 @@ namespace Obtetro.Hire.InstallCtrl
 
                 //检测操作系统
 
-                string tmpOS = System.Environment.OSVersion.Version.ToString();
-                tmpOS = tmpOS.Replace(".", "");
-                tmpOS = tmpOS.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
-                double dOS = double.Parse(tmpOS);
-                if (dOS >= 5)
+                string osVersionText = System.Environment.OSVersion.Version.ToString();
+                osVersionText = osVersionText.Replace(".", "");
+                osVersionText = osVersionText.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
+                double osVersion = double.Parse(osVersionText);
+                if (osVersion >= 5)
                 {
                     IsOS = 1;
                 }

@@ -79,11 +79,11 @@ namespace Obtetro.AppPack.InstallCtrl
                 {
                     IsPower = 0;
                 }
-                string OSVSRS = System.Environment.OSVersion.Version.ToString();
-                OSVSRS = OSVSRS.Replace(".", "");
-                OSVSRS = OSVSRS.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
-                double nOSVSRS = double.Parse(OSVSRS);
-                if ((nOSVSRS >= 5))
+                string osVersionText = System.Environment.OSVersion.Version.ToString();
+                osVersionText = osVersionText.Replace(".", "");
+                osVersionText = osVersionText.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
+                double osVersion = double.Parse(osVersionText);
+                if ((osVersion >= 5))
                 {
                     IsOS = 1;
                 }
