@@ -127,23 +127,23 @@ namespace Obtetro.Main.SiteGeneral
         /// </summary>
         private void getPageCount()
         {
-            int HarfShow = ShowCount / 2;
-            if (PageIndex - HarfShow < 1)
+            int HalfShow = ShowCount / 2;
+            if (PageIndex - HalfShow < 1)
             {
                 PageStart = 1;
                 PageEnd = ShowCount;
             }
             else
             {
-                if (PageIndex + HarfShow - 1 > PageCon)
+                if (PageIndex + HalfShow - 1 > PageCon)
                 {
                     PageStart = PageIndex - (ShowCount - (PageCon - PageIndex + 1));
                     PageEnd = PageCon;
                 }
                 else
                 {
-                    PageStart = PageIndex - HarfShow;
-                    PageEnd = PageIndex + HarfShow - 1;
+                    PageStart = PageIndex - HalfShow;
+                    PageEnd = PageIndex + HalfShow - 1;
                 }
             }
         }
