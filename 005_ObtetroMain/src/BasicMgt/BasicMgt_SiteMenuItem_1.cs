@@ -125,19 +125,19 @@ namespace Obtetro.Main.BasicMgt
       private string GetMenuName(string TableName, int TableID)
       {
           WebInfo oWebInfo = new WebInfo();
-          string DefauleName = "";
+          string DefaultName = "";
           switch (TableName)
           {
               case "WebInfo":
                   try
                   {
                       oWebInfo = oWebInfoCollection.WebInfo(TableID);
-                      DefauleName = oWebInfo.Title; ;
+                      DefaultName = oWebInfo.Title; ;
                   }
                   catch { }
                   break;
           }
-          return DefauleName;
+          return DefaultName;
       }
 
 
