@@ -136,9 +136,9 @@ namespace Obtetro.COProduct.COPMgt
                 lblCOPItemID.Text = oCOPItem.PDName;
 
                 ddlListOrder.ClearSelection();
-                int ListInked = ddlListOrder.Items.IndexOf(new ListItem(oCOPCream.ListOrder.ToString(), oCOPCream.ListOrder.ToString()));
-                if (ListInked!=-1) {
-                    ddlListOrder.Items[ListInked].Selected = true;
+                int ListIndex = ddlListOrder.Items.IndexOf(new ListItem(oCOPCream.ListOrder.ToString(), oCOPCream.ListOrder.ToString()));
+                if (ListIndex!=-1) {
+                    ddlListOrder.Items[ListIndex].Selected = true;
                 } else {
                     ddlListOrder.Items.Insert(0, new ListItem(oCOPCream.ListOrder.ToString(), oCOPCream.ListOrder.ToString()));
                     ddlListOrder.Items[0].Selected = true;
