@@ -56,10 +56,10 @@ namespace Obtetro.Help.HPMgt
                 HPSortID=int.Parse(Request.QueryString["HPSortID"]);
 
                 HPSort oHPSort = new HPSort();
-                HPSortCollection oHPSortSollection = new HPSortCollection();
+                HPSortCollection oHPSortCollection = new HPSortCollection();
                 try
                 {
-                    oHPSort = oHPSortSollection.HPSort(HPSortID);
+                    oHPSort = oHPSortCollection.HPSort(HPSortID);
                     ParentPath=oHPSort.SortPath;
                 }
                 catch{}
