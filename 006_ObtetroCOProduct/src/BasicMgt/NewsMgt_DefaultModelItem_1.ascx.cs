@@ -247,25 +247,25 @@ namespace Obtetro.COProduct.BasicMgt
         //判斷那一層是當前層
         private string GetLevel(string SortPath, int SortOrder, int SortCount)
         {
-            string strTurelevel = "";
+            string strIndent = "";
             // Depth is the number of comma-separated pieces minus two. For example, four pieces
             // give two indents and the image n_1.gif.
-            int TureLevel = SortPath.Split(',').Length - 2;
-            for (int i = 0; i < TureLevel; i++)
+            int Level = SortPath.Split(',').Length - 2;
+            for (int i = 0; i < Level; i++)
             {
-                strTurelevel += "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;";
+                strIndent += "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;";
             }
-            TureLevel--;
+            Level--;
             // The last sibling gets tree_n.gif and the others get tree.gif.
             if (SortOrder == SortCount - 1)
             {
-                strTurelevel = strTurelevel + "<img src='/Main/Images/tree_n.gif' alt='' align='absmiddle' />&nbsp;<img src='/Main/Images/n_" + TureLevel + ".gif' />&nbsp;&nbsp;";
+                strIndent = strIndent + "<img src='/Main/Images/tree_n.gif' alt='' align='absmiddle' />&nbsp;<img src='/Main/Images/n_" + Level + ".gif' />&nbsp;&nbsp;";
             }
             else
             {
-                strTurelevel = strTurelevel + "<img src='/Main/Images/tree.gif' alt='' align='absmiddle' />&nbsp;<img src='/Main/Images/n_" + TureLevel + ".gif' />&nbsp;&nbsp;";
+                strIndent = strIndent + "<img src='/Main/Images/tree.gif' alt='' align='absmiddle' />&nbsp;<img src='/Main/Images/n_" + Level + ".gif' />&nbsp;&nbsp;";
             }
-            return strTurelevel;
+            return strIndent;
         }
     }
 }
