@@ -63,7 +63,7 @@ protected HttpApplication ApplicationInstance
 
         private string GetSortNameForPath_s(string SortPath)
         {
-            string Json = "";
+            string SortPathHtml = "";
 
             SortPath = SortPath.Remove(SortPath.Length - 1, 1);
 
@@ -72,19 +72,19 @@ protected HttpApplication ApplicationInstance
             {
                 if (i == 1)
                 {
-                    Json += GetSorName(Int32.Parse(itemArr[i]));
+                    SortPathHtml += GetSorName(Int32.Parse(itemArr[i]));
                 }
                 else
                 {
-                    Json += "<a href='NWTopicList.aspx?NWSortID=" + int.Parse(itemArr[i]) + "' >" + GetSorName(int.Parse(itemArr[i])) + "</a>";
+                    SortPathHtml += "<a href='NWTopicList.aspx?NWSortID=" + int.Parse(itemArr[i]) + "' >" + GetSorName(int.Parse(itemArr[i])) + "</a>";
                 }
                 if (i < itemArr.Length - 1)
                 {
-                    Json += " > ";
+                    SortPathHtml += " > ";
                 }
             }
 
-            return Json;
+            return SortPathHtml;
         }
 
         public string GetSorName(int NWSortID)
