@@ -143,10 +143,10 @@ namespace Obtetro.Main.UserSet
         private void WriteCookie(int UserInfoID)
         {
 
-            HttpCookie c2 = Request.Cookies["UserInfoID"];
-            c2 = new HttpCookie("UserInfoID", SecurityHelper.SEncryptString(UserInfoID.ToString()));
-            c2.Expires = DateTime.MinValue;
-            Response.AppendCookie(c2);
+            HttpCookie userInfoCookie = Request.Cookies["UserInfoID"];
+            userInfoCookie = new HttpCookie("UserInfoID", SecurityHelper.SEncryptString(UserInfoID.ToString()));
+            userInfoCookie.Expires = DateTime.MinValue;
+            Response.AppendCookie(userInfoCookie);
         }
         private static bool IsLocalUrl(string url)
         {
