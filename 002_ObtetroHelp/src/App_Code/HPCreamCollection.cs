@@ -51,10 +51,10 @@ namespace Obtetro.Help.App_Code
 			
 			//获输出参数值
 			oHPCream.HPCreamID = HPCreamID;
-			oHPCream.HPSortID = ((int)(dt.Rows[0]["HPSortID"]));
+			oHPCream.HPSortID = (int)dt.Rows[0]["HPSortID"];
 			oHPCream.SortPath = dt.Rows[0]["SortPath"].ToString();
-			oHPCream.HPArticleID = ((int)(dt.Rows[0]["HPArticleID"]));
-			oHPCream.ListOrder = ((int)(dt.Rows[0]["ListOrder"]));
+			oHPCream.HPArticleID = (int)dt.Rows[0]["HPArticleID"];
+			oHPCream.ListOrder = (int)dt.Rows[0]["ListOrder"];
 			
 			return oHPCream;
 		}

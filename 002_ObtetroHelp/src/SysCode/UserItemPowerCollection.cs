@@ -53,9 +53,9 @@ namespace Obtetro.Help.SysCode
 			
 			//获输出参数值
 			oUserItemPower.UserItemPowerID = UserItemPowerID;
-			oUserItemPower.WebItemID = ((int)(dt.Rows[0]["WebItemID"]));
-			oUserItemPower.UserInfoID = ((int)(dt.Rows[0]["UserInfoID"]));
-			oUserItemPower.UserPowerID = ((int)(dt.Rows[0]["UserPowerID"]));
+			oUserItemPower.WebItemID = (int)dt.Rows[0]["WebItemID"];
+			oUserItemPower.UserInfoID = (int)dt.Rows[0]["UserInfoID"];
+			oUserItemPower.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
 			
 			return oUserItemPower;
 		}

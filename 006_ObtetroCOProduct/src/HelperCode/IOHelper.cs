@@ -34,11 +34,11 @@ namespace Obtetro.COProduct.HelperCode
 			// maps to 3. A ClipUnit of 0 throws DivideByZeroException.
 			if(ClipID%ClipUnit==0)
 			{
-				DirClip=(int)(ClipID/ClipUnit);
+				DirClip=ClipID/ClipUnit;
 			}
 			else
 			{
-				DirClip=(int)(ClipID/ClipUnit+1);
+				DirClip=ClipID/ClipUnit+1;
 			}
 
 			// PadLeft adds zeros up to six digits but never truncates, so 250 with unit 100 gives

@@ -177,7 +177,7 @@ namespace Obtetro.FeedBack.SysCode
 			SqlHelper oSqlHelper = new SqlHelper();
 			dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString,CommandType.StoredProcedure,"sp_PageUserInfoCon",parms);
 			
-			return ((int)(dt.Rows[0][0]));
+			return (int)dt.Rows[0][0];
 		}
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Obtetro.FeedBack.SysCode
             SqlHelper oSqlHelper = new SqlHelper();
             dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PageUserInfoSearchUserNameCon", parms);
 
-            return ((int)(dt.Rows[0][0]));
+            return (int)dt.Rows[0][0];
         }
 
 
@@ -427,7 +427,7 @@ namespace Obtetro.FeedBack.SysCode
             SqlHelper oSqlHelper = new SqlHelper();
             dt = oSqlHelper.ExecuteDataTable(ConfigurationManager.ConnectionStrings["MainBaseConn"].ConnectionString, CommandType.StoredProcedure, "sp_PageUserInfoByPowerCon", parms);
 
-            return ((int)(dt.Rows[0][0]));
+            return (int)dt.Rows[0][0];
         }
 
 

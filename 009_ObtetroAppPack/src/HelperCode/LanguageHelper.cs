@@ -53,7 +53,7 @@ namespace Obtetro.AppPack.HelperCode {
             // Falls back to cn.xml when the chosen pack's file is missing. The fallback path is
             // not checked, so Load throws if it is absent too.
             if(!File.Exists(FileUri)) {
-                FileUri = GetXmlFile((byte)0);
+                FileUri = GetXmlFile(0);
             }
             return FileUri;
         }

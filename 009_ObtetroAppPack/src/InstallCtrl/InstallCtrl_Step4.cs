@@ -97,7 +97,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 DBConn = oConnBuilder.ConnectionString;
                 bool isChk = true;
                 isChk = ChkBase(DBConn);
-                System.Data.DataTable dtProg = ((DataTable)(Session["dtProg"]));
+                System.Data.DataTable dtProg = (DataTable)Session["dtProg"];
                 if (isChk)
                 {
                     DoInputSQL(DBConn, "Main.sql");

@@ -180,10 +180,10 @@ namespace Obtetro.AppPack.InstallCtrl
             {
                 throw new System.Exception();
             }
-            info.UserInfoID = ((int)(dt.Rows[0]["UserInfoID"]));
+            info.UserInfoID = (int)dt.Rows[0]["UserInfoID"];
             info.Password = dt.Rows[0]["Password"].ToString();
             info.Email = dt.Rows[0]["Email"].ToString();
-            info.UserPowerID = ((int)(dt.Rows[0]["UserPowerID"]));
+            info.UserPowerID = (int)dt.Rows[0]["UserPowerID"];
             return info;
         }
     }
