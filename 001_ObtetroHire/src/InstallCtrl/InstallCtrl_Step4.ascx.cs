@@ -94,7 +94,7 @@ namespace Obtetro.Hire.InstallCtrl
                 catch (Exception ex)
                 {
                     CanCon = false;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                     // Response.Redirect ends the request here, so a failed login never reaches the
                     // database steps below.
                     Response.Redirect("Default.aspx?t=" + DateTime.Now);
@@ -158,7 +158,7 @@ namespace Obtetro.Hire.InstallCtrl
             }
             catch (Exception ex)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                 Response.Redirect("Default.aspx?t=" + DateTime.Now);
             }
         }
@@ -267,7 +267,7 @@ namespace Obtetro.Hire.InstallCtrl
                 }
                 catch (Exception ex)
                 {
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                     Response.Redirect("Default.aspx?t=" + DateTime.Now);
                 }
             }

@@ -139,7 +139,7 @@ namespace Obtetro.Hire.InstallCtrl
                 else
                 {
                     chkAid = 0;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + Ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + Ex.Message;
                 }
             }
 

@@ -161,7 +161,7 @@ namespace Obtetro.Help.BasicMgt
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("抱歉，发生错误：" + ex.Message.ToString());
+                    Response.Write("抱歉，发生错误：" + ex.Message);
                     Response.End();
                 }
             }

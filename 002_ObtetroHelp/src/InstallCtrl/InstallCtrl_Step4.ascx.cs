@@ -76,7 +76,7 @@ namespace Obtetro.Help.InstallCtrl
             catch (Exception ex)
             {
                 ResultFlag = false;
-                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                 Response.Redirect("Default.aspx?t=" + DateTime.Now);
             }
             finally
@@ -119,7 +119,7 @@ namespace Obtetro.Help.InstallCtrl
             }
             catch (Exception ex)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                 Response.Redirect("Default.aspx?t=" + DateTime.Now);
             }
         }
@@ -191,7 +191,7 @@ namespace Obtetro.Help.InstallCtrl
                 }
                 catch (Exception ex)
                 {
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                     Response.Redirect("Default.aspx?t=" + DateTime.Now);
                 }
             }

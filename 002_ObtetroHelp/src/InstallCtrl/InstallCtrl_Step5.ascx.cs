@@ -127,7 +127,7 @@ namespace Obtetro.Help.InstallCtrl
                 else
                 {
                     UserInfoID = 0;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                 }
             }
             return UserInfoID;

@@ -104,7 +104,7 @@ namespace Obtetro.News.BasicMgt
                 }
                 catch (Exception e)
                 {
-                    Response.Write("抱歉，发生错误：" + e.Message.ToString());
+                    Response.Write("抱歉，发生错误：" + e.Message);
                     Response.End();
                 }
 

@@ -54,7 +54,7 @@ namespace Obtetro.News.InstallCtrl
                 catch (Exception ex)
                 {
                     creatserver = false;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                     Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
                 }
             }
@@ -107,7 +107,7 @@ namespace Obtetro.News.InstallCtrl
             }
             catch (Exception ex)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
             }
         }
@@ -196,7 +196,7 @@ namespace Obtetro.News.InstallCtrl
                 }
                 catch (Exception ex)
                 {
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                     Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
                 }
             }

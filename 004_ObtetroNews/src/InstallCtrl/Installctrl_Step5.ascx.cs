@@ -113,7 +113,7 @@ namespace Obtetro.News.InstallCtrl
                 else
                 {
                     iReturn = 0;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                 }
             }
             return iReturn;

@@ -266,7 +266,7 @@ namespace Obtetro.Main.BasicMgt
               catch (Exception ex)
               {
                   //发送错误消息
-                  Response.Write("抱歉，发生错误：" + ex.Message.ToString());
+                  Response.Write("抱歉，发生错误：" + ex.Message);
                   Response.End();
               }
           }

@@ -211,7 +211,7 @@ namespace Obtetro.Main.BasicMgt
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("抱歉，发生错误：" + ex.Message.ToString());
+                    Response.Write("抱歉，发生错误：" + ex.Message);
                     Response.End();
                 }
             }

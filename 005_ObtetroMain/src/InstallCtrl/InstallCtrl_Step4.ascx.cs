@@ -49,7 +49,7 @@ namespace Obtetro.Main.InstallCtrl
                 catch (Exception exc)
                 {
                     IsGo = false;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + exc.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + exc.Message;
                     Response.Redirect("Default.aspx?t=" + DateTime.Now + "");
                 }
             }
@@ -92,7 +92,7 @@ namespace Obtetro.Main.InstallCtrl
             }
             catch (Exception e)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + e.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + e.Message;
                 Response.Redirect("Default.aspx?t=" + DateTime.Now + "");
             }
             strSql = "Use Master if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[killspid]') and OBJECTPROPERTY(id, N'IsProcedure') = 1) \r\n" +
@@ -103,7 +103,7 @@ namespace Obtetro.Main.InstallCtrl
             }
             catch (Exception e)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + e.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + e.Message;
                 Response.Redirect("Default.aspx?t=" + DateTime.Now + "");
             }
             strSql="CREATE PROCEDURE killspid \r\n" +
@@ -132,7 +132,7 @@ namespace Obtetro.Main.InstallCtrl
             }
             catch (Exception e)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + e.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + e.Message;
                 Response.Redirect("Default.aspx?t=" + DateTime.Now + "");
             }
         }
@@ -204,7 +204,7 @@ namespace Obtetro.Main.InstallCtrl
                 }
                 catch (Exception e)
                 {
-                    Session["ErrMsg"] = "抱歉，发生错误：" + e.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + e.Message;
                     Response.Redirect("Default.aspx?t=" + DateTime.Now + "");
                 }
             }

@@ -114,7 +114,7 @@ namespace Obtetro.Main.InstallCtrl
                 else
                 {
                     intUserInfoID = 0;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + sqlerr.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + sqlerr.Message;
                 }
             }
             return intUserInfoID;

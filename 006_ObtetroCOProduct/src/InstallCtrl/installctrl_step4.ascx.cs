@@ -77,7 +77,7 @@ namespace Obtetro.COProduct.InstallCtrl
             catch (Exception e1)
             {
                 blnSqlConn = false;
-                Session["ErrMsg"] = "抱歉，发生错误：" + e1.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + e1.Message;
                 // Redirect ends the response, so nothing below runs after a failed connection.
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
             }
@@ -143,7 +143,7 @@ namespace Obtetro.COProduct.InstallCtrl
             }
             catch (Exception e1)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + e1.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + e1.Message;
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
             }
         }
@@ -227,7 +227,7 @@ namespace Obtetro.COProduct.InstallCtrl
                 }
                 catch (Exception e1)
                 {
-                    Session["ErrMsg"] = "抱歉，发生错误：" + e1.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + e1.Message;
                     Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
                 }
             }

@@ -72,7 +72,7 @@ namespace Obtetro.SiteStats.InstallCtrl
 				catch(Exception ex)
 				{
 					chkConn=false;
-					Session["ErrMsg"]="抱歉，发生错误：" + ex.Message.ToString();
+					Session["ErrMsg"]="抱歉，发生错误：" + ex.Message;
 					Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
 				}
 			}
@@ -113,7 +113,7 @@ namespace Obtetro.SiteStats.InstallCtrl
 			}
 			catch(Exception ex)
 			{
-				Session["ErrMsg"]="抱歉，发生错误：" + ex.Message.ToString();
+				Session["ErrMsg"]="抱歉，发生错误：" + ex.Message;
 				Response.Redirect("Default.aspx?t=" + System.DateTime.Now);	
 			}
 		}
@@ -187,7 +187,7 @@ namespace Obtetro.SiteStats.InstallCtrl
 				}
 				catch(Exception ex)
 				{
-					Session["ErrMsg"]="抱歉，发生错误：" + ex.Message.ToString();
+					Session["ErrMsg"]="抱歉，发生错误：" + ex.Message;
 					Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
 				}	
 			}

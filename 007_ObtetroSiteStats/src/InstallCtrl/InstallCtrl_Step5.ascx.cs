@@ -108,7 +108,7 @@ namespace Obtetro.SiteStats.InstallCtrl
 				{
 					userInfoID=0;
 
-					Session["ErrMsg"]="抱歉，发生错误：" + ex.Message.ToString() ;
+					Session["ErrMsg"]="抱歉，发生错误：" + ex.Message ;
 				}
 			}
 			return userInfoID;

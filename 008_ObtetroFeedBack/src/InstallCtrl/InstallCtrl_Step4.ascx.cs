@@ -86,7 +86,7 @@ namespace Obtetro.FeedBack.InstallCtrl
                 catch (Exception ex)
                 {
                     isok = false;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                     // Response.Redirect ends the request, so nothing below runs after a failed
                     // login.
                     Response.Redirect("Default.aspx?t=" + DateTime.Now);
@@ -158,7 +158,7 @@ namespace Obtetro.FeedBack.InstallCtrl
             }
             catch (Exception ex)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                 Response.Redirect("Default.aspx?t=" + DateTime.Now);
             }
 
@@ -252,7 +252,7 @@ namespace Obtetro.FeedBack.InstallCtrl
                 }
                 catch (Exception ex)
                 {
-                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + ex.Message;
                     Response.Redirect("Default.aspx?t=" + DateTime.Now);
                 }
 

@@ -111,7 +111,7 @@ namespace Obtetro.FeedBack.InstallCtrl
                 else
                 {
                     UserInfoID = 0;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + Ex.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + Ex.Message;
                 }
             }
             #endregion

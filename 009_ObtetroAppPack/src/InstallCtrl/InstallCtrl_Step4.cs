@@ -86,7 +86,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 catch (Exception oErr)
                 {
                     isConnect = false;
-                    Session["ErrMsg"] = "抱歉，发生错误：" + oErr.Message.ToString();
+                    Session["ErrMsg"] = "抱歉，发生错误：" + oErr.Message;
                     Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
                 }
             }
@@ -127,7 +127,7 @@ namespace Obtetro.AppPack.InstallCtrl
             }
             catch (Exception oErr)
             {
-                Session["ErrMsg"] = "抱歉，发生错误：" + oErr.Message.ToString();
+                Session["ErrMsg"] = "抱歉，发生错误：" + oErr.Message;
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
             }
         }
@@ -201,7 +201,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 }
                 catch (Exception oErr)
                 {
-                    Session["ErrMsg"] = ("抱歉，发生错误：" + oErr.Message.ToString());
+                    Session["ErrMsg"] = ("抱歉，发生错误：" + oErr.Message);
                     Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
                 }
             }

@@ -135,7 +135,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 else
                 {
                     UserInfoID = 0;
-                    Session["ErrMsg"] = ("抱歉，发生错误：" + SqlErr.Message.ToString());
+                    Session["ErrMsg"] = ("抱歉，发生错误：" + SqlErr.Message);
                 }
             }
             return UserInfoID;
