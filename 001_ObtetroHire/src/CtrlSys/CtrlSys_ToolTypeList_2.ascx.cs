@@ -93,8 +93,7 @@ namespace Obtetro.Hire.CtrlSys
             }
             else
             {
-                string strPath = "/Main";
-                AppPath = strPath;
+                AppPath = "/Main";
             }
             return AppPath;
         }

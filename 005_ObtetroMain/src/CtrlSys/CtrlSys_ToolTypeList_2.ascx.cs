@@ -87,8 +87,7 @@ namespace Obtetro.Main.CtrlSys
             }
             else
             {
-                string AppPath1 = "/Main";
-                AppPath = AppPath1;
+                AppPath = "/Main";
             }
             return AppPath;
         }

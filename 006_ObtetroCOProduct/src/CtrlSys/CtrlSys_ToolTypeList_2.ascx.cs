@@ -92,8 +92,7 @@ namespace Obtetro.COProduct.CtrlSys
             }
             else
             {
-                string Url = "/Main";
-                AppPath = Url;
+                AppPath = "/Main";
             }
             return AppPath;
         }

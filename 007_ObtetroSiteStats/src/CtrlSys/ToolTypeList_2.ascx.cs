@@ -77,8 +77,7 @@ namespace Obtetro.SiteStats.CtrlSys
             }
             else
             {
-                string ToolPath = "/Main";
-                sPath = ToolPath;
+                sPath = "/Main";
             }
 
             return sPath;

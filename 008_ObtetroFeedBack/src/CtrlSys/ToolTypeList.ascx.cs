@@ -74,8 +74,7 @@ namespace Obtetro.FeedBack.CtrlSys
             }
             else
             {
-                string strModule = "/Main";
-                strAppPath = strModule;
+                strAppPath = "/Main";
             }
             return strAppPath;
         }

@@ -50,8 +50,7 @@ public class CtrlSys_ToolTypeList_2 : System.Web.UI.UserControl
 		}
 		else
 		{
-			string AppPath="/Main";
-			ResultStr=AppPath;
+			ResultStr="/Main";
 		}
 		return ResultStr;
 	}
