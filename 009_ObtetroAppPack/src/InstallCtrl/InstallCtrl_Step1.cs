@@ -42,7 +42,7 @@ namespace Obtetro.AppPack.InstallCtrl
         protected void Page_Load(object sender, System.EventArgs e)
         {
             byte AStep = 1;
-            if ((Session["InstallStep"] != null))
+            if (Session["InstallStep"] != null)
             {
                 AStep = byte.Parse(Session["InstallStep"].ToString());
             }
@@ -51,23 +51,23 @@ namespace Obtetro.AppPack.InstallCtrl
                 Session["InstallStep"] = 1;
                 AStep = 1;
             }
-            if ((AStep == 1))
+            if (AStep == 1)
             {
                 Session.Remove("ErrMsg");
                 string FileName = Server.MapPath("/") + "Web.config";
-                if ((System.IO.File.Exists(FileName) == false))
+                if (System.IO.File.Exists(FileName) == false)
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
-                    Response.Redirect(("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx"));
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
                 }
-                string file_obtetro = Server.MapPath(("/" + SiteHelper.GetSiteBasic(7))) + "\\Obtetro.config";
+                string file_obtetro = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
                 if (System.IO.File.Exists(file_obtetro))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";
-                    Response.Redirect(("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx"));
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
                 }
                 IOHelper oIOHelp = new IOHelper();
-                BasicClip = this.Server.MapPath(("/" + SiteHelper.GetSiteBasic(7) + "/"));
+                BasicClip = this.Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "/");
                 string FilePath = BasicClip + "log.txt";
                 try
                 {
@@ -83,7 +83,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 osVersionText = osVersionText.Replace(".", "");
                 osVersionText = osVersionText.Insert(System.Environment.OSVersion.Version.Major.ToString().Length, ".");
                 double osVersion = double.Parse(osVersionText);
-                if ((osVersion >= 5))
+                if (osVersion >= 5)
                 {
                     IsOS = 1;
                 }
@@ -92,8 +92,8 @@ namespace Obtetro.AppPack.InstallCtrl
                     IsOS = 0;
                 }
                 IsSql = 1;
-                if (((IsSql == 1) 
-                            && ((IsOS == 1) && (IsPower == 1))))
+                if ((IsSql == 1) 
+                            && ((IsOS == 1) && (IsPower == 1)))
                 {
                     btnSend.Enabled = true;
                 }

@@ -48,7 +48,7 @@ namespace Obtetro.AppPack.InstallCtrl
         
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            if ((Session["dtProg"] == null))
+            if (Session["dtProg"] == null)
             {
                 Session["InstallStep"] = 3;
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
@@ -138,7 +138,7 @@ namespace Obtetro.AppPack.InstallCtrl
             string sSql = "";
             sSql = "select * from dbo.sysobjects where id = object_id(N\'[dbo].[WebItem]\') and OBJECTPROPERTY(id" +
                 ", N\'IsUserTable\') = 1";
-            if ((oSqlHelper.ExecuteDataTable(DBConn, System.Data.CommandType.Text, sSql).Rows.Count > 0))
+            if (oSqlHelper.ExecuteDataTable(DBConn, System.Data.CommandType.Text, sSql).Rows.Count > 0)
             {
                 hasTable = false;
             }
@@ -152,7 +152,7 @@ namespace Obtetro.AppPack.InstallCtrl
         private System.Collections.ArrayList GetSqlList(string SqlScript)
         {
             bool bl = System.IO.File.Exists(SqlScript);
-            if ((bl == false))
+            if (bl == false)
             {
                 Session["ErrMsg"] = "抱歉，发生错误：安装文件：" + SqlScript + "文件丢失！";
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
@@ -161,14 +161,14 @@ namespace Obtetro.AppPack.InstallCtrl
             System.Collections.ArrayList SqlList = new System.Collections.ArrayList();
             string SSql = "";
             string s = "";
-            while ((objReader.Peek() > -1))
+            while (objReader.Peek() > -1)
             {
                 s = objReader.ReadLine();
-                if ((s == ""))
+                if (s == "")
                 {
                     continue;
                 }
-                if ((s != "GO"))
+                if (s != "GO")
                 {
                     SSql += s;
                     SSql += "\r\n";
@@ -189,7 +189,7 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void DoInputSQL(string DBConn, string SqlFile)
         {
-            string Path = (this.Server.MapPath(("/" + (SiteHelper.GetSiteBasic(7) + "\\install\\sqlscript\\"))));
+            string Path = (this.Server.MapPath("/" + (SiteHelper.GetSiteBasic(7) + "\\install\\sqlscript\\")));
             string FileName = (Path + SqlFile);
             SqlHelper oSqlHelper = new SqlHelper();
             System.Collections.ArrayList lsSqlList = GetSqlList(FileName);

@@ -62,23 +62,23 @@ namespace Obtetro.AppPack.InstallCtrl
             UserName = txtUserName.Text;
             Password = txtPassWord.Text;
             string RePass = txtRePass.Text;
-            if ((UserName.Trim() == ""))
+            if (UserName.Trim() == "")
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写用户名。";
-                Response.Redirect(("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx"));
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
             }
-            if (((Password.Trim() == "") 
-                        || (RePass.Trim() == "")))
+            if ((Password.Trim() == "") 
+                        || (RePass.Trim() == ""))
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写密码。";
-                Response.Redirect(("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx"));
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
             }
-            if ((Password != RePass))
+            if (Password != RePass)
             {
                 Session["ErrMsg"] = "抱歉，发生错误：密码与确认密码不同，请重新填写。";
-                Response.Redirect(("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx"));
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
             }
-            if ((Session["DBConn"] != null))
+            if (Session["DBConn"] != null)
             {
                 DBConn = Session["DBConn"].ToString();
             }
@@ -88,7 +88,7 @@ namespace Obtetro.AppPack.InstallCtrl
                 Response.Redirect("Default.aspx?t=" + System.DateTime.Now);
             }
             int UserInfoID = DoUserAdd();
-            if ((UserInfoID != 0))
+            if (UserInfoID != 0)
             {
                 Session.Remove("ErrMsg");
                 Session["InstallStep"] = 6;
@@ -103,11 +103,11 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void SetInfo()
         {
-            if ((oStringHelper.IsStringForm(UserName) == false))
+            if (oStringHelper.IsStringForm(UserName) == false)
             {
                 Session["ErrMsg"] = ("抱歉，发生错误：用户名：" 
                             + (UserName + "含有非法字符，请重新填写。"));
-                Response.Redirect(("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx"));
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
             }
             oUserInfo.UserName = UserName;
             oUserInfo.Password = SecurityHelper.SEncryptString(Password);
@@ -126,7 +126,7 @@ namespace Obtetro.AppPack.InstallCtrl
             }
             catch (System.Data.SqlClient.SqlException SqlErr)
             {
-                if ((SqlErr.Number == 2627))
+                if (SqlErr.Number == 2627)
                 {
                     oUserInfo = this.GetUserInfoByUserName(oUserInfo.UserName);
                     UpdUserInfoPass(oUserInfo.UserInfoID, SecurityHelper.SEncryptString(Password));
@@ -176,7 +176,7 @@ namespace Obtetro.AppPack.InstallCtrl
             parameter[0].Value = UserName;
             SqlHelper oSqlHelp = new SqlHelper();
             DataTable dt = oSqlHelp.ExecuteDataTable(DBConn, CommandType.StoredProcedure, "sp_GetUserInfoByUserName", parameter);
-            if ((dt.Rows.Count == 0))
+            if (dt.Rows.Count == 0)
             {
                 throw new System.Exception();
             }

@@ -33,14 +33,14 @@ namespace Obtetro.AppPack.InstallCtrl
         
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            if ((Session["InstallStep"] != null))
+            if (Session["InstallStep"] != null)
             {
                 byte AStep = byte.Parse(Session["InstallStep"].ToString());
-                if ((AStep == 6))
+                if (AStep == 6)
                 {
                     Session.Abandon();
                     Cache.Remove("InstallStep");
-                    if ((Session["DBConn"] != null))
+                    if (Session["DBConn"] != null)
                     {
                         DoCopyFile();
                         string DBConn = Session["DBConn"].ToString();
@@ -56,7 +56,7 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void DoCopyFile()
         {
-            string CopyFilePath = (this.Server.MapPath(("/" + (SiteHelper.GetSiteBasic(7) + "\\CopyFile\\"))));
+            string CopyFilePath = (this.Server.MapPath("/" + (SiteHelper.GetSiteBasic(7) + "\\CopyFile\\")));
             string WebInfoFilePath = this.Server.MapPath("/Main\\");
             if (System.IO.Directory.Exists(CopyFilePath))
             {
@@ -66,11 +66,11 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void CopyDir(string srcPath, string aimPath)
         {
-            if ((aimPath[(aimPath.Length - 1)] != System.IO.Path.DirectorySeparatorChar))
+            if (aimPath[(aimPath.Length - 1)] != System.IO.Path.DirectorySeparatorChar)
             {
                 aimPath = (aimPath + System.IO.Path.DirectorySeparatorChar);
             }
-            if ((System.IO.Directory.Exists(aimPath) == false))
+            if (System.IO.Directory.Exists(aimPath) == false)
             {
                 System.IO.Directory.CreateDirectory(aimPath);
             }
@@ -96,23 +96,23 @@ namespace Obtetro.AppPack.InstallCtrl
             bool isCopy = false;
             try
             {
-                if ((System.IO.File.Exists(aimFilePath) == true))
+                if (System.IO.File.Exists(aimFilePath) == true)
                 {
-                    if ((srcFilePath.ToLower().EndsWith("js") || srcFilePath.ToLower().EndsWith("css")))
+                    if (srcFilePath.ToLower().EndsWith("js") || srcFilePath.ToLower().EndsWith("css"))
                     {
                         string src_str = oIOHelper.ReadText(srcFilePath, "UTF-8");
                         string src_ver = "";
-                        if ((src_str.Length > 10))
+                        if (src_str.Length > 10)
                         {
                             src_ver = src_str.Substring(2, 6);
                         }
                         string aim_str = oIOHelper.ReadText(aimFilePath, "UTF-8");
                         string aim_ver = "";
-                        if ((aim_str.Length > 10))
+                        if (aim_str.Length > 10)
                         {
                             aim_ver = aim_str.Substring(2, 6);
                         }
-                        if ((int.Parse(src_ver) > int.Parse(aim_ver)))
+                        if (int.Parse(src_ver) > int.Parse(aim_ver))
                         {
                             isCopy = true;
                         }
@@ -139,8 +139,8 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void DoConfig(string DBConn)
         {
-            string ConfigFile = (this.Server.MapPath(("/" + SiteHelper.GetSiteBasic(7))) + "\\Obtetro.config.xml");
-            string FileName = (this.Server.MapPath(("/" + SiteHelper.GetSiteBasic(7))) + "\\Obtetro.config");
+            string ConfigFile = (this.Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config.xml");
+            string FileName = (this.Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config");
             string Cont = oIOHelper.ReadText(ConfigFile, "UTF-8");
             oIOHelper.WriteText(FileName, Cont, "UTF-8");
         }
