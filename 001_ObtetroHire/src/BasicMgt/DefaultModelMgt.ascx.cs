@@ -653,7 +653,7 @@ namespace Obtetro.Hire.BasicMgt
 
             for (int i = 0; i < dtModelStyle.Rows.Count; i++)
             {
-                dtModelStyle.Rows[i]["StyleIcon"] = "<img src=/" + SiteHelper.GetSiteBasic(7) + "/StyleIcon/" + dtModelStyle.Rows[i]["StyleNo"].ToString() + ".gif />";
+                dtModelStyle.Rows[i]["StyleIcon"] = "<img src=/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/StyleIcon/" + dtModelStyle.Rows[i]["StyleNo"].ToString() + ".gif />";
             }
 
             rblShowType.DataSource = dtModelStyle;
@@ -769,7 +769,7 @@ namespace Obtetro.Hire.BasicMgt
                     }
 
                     oDefaultModelCollection.UpdDefaultModelImgExt(DefaultModelID, ImgExt);
-                    string UpPath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\ModelFile\\";
+                    string UpPath = Server.MapPath("/") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\ModelFile\\";
                     oIOHelper.ExDir(UpPath);
                     string FilePathName = UpPath + DefaultModelID + "." + ImgExt;
                     FileImg.PostedFile.SaveAs(FilePathName);
@@ -804,7 +804,7 @@ namespace Obtetro.Hire.BasicMgt
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
 
-                    string UpPath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\ModelFile\\";
+                    string UpPath = Server.MapPath("/") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\ModelFile\\";
                     oIOHelper.ExDir(UpPath);
                     string FilePathName = UpPath + DefaultModelID + "." + ImgExt;
                     FileFlash.PostedFile.SaveAs(FilePathName);

@@ -122,7 +122,7 @@ namespace Obtetro.Hire.HRSet
                 }
 
 
-                string R_Dir = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\ResumeFile\\" + oIOHelper.GetFullUri(HRResumeID, 2000);
+                string R_Dir = Server.MapPath("/") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\ResumeFile\\" + oIOHelper.GetFullUri(HRResumeID, 2000);
                 oIOHelper.ExDir(R_Dir);
               
                 string Path = R_Dir + SecurityHelper.SEncryptString(HRResumeID.ToString())+".doc";

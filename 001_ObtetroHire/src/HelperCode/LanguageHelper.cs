@@ -87,7 +87,7 @@ namespace Obtetro.Hire.HelperCode
 
             // If the file for the chosen pack is missing, cn.xml is used instead. That fallback
             // path is not checked, so Load throws if it is also missing.
-            Lan_Uri = System.Web.HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(7) + "/Language/" + Lan_Name + ".xml";
+            Lan_Uri = System.Web.HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Language/" + Lan_Name + ".xml";
             if (System.IO.File.Exists(Lan_Uri) == false)
             {
                 Lan_Uri = GetXmlFile(0);
@@ -105,7 +105,7 @@ namespace Obtetro.Hire.HelperCode
         private static String GetXmlFile(byte DefaultID)
         {
             //默认的话调用
-            String LanXmlFile = System.Web.HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(7) + "/Language/" + "cn.xml";
+            String LanXmlFile = System.Web.HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Language/" + "cn.xml";
             return LanXmlFile;
 
 

@@ -69,7 +69,7 @@ namespace Obtetro.Hire.HireMgt
             IOHelper oIOHelper = new IOHelper();
             oHRResume = oHRResumeCollection.HRResume(HRResumeID);
             ResumeFileUri = Server.MapPath("/") + 
-                Obtetro.Hire.HelperCode.SiteHelper.GetSiteBasic(7)+"\\ResumeFile\\" +
+                Obtetro.Hire.HelperCode.SiteHelper.GetSiteBasic((int)SiteBasic.SitePath)+"\\ResumeFile\\" +
                 oIOHelper.GetFullUri(HRResumeID, 2000) +
                 Obtetro.Hire.HelperCode.SecurityHelper.SEncryptString(HRResumeID.ToString()) +
                 ".doc";

@@ -40,19 +40,19 @@ namespace Obtetro.Hire.InstallCtrl
                 if (!System.IO.File.Exists(XmlFile))
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/MiniMessage.aspx");
                 }
 
                 //检查插件是否可以安装
-                string XmlFile2 = Server.MapPath("/" + SiteHelper.GetSiteBasic(7))+ "\\Obtetro.config";
+                string XmlFile2 = Server.MapPath("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath))+ "\\Obtetro.config";
                 if (System.IO.File.Exists(XmlFile2))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Obtetro.config文件。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/MiniMessage.aspx");
                 }
 
                 IOHelper oIOHelper = new IOHelper();
-                BasicClip = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "/");
+                BasicClip = Server.MapPath("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/");
                 //检查目录权限
                 string logFilePath = BasicClip + "log.txt";
                 try

@@ -52,7 +52,7 @@ namespace Obtetro.Hire.InstallCtrl
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
-            string FindPath = Server.MapPath(("/" + SiteHelper.GetSiteBasic(7) + "/Install/")) + "setup.xml";
+            string FindPath = Server.MapPath(("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Install/")) + "setup.xml";
             if (System.IO.File.Exists(FindPath))
             {
                 BindProg(FindPath);
@@ -60,7 +60,7 @@ namespace Obtetro.Hire.InstallCtrl
             else
             {
                 Session["ErrMsg"] = "抱歉，安装文件：setup.xml丢失。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/MiniMessage.aspx");
             }
         }
         #region 绑定安装模块

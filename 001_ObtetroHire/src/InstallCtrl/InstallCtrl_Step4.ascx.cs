@@ -250,7 +250,7 @@ namespace Obtetro.Hire.InstallCtrl
         {
             // Scripts are read from install\sqlscript under the folder from
             // SiteHelper.GetSiteBasic(7).
-            string InstallPath = Server.MapPath(("/" + SiteHelper.GetSiteBasic(7) + "\\install\\sqlscript\\"));
+            string InstallPath = Server.MapPath(("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\install\\sqlscript\\"));
             string SqlScript = InstallPath + SqlFile;
 
             SqlHelper oSqlHelper = new SqlHelper();

@@ -49,19 +49,19 @@ namespace Obtetro.Hire.InstallCtrl
             if (this.UserName.Trim() == "")
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写用户名。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Install/Default.aspx");
             }
 
             if (this.Password.Trim() == "" || RePass.Trim() == "")
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写密码。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Install/Default.aspx");
             }
 
             if (this.Password != RePass)
             {
                 Session["ErrMsg"] = "抱歉，发生错误：密码与确认密码不同，请重新填写。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Install/Default.aspx");
             }
 
             if (Session["DBConn"] != null)
@@ -98,7 +98,7 @@ namespace Obtetro.Hire.InstallCtrl
             if (!this.oStringHelper.IsStringForm(this.UserName))
             {
                 Session["ErrMsg"] = "抱歉，发生错误：用户名：" + this.UserName + "含有非法字符，请重新填写。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Install/Default.aspx");
             }
             this.oUserInfo.UserName = this.UserName;
             this.oUserInfo.Password = SecurityHelper.SEncryptString(this.Password);

@@ -71,7 +71,7 @@ namespace Obtetro.Hire.InstallCtrl
 
         private void DoCopyFile()
         {
-            string InstallPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\CopyFile\\");
+            string InstallPath = Server.MapPath("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\CopyFile\\");
             string MainPath = Server.MapPath("/Main\\");
 
             // Nothing is copied when the CopyFile folder is absent.
@@ -174,9 +174,9 @@ namespace Obtetro.Hire.InstallCtrl
             /*--------------1、复制配置文件模版更新安装文件夹版本的配置文件----------*/
 
             //配置文件模板位置
-            string sourceFilePath = Server.MapPath(("/" + SiteHelper.GetSiteBasic(7))) + "\\Obtetro.config.xml";
+            string sourceFilePath = Server.MapPath(("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath))) + "\\Obtetro.config.xml";
             //更新的文件位置
-            string targetFilePath = Server.MapPath(("/" + SiteHelper.GetSiteBasic(7))) + "\\Obtetro.config";
+            string targetFilePath = Server.MapPath(("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath))) + "\\Obtetro.config";
             //复制文件
             String Configstr = oIOHelper.ReadText(sourceFilePath, "UTF-8");
             oIOHelper.WriteText(targetFilePath, Configstr, "UTF-8");

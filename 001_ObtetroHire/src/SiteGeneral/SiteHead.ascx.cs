@@ -76,7 +76,7 @@ namespace Obtetro.Hire.SiteGeneral
             if (Cache["IsIntall" + HelperCode.SiteHelper.GetSiteBasic(5)] == null)
             {
                 //检查安装标示
-                string IstallUrl = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string IstallUrl = Server.MapPath("/") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\Obtetro.config";
                 if (System.IO.File.Exists(IstallUrl) == false)
                 {
                     Cache["IsIntall" + HelperCode.SiteHelper.GetSiteBasic(5)] = true;
@@ -102,7 +102,7 @@ namespace Obtetro.Hire.SiteGeneral
                 // ends the response, so Page_Load never runs.
                 Cache.Remove("IsIntall" + HelperCode.SiteHelper.GetSiteBasic(5));
                 Session.Clear();
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx", true);
+                Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Install/Default.aspx", true);
             }
         }
         #endregion
@@ -203,7 +203,7 @@ namespace Obtetro.Hire.SiteGeneral
                 }
                 else
                 {
-                    return "/" + SiteHelper.GetSiteBasic(7);
+                    return "/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath);
                 }
             }
         }

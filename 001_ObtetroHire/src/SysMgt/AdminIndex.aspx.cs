@@ -52,20 +52,20 @@ namespace Obtetro.Hire.SysMgt
             else
             {
                 oStringHelper.MessageID = 5;
-                Response.Redirect(("/" + SiteHelper.GetSiteBasic(7)) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
+                Response.Redirect(("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath)) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
             }
 
-            string path = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+            string path = Server.MapPath("/") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\Obtetro.config";
             if(false == System.IO.File.Exists(path))
             {
                 // Clearing InstallStep makes setup start again from its first step.
                 Session.Remove("InstallStep");
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "/Install/Default.aspx");
             }
             ConfigHelper oConfigHelper = new ConfigHelper (path);
             // MgtDefault is appended straight after the folder, so it must begin with a slash and
             // omit ".aspx". For example, "/Main" gives "/folder/Main.aspx".
-            Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + oConfigHelper.GetVale("MgtDefault") + ".aspx"); 
+            Response.Redirect("/" + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + oConfigHelper.GetVale("MgtDefault") + ".aspx"); 
         }
 
         /// <summary>
