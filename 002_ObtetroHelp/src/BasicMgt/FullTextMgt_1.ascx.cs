@@ -147,7 +147,7 @@ namespace Obtetro.Help.BasicMgt
         {
             // The script folder sits under the folder named by GetSiteBasic(7), below
             // install\sqlscript.
-            string UpPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\install\\sqlscript\\");
+            string UpPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "\\install\\sqlscript\\");
 
             string FullPath = UpPath + SqlFile;         // 完整路径
             SqlHelper shelper = new SqlHelper();                 // 数据库帮助

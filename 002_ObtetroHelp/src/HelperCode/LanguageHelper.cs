@@ -75,7 +75,7 @@ namespace Obtetro.Help.HelperCode
             LanPackUse = oLanPackCollection.GetLanPackUse(1);
             // The file name comes from GetLanPackUse(1). If that file does not exist, cn.xml in
             // the same Language folder is used instead.
-            Path = HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(7) + "/Language/" + LanPackUse + ".xml";
+            Path = HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "/Language/" + LanPackUse + ".xml";
             if (!System.IO.File.Exists(Path))
             {
                 Path = GetXmlFile(0);
@@ -88,7 +88,7 @@ namespace Obtetro.Help.HelperCode
         /// </summary>
         private static string GetXmlFile(byte DefaultID)
         {
-            return HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(7) + "/Language/cn.xml";
+            return HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "/Language/cn.xml";
 
         }
         /// <summary>

@@ -46,20 +46,20 @@ namespace Obtetro.Help.InstallCtrl
                 if (!File.Exists(strMainWeb))
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "/MiniMessage.aspx");
                 }
                 //判断是否已经安装
-                string strFile = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+                string strFile = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName)) + "\\Obtetro.config";
                 // An existing config means the site is already installed, so the wizard refuses to
                 // run again.
                 if (File.Exists(strFile))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "/MiniMessage.aspx");
                 }
                 //文件读写权限
                 IOHelper oIOHelper = new IOHelper();
-                BasicClip = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "/");
+                BasicClip = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "/");
                 string logFile = BasicClip + "log.txt";
                 // Rights are tested by writing and then deleting log.txt; any exception from
                 // either call counts as no write permission.

@@ -54,7 +54,7 @@ namespace Obtetro.Help.InstallCtrl
         }
         private void DoCopyFile()
         {
-            string FilePath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\CopyFile\\");
+            string FilePath = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "\\CopyFile\\");
             string BasicPath = Server.MapPath("/Main\\");
             // If there is no CopyFile folder, nothing is copied.
             if (Directory.Exists(FilePath))
@@ -153,9 +153,9 @@ namespace Obtetro.Help.InstallCtrl
         private void DoConfig(string DBConn)
         {
             //生成配置文件 form Obtetro.Config.xml
-            string filePath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config.xml";
+            string filePath = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName)) + "\\Obtetro.config.xml";
             //new Obtetro.Config 
-            string configFile = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+            string configFile = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName)) + "\\Obtetro.config";
             // The config is a copy of the Obtetro.config.xml template text.
             string strConfig = oIOHelper.ReadText(filePath, "UTF-8");
             oIOHelper.WriteText(configFile, strConfig, "UTF-8");

@@ -49,7 +49,7 @@ namespace Obtetro.Help.SiteGeneral
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] == null)
             {
                 //读取配置信息文件
-                string strFile = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string strFile = Server.MapPath("/") + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "\\Obtetro.config";
                 // A missing Obtetro.config is what marks the site as not installed; the install
                 // wizard's last step writes this file.
                 if (!File.Exists(strFile))
@@ -79,7 +79,7 @@ namespace Obtetro.Help.SiteGeneral
                 Cache.Remove("IsIntall" + SiteHelper.GetSiteBasic(5));
                 Session.Clear();
                 // endResponse true stops this request here, so nothing after the redirect runs.
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx", true);
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName) + "/Install/Default.aspx", true);
             }
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace Obtetro.Help.SiteGeneral
                 }
                 else
                 {
-                    return "/" + SiteHelper.GetSiteBasic(7);
+                    return "/" + SiteHelper.GetSiteBasic(SiteConfig.SiteWebName);
                 }
             }
 		}
