@@ -263,7 +263,7 @@ namespace Obtetro.News
             Tool oTool = new Tool();
             ToolCollection oToolCollection = new ToolCollection();
             int ModelID = int.Parse(SiteHelper.GetSiteBasic(5));
-            string strAdminName = SiteHelper.GetSiteBasic(7);
+            string strAdminName = SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot);
             strUrl = strUrl.Remove(0, strAdminName.Length + 1);
 
             try

@@ -90,7 +90,7 @@ namespace Obtetro.News.BasicMgt
 
         private void DoInputSQL(string DBConn, string SqlFile)
         {
-            string aSqlPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\install\\sqlscript\\");
+            string aSqlPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "\\install\\sqlscript\\");
 
             string aSqlScript = aSqlPath + SqlFile;
 

@@ -14,7 +14,7 @@ namespace Obtetro.News.BasicMgt
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            WebItemID = int.Parse(SiteHelper.GetSiteBasic(5));
+            WebItemID = int.Parse(SiteHelper.GetSiteBasic(SiteBasicItem.ModelStyleItem));
             BindList();
         }
 

@@ -22,7 +22,7 @@ namespace Obtetro.News.InstallCtrl
             // setup.xml is looked for in the Install folder under the folder named by
             // GetSiteBasic(7). If it is missing, the error goes into session and the user is sent
             // to MiniMessage.aspx.
-            string XmlFilePath = Server.MapPath("/" + HelperCode.SiteHelper.GetSiteBasic(7) + "/Install/") + "setup.xml";
+            string XmlFilePath = Server.MapPath("/" + HelperCode.SiteHelper.GetSiteBasic(HelperCode.SiteBasicItem.SiteRoot) + "/Install/") + "setup.xml";
             if (System.IO.File.Exists(XmlFilePath))
             {
                 BindProg(XmlFilePath);
@@ -30,7 +30,7 @@ namespace Obtetro.News.InstallCtrl
             else
             {
                 Session["ErrMsg"] = "抱歉，安装文件：setup.xml丢失。";
-                Response.Redirect("/" + HelperCode.SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                Response.Redirect("/" + HelperCode.SiteHelper.GetSiteBasic(HelperCode.SiteBasicItem.SiteRoot) + "/MiniMessage.aspx");
             }
         }
 

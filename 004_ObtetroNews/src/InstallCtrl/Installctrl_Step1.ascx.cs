@@ -44,20 +44,20 @@ namespace Obtetro.News.InstallCtrl
                 if (!System.IO.File.Exists(configFile))
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/MiniMessage.aspx");
                 }
 
-                string newsystem = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+                string newsystem = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot)) + "\\Obtetro.config";
                 if (System.IO.File.Exists(newsystem))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Obtetro.config文件。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/MiniMessage.aspx");
                 }
 
                 //执行检查是否有权限写入库文件 以及库文件存放路径
                 //写入临时日志 然后删除 执行服务器具备写入权限检测
                 IOHelper oIOHelper = new IOHelper();
-                BasicClip = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "/");
+                BasicClip = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/");
                 string LogFile = BasicClip + "log.txt";
                 try
                 {

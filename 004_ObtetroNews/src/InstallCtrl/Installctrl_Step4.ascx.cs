@@ -183,7 +183,7 @@ namespace Obtetro.News.InstallCtrl
         /// </summary>
         private void DoInputSQL(string DBConn, string SqlFile)
         {
-            string fileDir = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\install\\sqlscript\\");
+            string fileDir = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "\\install\\sqlscript\\");
             string SqlScript = fileDir + SqlFile;
 
             SqlHelper oSqlHelper = new SqlHelper();

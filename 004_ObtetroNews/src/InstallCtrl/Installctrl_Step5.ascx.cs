@@ -35,17 +35,17 @@ namespace Obtetro.News.InstallCtrl
             if (UserName.Trim() == "")
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写用户名。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/Install/Default.aspx");
             }
             if (Password.Trim() == "" || RePass.Trim() == "")
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写密码。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/Install/Default.aspx");
             }
             if (Password != RePass)
             {
                 Session["ErrMsg"] = "抱歉，发生错误：密码与确认密码不同，请重新填写。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/Install/Default.aspx");
             }
 
             if (Session["DBConn"] != null)
@@ -82,7 +82,7 @@ namespace Obtetro.News.InstallCtrl
             if (!oStringHelper.IsStringForm(UserName))
             {
                 Session["ErrMsg"] = "抱歉，发生错误：用户名：" + UserName + "含有非法字符，请重新填写。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/Install/Default.aspx");
             }
 
             oUserInfo.UserName = UserName;

@@ -36,7 +36,7 @@ namespace Obtetro.News.InstallCtrl
 
         private void DoCopyFile()
         {
-            string SqlPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "\\CopyFile\\");
+            string SqlPath = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "\\CopyFile\\");
             string AimPath = Server.MapPath("/Main\\");
 
             if (System.IO.Directory.Exists(SqlPath))
@@ -121,8 +121,8 @@ namespace Obtetro.News.InstallCtrl
 
         private void DoConfig(string DBConn)
         {
-            string file = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config.xml";
-            string outfile = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+            string file = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot)) + "\\Obtetro.config.xml";
+            string outfile = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot)) + "\\Obtetro.config";
             string WebConfig = oIOHelper.ReadText(file, "UTF-8");
             oIOHelper.WriteText(outfile, WebConfig, "UTF-8");
         }

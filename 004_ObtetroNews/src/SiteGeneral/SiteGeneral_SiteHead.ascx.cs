@@ -55,7 +55,7 @@ namespace Obtetro.News.SiteGeneral
             // entry is absent.
             if (Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] == null)
             {
-                string FilePath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+                string FilePath = Server.MapPath("/") + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "\\Obtetro.config";
                 // A missing config file sets the flag to true and leads to the install redirect.
                 if (!System.IO.File.Exists(FilePath))
                 {
@@ -85,7 +85,7 @@ namespace Obtetro.News.SiteGeneral
                 Cache.Remove("IsIntall" + SiteHelper.GetSiteBasic(5));
                 Session.Clear();
                 // endResponse true ends the request here; nothing after this call runs.
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx",true);
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/Install/Default.aspx",true);
             }
         }
 
@@ -171,7 +171,7 @@ namespace Obtetro.News.SiteGeneral
                 }
                 else
                 {
-                    return "/" + SiteHelper.GetSiteBasic(7);
+                    return "/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot);
                 }
             }
         }

@@ -39,20 +39,20 @@ namespace Obtetro.News.SysMgt
             else
             {
                 oStringHelper.MessageID = 5;
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
             }
 
             // GetSiteBasic(7) is used as the site folder in every path and URL below.
-            String strCfgPath = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) +"\\"+ "Obtetro.config";
+            String strCfgPath = Server.MapPath("/") + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) +"\\"+ "Obtetro.config";
             if (File.Exists(strCfgPath) == false)
             {
                 Session.Remove("InstallStep");
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + "/Install/Default.aspx");
             }
 
             ConfigHelper oConfig = new ConfigHelper(strCfgPath);
             // The target page is the config value MgtDefault plus ".aspx".
-            Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + oConfig.GetVale("MgtDefault") + ".aspx");
+            Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteBasicItem.SiteRoot) + oConfig.GetVale("MgtDefault") + ".aspx");
         }
 
         /// <summary>
