@@ -29,7 +29,7 @@ namespace Obtetro.Main.AjaxFileInfo
         {
             ImgName = "";
             // GetSiteBasic(5) must return integer text or int.Parse throws.
-            WebItemID = int.Parse(SiteHelper.GetSiteBasic(5));
+            WebItemID = int.Parse(SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID));
             BindList();
         }
 

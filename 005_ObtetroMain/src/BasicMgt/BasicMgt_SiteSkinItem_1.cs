@@ -93,7 +93,7 @@ namespace Obtetro.Main.BasicMgt
 
         private void SetSkinClip(int SiteSkinID)
         {
-            int SiteHead = int.Parse(SiteHelper.GetSiteBasic(5));
+            int SiteHead = int.Parse(SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID));
             string SkinClip = Server.MapPath("/Main/SiteSkin/") + SiteSkinID + "\\";
             string ClipPath = Server.MapPath("/");
 

@@ -75,7 +75,7 @@ namespace Obtetro.Main.BasicMgt
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            dtModelStyle = oModelStyleCollection.ListModelStyleByItem(int.Parse(SiteHelper.GetSiteBasic(5)));
+            dtModelStyle = oModelStyleCollection.ListModelStyleByItem(int.Parse(SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)));
             #region 获取参数
 
             if (Request.QueryString["ModelPageID"] != null)

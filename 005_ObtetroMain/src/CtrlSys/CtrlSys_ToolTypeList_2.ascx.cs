@@ -46,7 +46,7 @@ namespace Obtetro.Main.CtrlSys
             }
 
             //进行模块筛选
-            int WebItemID = int.Parse(SiteHelper.GetSiteBasic(5));
+            int WebItemID = int.Parse(SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID));
             //under this master a part's pages (HtmlCreater) show that part's tool types
             DataRow[] drWebItem = oWebItemCollection.ListWebItemCache().Select("ItemClip='" + System.Text.RegularExpressions.Regex.Match(Request.FilePath, @"(?<=^/)\w*(?=/)").Value + "'");
             if (drWebItem.Length > 0) { WebItemID = (int)drWebItem[0]["WebItemID"]; }

@@ -16,11 +16,11 @@ namespace Obtetro.Main.HelperCode
     {
         public static string GetLanContent(int LanNo)
         {
-            DataTable dt = (DataTable)HttpContext.Current.Cache["LanPack" + SiteHelper.GetSiteBasic(5)];
+            DataTable dt = (DataTable)HttpContext.Current.Cache["LanPack" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)];
             if (dt == null)
             {
                 dt = GetLanData();
-                HttpContext.Current.Cache["LanPack" + SiteHelper.GetSiteBasic(5)] = dt;
+                HttpContext.Current.Cache["LanPack" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)] = dt;
             }
             DataRow[] rows = dt.Select("LanNo=" + LanNo);
             return rows.Length > 0 ? rows[0]["LanContent"].ToString() : "";
@@ -28,7 +28,7 @@ namespace Obtetro.Main.HelperCode
 
         private static DataTable GetLanData()
         {
-            string Folder = HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(7) + "/Language/";
+            string Folder = HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemName) + "/Language/";
             string FileUri = Folder + new LanPackCollection().GetLanPackUse(1) + ".xml";
             if (!File.Exists(FileUri))
             {

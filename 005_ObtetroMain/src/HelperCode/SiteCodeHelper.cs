@@ -28,15 +28,15 @@ namespace Obtetro.Main.HelperCode
 
             // The whole snippet table is cached per site under "SiteCode" plus GetSiteBasic(5),
             // which must parse as an int. A live HttpContext is required.
-            if (HttpContext.Current.Cache["SiteCode" + SiteHelper.GetSiteBasic(5)] != null)
+            if (HttpContext.Current.Cache["SiteCode" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)] != null)
             {
-                table = (DataTable)HttpContext.Current.Cache["SiteCode" + SiteHelper.GetSiteBasic(5)];
+                table = (DataTable)HttpContext.Current.Cache["SiteCode" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)];
             }
             else
             {
                 SiteCodeCollection oSiteCodeCollection = new SiteCodeCollection();
-                table = oSiteCodeCollection.ListSiteCodeByNo(int.Parse(SiteHelper.GetSiteBasic(5)));
-                HttpContext.Current.Cache["SiteCode" + SiteHelper.GetSiteBasic(5)] = table;
+                table = oSiteCodeCollection.ListSiteCodeByNo(int.Parse(SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)));
+                HttpContext.Current.Cache["SiteCode" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)] = table;
             }
 
             DataRow[] myRows = table.Select("SiteCodeNo=" + SiteCodeNo, "");

@@ -63,30 +63,30 @@ namespace Obtetro.Main.SiteGeneral
         private void ChkInstall()
         {
             bool IsReload = false;
-            if (Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] == null)
+            if (Cache["IsIntall" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)] == null)
             {
                 string sPath = Server.MapPath("/") + "Web.config";
                 if (!File.Exists(sPath))
                 {
-                    Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] = true;
+                    Cache["IsIntall" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)] = true;
                     IsReload = true;
                 }
                 else
                 {
-                    Cache["IsIntall" + SiteHelper.GetSiteBasic(5)] = false;
+                    Cache["IsIntall" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)] = false;
                     IsReload = false;
                 }
             }
             else
             {
-                if ((bool)Cache["IsIntall" + SiteHelper.GetSiteBasic(5)])
+                if ((bool)Cache["IsIntall" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID)])
                 {
                     IsReload = false;
                 }
             }
             if (IsReload)
             {
-                Cache.Remove("IsIntall" + SiteHelper.GetSiteBasic(5));
+                Cache.Remove("IsIntall" + SiteHelper.GetSiteBasic(SysCode.WebBasicMgtInfo.WebItemID));
                 Session.Clear();
                 // Passing true ends the response here, so nothing after this runs for the request.
                 Response.Redirect("/Main/Install/Default.aspx", true);
