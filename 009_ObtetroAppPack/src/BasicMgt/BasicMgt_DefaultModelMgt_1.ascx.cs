@@ -749,7 +749,7 @@ namespace Obtetro.AppPack.BasicMgt
             dtModelStyle.Columns.Add("StyleIcon", System.Type.GetType("System.String"));
             for (int i = 0; i < dtModelStyle.Rows.Count; i++)
             {
-                dtModelStyle.Rows[i]["StyleIcon"] = "<img src=/" + SiteHelper.GetSiteBasic(7) + "/StyleIcon/" + dtModelStyle.Rows[i]["StyleNo"].ToString() + ".gif />";
+                dtModelStyle.Rows[i]["StyleIcon"] = "<img src=/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/StyleIcon/" + dtModelStyle.Rows[i]["StyleNo"].ToString() + ".gif />";
             }
 
             rblShowType.DataSource = dtModelStyle;
@@ -857,7 +857,7 @@ namespace Obtetro.AppPack.BasicMgt
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
                     oDefaultModelCollection.UpdDefaultModelImgExt(DefaultModelID, ImgExt);
-                    string path = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\ModelFile\\";
+                    string path = Server.MapPath("/") + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "\\ModelFile\\";
                     oIOHelper.ExDir(path);
                     string filePath = path + DefaultModelID + "." + ImgExt;
 
@@ -886,7 +886,7 @@ namespace Obtetro.AppPack.BasicMgt
                         if (UpdateID == 0) oDefaultModelCollection.Delete(DefaultModelID);
                         Response.Redirect("DefaultModelList.aspx?MessageId=" + oStringHelper.MessageID + "&MessWord=" + oStringHelper.MessWord);
                     }
-                    string path = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\ModelFile\\";
+                    string path = Server.MapPath("/") + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "\\ModelFile\\";
                     oIOHelper.ExDir(path);
                     string filePath = path + DefaultModelID + "." + ImgExt;
 

@@ -21,12 +21,12 @@ namespace Obtetro.AppPack.HelperCode {
             DataTable oData = new DataTable();
             // Check and fill are not locked. Concurrent first requests may each parse the file,
             // and whichever stores last is kept.
-            if(HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(5)] == null) {
+            if(HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.CacheKey)] == null) {
                 oData = GetLanData();
-                HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(5)] = oData;
+                HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.CacheKey)] = oData;
             }
             else {
-                oData = (DataTable)HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(5)];
+                oData = (DataTable)HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.CacheKey)];
             }
             // LanNo is an int, so the filter is always plain, e.g. "LanNo=12". An unknown number
             // returns an empty string.
@@ -41,7 +41,7 @@ namespace Obtetro.AppPack.HelperCode {
         /// Overwrites the cached table. Call after the language file or choice changes.
         /// </summary>
         public static void GetLanPack(){
-              HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(5)] = GetLanData();
+              HttpContext.Current.Cache["LanPack"+SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.CacheKey)] = GetLanData();
         }
 
         private static string GetXmlFile() {
@@ -49,7 +49,7 @@ namespace Obtetro.AppPack.HelperCode {
             string LanPack = "";
             LanPackCollection oLanPackCollection = new LanPackCollection();
             LanPack = oLanPackCollection.GetLanPackUse(1);
-            FileUri = HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(7) + "/Language/" + LanPack + ".xml";
+            FileUri = HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/Language/" + LanPack + ".xml";
             // Falls back to cn.xml when the chosen pack's file is missing. The fallback path is
             // not checked, so Load throws if it is absent too.
             if(!File.Exists(FileUri)) {
@@ -59,7 +59,7 @@ namespace Obtetro.AppPack.HelperCode {
         }
 
         private static string GetXmlFile(byte DefaultID) {
-            return HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(7) + "/Language/cn.xml";
+            return HttpContext.Current.Server.MapPath("//") + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/Language/cn.xml";
         }
 
         private static DataTable GetLanData() {

@@ -58,16 +58,16 @@ namespace Obtetro.AppPack.InstallCtrl
                 if (System.IO.File.Exists(FileName) == false)
                 {
                     Session["ErrMsg"] = "错误，Main主程序丢失或未安装，禁止执行插件安装，请在Main主程序下执行安装。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/MiniMessage.aspx");
                 }
-                string file_obtetro = Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config";
+                string file_obtetro = Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName)) + "\\Obtetro.config";
                 if (System.IO.File.Exists(file_obtetro))
                 {
                     Session["ErrMsg"] = "错误，禁止执行安装，如想重新安装，请删除Qihezi.config文件。";
-                    Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+                    Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/MiniMessage.aspx");
                 }
                 IOHelper oIOHelp = new IOHelper();
-                BasicClip = this.Server.MapPath("/" + SiteHelper.GetSiteBasic(7) + "/");
+                BasicClip = this.Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/");
                 string FilePath = BasicClip + "log.txt";
                 try
                 {

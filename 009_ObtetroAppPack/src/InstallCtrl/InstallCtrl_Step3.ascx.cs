@@ -20,7 +20,7 @@ public class InstallCtrl_Step3 : System.Web.UI.UserControl
 	protected HtmlForm Form1;
 	protected void Page_Load(object sender, EventArgs e)
 	{
-string FilePath=Server.MapPath("/"+ SiteHelper.GetSiteBasic(7) +"/Install/")+"setup.xml";
+string FilePath=Server.MapPath("/"+ SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) +"/Install/")+"setup.xml";
 	if (File.Exists(FilePath))
 	{
 		BindProg(FilePath);
@@ -28,7 +28,7 @@ string FilePath=Server.MapPath("/"+ SiteHelper.GetSiteBasic(7) +"/Install/")+"se
 	else
 	{
 		Session["ErrMsg"] = "抱歉，安装文件：setup.xml丢失。";
-		Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx");
+		Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/MiniMessage.aspx");
 	}
    }
 		private void BindProg(string XmlFile)

@@ -189,7 +189,7 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void DoInputSQL(string DBConn, string SqlFile)
         {
-            string Path = (this.Server.MapPath("/" + (SiteHelper.GetSiteBasic(7) + "\\install\\sqlscript\\")));
+            string Path = (this.Server.MapPath("/" + (SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "\\install\\sqlscript\\")));
             string FileName = (Path + SqlFile);
             SqlHelper oSqlHelper = new SqlHelper();
             System.Collections.ArrayList lsSqlList = GetSqlList(FileName);

@@ -65,18 +65,18 @@ namespace Obtetro.AppPack.InstallCtrl
             if (UserName.Trim() == "")
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写用户名。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/Install/Default.aspx");
             }
             if ((Password.Trim() == "") 
                         || (RePass.Trim() == ""))
             {
                 Session["ErrMsg"] = "抱歉，发生错误：请填写密码。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/Install/Default.aspx");
             }
             if (Password != RePass)
             {
                 Session["ErrMsg"] = "抱歉，发生错误：密码与确认密码不同，请重新填写。";
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/Install/Default.aspx");
             }
             if (Session["DBConn"] != null)
             {
@@ -107,7 +107,7 @@ namespace Obtetro.AppPack.InstallCtrl
             {
                 Session["ErrMsg"] = ("抱歉，发生错误：用户名：" 
                             + (UserName + "含有非法字符，请重新填写。"));
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/Install/Default.aspx");
             }
             oUserInfo.UserName = UserName;
             oUserInfo.Password = SecurityHelper.SEncryptString(Password);

@@ -56,7 +56,7 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void DoCopyFile()
         {
-            string CopyFilePath = (this.Server.MapPath("/" + (SiteHelper.GetSiteBasic(7) + "\\CopyFile\\")));
+            string CopyFilePath = (this.Server.MapPath("/" + (SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "\\CopyFile\\")));
             string WebInfoFilePath = this.Server.MapPath("/Main\\");
             if (System.IO.Directory.Exists(CopyFilePath))
             {
@@ -139,8 +139,8 @@ namespace Obtetro.AppPack.InstallCtrl
         
         private void DoConfig(string DBConn)
         {
-            string ConfigFile = (this.Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config.xml");
-            string FileName = (this.Server.MapPath("/" + SiteHelper.GetSiteBasic(7)) + "\\Obtetro.config");
+            string ConfigFile = (this.Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName)) + "\\Obtetro.config.xml");
+            string FileName = (this.Server.MapPath("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName)) + "\\Obtetro.config");
             string Cont = oIOHelper.ReadText(ConfigFile, "UTF-8");
             oIOHelper.WriteText(FileName, Cont, "UTF-8");
         }

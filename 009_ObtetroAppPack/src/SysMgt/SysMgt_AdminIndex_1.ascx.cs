@@ -32,18 +32,18 @@ namespace Obtetro.AppPack.SysMgt
             else
             {
                 oStringHelper.MessageID = 5;
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/MiniMessage.aspx?MessageId=" + oStringHelper.MessageID);
             }
 
-            string strMapFile = Server.MapPath("/") + SiteHelper.GetSiteBasic(7) + "\\Obtetro.config";
+            string strMapFile = Server.MapPath("/") + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "\\Obtetro.config";
             if (!System.IO.File.Exists(strMapFile))
             {
                 Session.Remove("InstallStep");
-                Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + "/Install/Default.aspx");
+                Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + "/Install/Default.aspx");
             }
 
             ConfigHelper configHelper = new ConfigHelper(strMapFile);
-            Response.Redirect("/" + SiteHelper.GetSiteBasic(7) + configHelper.GetVale("MgtDefault") + ".aspx");
+            Response.Redirect("/" + SiteHelper.GetSiteBasic(SiteConfig.SiteBasicEnum.AppPackName) + configHelper.GetVale("MgtDefault") + ".aspx");
 
         }
 
