@@ -120,7 +120,7 @@ public sealed partial class Session
                 AddObject(dc.ConstraintIdentifier?.Value ?? AutoName("DF", table), "D", info.Id, expr, cn);
                 if (notNull || dc.WithValues)
                 {
-                    var tr = new Tr(this, f);
+                    var tr = new Translator(this, f);
                     NonQuery($"UPDATE {Q(table)} SET {Q(cn)} = {tr.Expr(ParseExpr(expr))}", tr.Params);
                 }
             }
@@ -147,7 +147,7 @@ public sealed partial class Session
                         AddObject(cname, "D", info.Id, FragmentText(dc.Expression), col.Name);
                         if (dc.WithValues)
                         {
-                            var tr = new Tr(this, f);
+                            var tr = new Translator(this, f);
                             NonQuery($"UPDATE {Q(table)} SET {Q(col.Name)} = {tr.Expr(dc.Expression)} WHERE {Q(col.Name)} IS NULL", tr.Params);
                         }
                         break;
@@ -270,7 +270,7 @@ public sealed partial class Session
         bool exists = ObjectId(name, "V") != null;
         if (alter && !exists) throw new SqlError(208, $"Invalid object name '{name}'.");
         if (!alter && ObjectId(name) != null) throw new SqlError(2714, $"There is already an object named '{name}' in the database.");
-        var tr = new Tr(this, new Frame());
+        var tr = new Translator(this, new Frame());
         string sql = tr.Query(v.SelectStatement.QueryExpression);
         if (tr.Params.Count > 0) throw new SqlError(4104, "A view cannot reference variables.");
         string cols = v.Columns.Count > 0 ? "(" + string.Join(", ", v.Columns.Select(c => Q(c.Value))) + ")" : "";

@@ -10,7 +10,7 @@ public sealed partial class Session
     readonly Dictionary<string, Dictionary<string, string>> tempDefaults = new(StringComparer.OrdinalIgnoreCase);
     static readonly Dictionary<string, ScalarExpression> exprCache = new();
 
-    static string Q(string s) => Tr.Q(s);
+    static string Q(string s) => Translator.Q(s);
     static SqlError NotSupported(TSqlFragment f, string what) =>
         new SqlError(40517, $"{what} is not supported by this SQL Server stand-in (line {f?.StartLine}).");
 
@@ -214,7 +214,7 @@ public sealed partial class Session
                 {
                     var c = GetCursor(oc.Cursor);
                     if (c.IsOpen) throw new SqlError(16905, "The cursor is already open.");
-                    var tr = new Tr(this, c.Frame);
+                    var tr = new Translator(this, c.Frame);
                     c.Rows = Query(tr.Query(c.Select.QueryExpression, true), tr.Params).rows;
                     c.Pos = -1; c.IsOpen = true;
                     rowCount = c.Rows.Count;
@@ -349,7 +349,7 @@ public sealed partial class Session
                 Done(1, 0xC1);
                 return;
             }
-            var tr0 = new Tr(this, f);
+            var tr0 = new Translator(this, f);
             var (_, _, rows0) = Query(tr0.Query(qe, true), tr0.Params, rowCountLimit);
             foreach (var row in rows0)
                 for (int j = 0; j < sets.Count; j++) Assign(f, sets[j].Variable.Name, sets[j].AssignmentKind, row[j]);
@@ -357,7 +357,7 @@ public sealed partial class Session
             Done(rows0.Count, 0xC1);
             return;
         }
-        var tr = new Tr(this, f);
+        var tr = new Translator(this, f);
         string sql = tr.Query(qe, true);
         if (s.Into != null)
         {
@@ -450,7 +450,7 @@ public sealed partial class Session
         _ => expr,
     };
 
-    string DefaultSql(TableInfoData info, ColInfo c, Tr tr)
+    string DefaultSql(TableInfoData info, ColInfo c, Translator tr)
     {
         string def = c.Default;
         if (def == null && tempDefaults.TryGetValue(info.Name, out var td)) td.TryGetValue(c.Name, out def);
@@ -478,7 +478,7 @@ public sealed partial class Session
         if (ident != null && cols.Contains(ident) && !string.Equals(identityInsert, table, StringComparison.OrdinalIgnoreCase))
             throw new SqlError(544, $"Cannot insert explicit value for identity column in table '{table}' when IDENTITY_INSERT is set to OFF.");
         var defs = Defaulted(info, cols);
-        var tr = new Tr(this, f);
+        var tr = new Translator(this, f);
         tr.PushTable(table, table);
         string colList = string.Join(", ", cols.Concat(defs).Select(c => Q(c.Name)));
         string sql;
@@ -521,7 +521,7 @@ public sealed partial class Session
                     foreach (var row in captured)
                     {
                         if (row.Length != cols.Count) throw new SqlError(213, "Column name or number of supplied values does not match table definition.");
-                        var tr2 = new Tr(this, f);
+                        var tr2 = new Translator(this, f);
                         var vals = row.Select((x, i) => WrapFor(cols[i], tr2.P(x))).Concat(defs.Select(c => DefaultSql(info, c, tr2)));
                         total += NonQuery($"INSERT INTO {Q(table)} ({colList}) VALUES ({string.Join(", ", vals)})", tr2.Params);
                     }
@@ -568,7 +568,7 @@ public sealed partial class Session
         return (target, null);
     }
 
-    string SetSql(AssignmentSetClause sc, TableInfoData info, Tr tr)
+    string SetSql(AssignmentSetClause sc, TableInfoData info, Translator tr)
     {
         if (sc.Variable != null) throw NotSupported(sc, "SET @variable = column = ...");
         string cn = sc.Column.MultiPartIdentifier.Identifiers[^1].Value;
@@ -592,7 +592,7 @@ public sealed partial class Session
         if (spec.OutputClause != null || spec.OutputIntoClause != null) throw NotSupported(u, "UPDATE ... OUTPUT");
         if (spec.WhereClause?.Cursor != null) throw NotSupported(u, "WHERE CURRENT OF");
         string target = TargetTable(spec.Target, f);
-        var tr = new Tr(this, f);
+        var tr = new Translator(this, f);
         string sql;
         if (spec.FromClause == null)
         {
@@ -639,7 +639,7 @@ public sealed partial class Session
         if (spec.OutputClause != null || spec.OutputIntoClause != null) throw NotSupported(d, "DELETE ... OUTPUT");
         if (spec.WhereClause?.Cursor != null) throw NotSupported(d, "WHERE CURRENT OF");
         string target = TargetTable(spec.Target, f);
-        var tr = new Tr(this, f);
+        var tr = new Translator(this, f);
         string sql;
         if (spec.FromClause == null)
         {

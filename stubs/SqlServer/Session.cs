@@ -111,9 +111,9 @@ public sealed partial class Session : IDisposable
     {
         string canon = Server.FindDatabase(db) ?? throw new SqlError(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
         if (canon.Equals(Db, StringComparison.OrdinalIgnoreCase)) return "main";
-        string schema = Tr.Q("db_" + canon.ToLowerInvariant());
+        string schema = Translator.Q("db_" + canon.ToLowerInvariant());
         if (attached.Add(canon))
-            NonQuery("ATTACH DATABASE " + Tr.Lit(Server.FilePathOf(canon)) + " AS " + schema, null);
+            NonQuery("ATTACH DATABASE " + Translator.Lit(Server.FilePathOf(canon)) + " AS " + schema, null);
         return schema;
     }
 
@@ -433,15 +433,15 @@ public sealed partial class Session : IDisposable
     SqlError DuplicateKey(string table, string msg)
     {
         // Which unique index/constraint failed: compare the columns listed in SQLite's message.
-        var cols = System.Text.RegularExpressions.Regex.Matches(msg, Tr.Q(table).Trim('"') + @"\.([^,'\s]+)").Select(x => x.Groups[1].Value).ToList();
+        var cols = System.Text.RegularExpressions.Regex.Matches(msg, Translator.Q(table).Trim('"') + @"\.([^,'\s]+)").Select(x => x.Groups[1].Value).ToList();
         string cname = null, kind = null;
         try
         {
-            var (_, _, idx) = Query("SELECT name FROM pragma_index_list(" + Tr.Lit(table) + ") WHERE \"unique\" = 1", null);
+            var (_, _, idx) = Query("SELECT name FROM pragma_index_list(" + Translator.Lit(table) + ") WHERE \"unique\" = 1", null);
             foreach (var ir in idx)
             {
                 string iname = (string)ir[0];
-                var (_, _, ic) = Query("SELECT name FROM pragma_index_info(" + Tr.Lit(iname) + ")", null);
+                var (_, _, ic) = Query("SELECT name FROM pragma_index_info(" + Translator.Lit(iname) + ")", null);
                 var icols = ic.Select(x => (string)x[0]).ToList();
                 if (icols.Count == cols.Count && icols.All(c => cols.Contains(c, StringComparer.OrdinalIgnoreCase))) { cname = iname; break; }
             }
@@ -468,7 +468,7 @@ public sealed partial class Session : IDisposable
         string key = Db + "\u0001" + table;
         bool temp = table.StartsWith("#") || table.StartsWith("@");
         if (!temp && tableCache.TryGetValue(key, out var c) && c.ver == Server.SchemaVersion) return c.info;
-        var (_, _, rows) = Query("SELECT name, type, \"notnull\", pk FROM pragma_table_info(" + Tr.Lit(table) + (temp ? ", 'temp'" : "") + ")", null);
+        var (_, _, rows) = Query("SELECT name, type, \"notnull\", pk FROM pragma_table_info(" + Translator.Lit(table) + (temp ? ", 'temp'" : "") + ")", null);
         if (rows.Count == 0) return null;
         var info = new TableInfoData { Name = table };
         foreach (var r in rows)
@@ -556,7 +556,7 @@ public sealed partial class Session : IDisposable
             case GlobalVariableExpression g: return Global(g.Name);
             case ParenthesisExpression p when p.Expression is VariableReference or StringLiteral or IntegerLiteral: return Eval(p.Expression, f);
         }
-        var tr = new Tr(this, f);
+        var tr = new Translator(this, f);
         string sql = "SELECT " + tr.Expr(e);
         var t = tr.StaticType(e);
         var v2 = ScalarSql(sql, tr.Params);
@@ -565,7 +565,7 @@ public sealed partial class Session : IDisposable
 
     public bool EvalBool(BooleanExpression b, Frame f)
     {
-        var tr = new Tr(this, f);
+        var tr = new Translator(this, f);
         var v = ScalarSql("SELECT CASE WHEN " + tr.Bool(b) + " THEN 1 ELSE 0 END", tr.Params);
         return v is long l && l == 1;
     }

@@ -4,14 +4,14 @@ using Microsoft.SqlServer.TransactSql.ScriptDom;
 
 namespace SqlServerStub;
 
-public sealed class Tr
+public sealed class Translator
 {
     readonly Session S; readonly Frame F;
     public readonly List<object> Params = new();
     public List<TypeSpec> Hints;              // static types of the top-level select list (null if unknown)
     readonly List<List<(string alias, string table, bool system)>> scopes = new();
 
-    public Tr(Session s, Frame f) { S = s; F = f; }
+    public Translator(Session s, Frame f) { S = s; F = f; }
 
     public static string Q(string id) => "\"" + id.Replace("\"", "\"\"") + "\"";
     public static string Lit(string s) => "'" + s.Replace("'", "''") + "'";
