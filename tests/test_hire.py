@@ -242,12 +242,14 @@ def test_public_pages_and_resume(hire, admin, opening):
     assert "<td>%d</td><td>%s</td>" % (resume, applicant) in r.text
 
 
-def test_resume_file_must_be_doc(hire, opening):
+def test_resume_file_must_be_doc(hire, admin, opening):
     visitor = browser()
     url = hire + HIRE + "/HRSet/HRResumePost.aspx?P=%d" % opening["pos"]
     r = get(visitor, url)
-    r = post(visitor, url, r.text, {"txtRMName": name("Txt")}, "btnSend", files={"FileUp": ("cv.txt", b"x", "text/plain")})
+    applicant = name("Txt")
+    r = post(visitor, url, r.text, {"txtRMName": applicant}, "btnSend", files={"FileUp": ("cv.txt", b"x", "text/plain")})
     assert "MessageId=22" in r.url and "只允许上传doc格式的文件" in r.text
+    assert applicant not in get(admin, hire + MGT + "HRResumeList.aspx?Status=0").text  # no resume is kept without its file
 
 
 def test_resume_post_needs_a_position(hire):
