@@ -241,12 +241,12 @@ namespace Obtetro.Help.HPMgt
             //添加项目从1-->项目数+1
             i = dtHPCream.Rows.Count + AddOrder;
 
-            int[] x = new int[i];
+            int[] arrayOrder = new int[i];
 			for (int j=0;j<i;j++)
 			{
-                x[j] = j + 1;
+                arrayOrder[j] = j + 1;
 			}
-            ddlListOrder.DataSource = x;
+            ddlListOrder.DataSource = arrayOrder;
             ddlListOrder.DataBind();
             ddlListOrder.Items[0].Selected = true;
 

@@ -611,12 +611,12 @@ namespace Obtetro.News.BasicMgt
         {
             DefaultModelCollection oDefaultModelCollection = new DefaultModelCollection();
             int count = oDefaultModelCollection.DefaultModels().Rows.Count;//DropDownList绑定数据,数量为表的行数+1个选项
-            int[] ary = new int[count + 1];
+            int[] arrayOrder = new int[count + 1];
             for (int i = 1; i <= count; i++)
             {
-                ary[i] = i;
+                arrayOrder[i] = i;
             }
-            ddlListOrder.DataSource = ary;
+            ddlListOrder.DataSource = arrayOrder;
             ddlListOrder.DataBind();
             ddlListOrder.Items[0].Selected = true;
 

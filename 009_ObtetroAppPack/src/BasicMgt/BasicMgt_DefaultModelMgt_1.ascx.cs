@@ -735,12 +735,12 @@ namespace Obtetro.AppPack.BasicMgt
 
             DefaultModelCollection oDefaultModelCollection = new DefaultModelCollection();
             int ListCon = oDefaultModelCollection.DefaultModels().Rows.Count;
-            int[] tt = new int[ListCon + 1];
+            int[] arrayOrder = new int[ListCon + 1];
             for (int i = 1; i <= ListCon; i++)
             {
-                tt[i] = i;
+                arrayOrder[i] = i;
             }
-            ddlListOrder.DataSource = tt;
+            ddlListOrder.DataSource = arrayOrder;
             ddlListOrder.DataBind();
             ddlListOrder.Items[0].Selected = true;
 
