@@ -89,16 +89,16 @@ namespace Obtetro.Hire.HireMgt
             if (Request.QueryString["DNOrdID"] != null)
             {
                 int OrdID = int.Parse(Request.QueryString["DNOrdID"]);
-                int i1 = -1;
-                oHRItemCollection.UpdHRItemOrd(OrdID, i1);
+                int ListOrder = -1;
+                oHRItemCollection.UpdHRItemOrd(OrdID, ListOrder);
                 oStringHelper.MessageID = 52;
                 Response.Redirect("HRItemList.aspx?P=" + Session["P"] + "&MessageId=" + oStringHelper.MessageID);
             }
             if (Request.QueryString["UPOrdID"] != null)
             {
                 int OrdID = int.Parse(Request.QueryString["UPOrdID"]);
-                int i1 = 1;
-                oHRItemCollection.UpdHRItemOrd(OrdID, i1);
+                int ListOrder = 1;
+                oHRItemCollection.UpdHRItemOrd(OrdID, ListOrder);
                 oStringHelper.MessageID = 52;
                 Response.Redirect("HRItemList.aspx?P=" + Session["P"] + "&MessageId=" + oStringHelper.MessageID);
             }

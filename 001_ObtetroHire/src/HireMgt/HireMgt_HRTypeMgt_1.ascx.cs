@@ -101,16 +101,16 @@ namespace Obtetro.Hire.HireMgt
             if (Request.QueryString["DNOrdID"] != null)
             {
                 int OrdID = int.Parse(Request.QueryString["DNOrdID"]);
-                int i1 = -1;
-                oHRTypeCollection.UpdHRTypeOrd(OrdID, i1);
+                int ListOrder = -1;
+                oHRTypeCollection.UpdHRTypeOrd(OrdID, ListOrder);
                 oStringHelper.MessageID = 52;
                 Response.Redirect("HRTypeList.aspx?P=" + Session["P"] + "&MessageId=" + oStringHelper.MessageID + "&HRItemID=" + HRItemID);
             }
             if (Request.QueryString["UPOrdID"] != null)
             {
                 int OrdID = int.Parse(Request.QueryString["UPOrdID"]);
-                int i1 = 1;
-                oHRTypeCollection.UpdHRTypeOrd(OrdID, i1);
+                int ListOrder = 1;
+                oHRTypeCollection.UpdHRTypeOrd(OrdID, ListOrder);
                 oStringHelper.MessageID = 52;
                 Response.Redirect("HRTypeList.aspx?P=" + Session["P"] + "&MessageId=" + oStringHelper.MessageID + "&HRItemID=" + HRItemID);
             }
