@@ -110,18 +110,6 @@ namespace Obtetro.Hire.HRSet
             if (FileUp.PostedFile.ContentLength > 0)//判断是否有上传文件
             {
 
-                //检查文件扩展名
-                string ImgPath = FileUp.PostedFile.FileName;
-                string ImgShortName = ImgPath.Remove(0, ImgPath.LastIndexOf(".") + 1);
-
-                if (!oIOHelper.ChkFileExt("doc", ImgShortName))
-                {
-                    this.oStringHelper.MessageID = 22;
-                    this.oStringHelper.MessWord = "doc";
-                    Response.Redirect("HRPositionView.aspx?MessageId=" + this.oStringHelper.MessageID + "&MessWord=" + this.oStringHelper.MessWord+"&P="+this.HRPositionID);
-                }
-
-
                 string R_Dir = Server.MapPath("/") + SiteHelper.GetSiteBasic((int)SiteBasic.SitePath) + "\\ResumeFile\\" + oIOHelper.GetFullUri(HRResumeID, 2000);
                 oIOHelper.ExDir(R_Dir);
               
