@@ -315,3 +315,5 @@ def test_common_pages(apppack):
     assert "/AppPack/Service/SiteMap.aspx" in r.text
     r = visitor.get(apppack + "/_Ajax.aspx?AjaxTemplate=SiteGeneral/PageTool")
     assert r.status_code == 200 and "共 0 条" in r.text
+    r = visitor.get(apppack + "/_Ajax.aspx?AjaxTemplate=/Main/MiniCtrl/MiniHead")
+    assert '<div id="AjaxCallBackForm"></div>' in r.text

@@ -339,6 +339,8 @@ def test_common_pages(hire, admin):
     assert "参数错误" in r.text
     r = get(visitor, hire + HIRE + "/_Ajax.aspx?AjaxTemplate=AjaxFileInfo/SiteFileTool")
     assert 'id="EditImageList"' in r.text
+    r = get(visitor, hire + HIRE + "/_Ajax.aspx?AjaxTemplate=/Main/MiniCtrl/MiniHead")
+    assert '<div id="AjaxCallBackForm"></div>' in r.text
 
 
 def test_site_code_applied_to_all_parts(hire, admin):

@@ -204,3 +204,5 @@ def test_common_pages(site):
     assert "参数错误" in r.text and "Powered by" in r.text
     r = visitor.get(site + PART + "/Ajax.aspx?AjaxTemplate=SiteGeneral/PageSet")
     assert r.status_code == 200 and "共 0 条" in r.text
+    r = visitor.get(site + PART + "/Ajax.aspx?AjaxTemplate=/Main/MiniCtrl/MiniHead")
+    assert '<div id="AjaxCallBackForm"></div>' in r.text

@@ -355,3 +355,5 @@ def test_common_pages(news, admin):
     assert "参数错误" in s.get(news + NEWS + "/MiniMessage.aspx?MessageId=4", timeout=300).text
     r = s.get(news + NEWS + "/Ajax.aspx?AjaxTemplate=AjaxFileInfo/SiteFileTool", timeout=300)
     assert r.status_code == 200 and "EditImageList" in r.text
+    r = s.get(news + NEWS + "/Ajax.aspx?AjaxTemplate=/Main/MiniCtrl/MiniHead", timeout=300)
+    assert '<div id="AjaxCallBackForm"></div>' in r.text

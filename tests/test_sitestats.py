@@ -180,3 +180,5 @@ def test_common_pages(sitestats):
     assert "参数错误" in r.text and "Powered by" in r.text
     r = visitor.get(sitestats + "/_Ajax.aspx?AjaxTemplate=SiteGeneral/PageSet")
     assert r.status_code == 200 and "共 0 条" in r.text
+    r = visitor.get(sitestats + "/_Ajax.aspx?AjaxTemplate=/Main/MiniCtrl/MiniHead")
+    assert '<div id="AjaxCallBackForm"></div>' in r.text

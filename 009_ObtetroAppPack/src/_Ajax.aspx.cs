@@ -32,7 +32,11 @@ namespace Obtetro.AppPack
 			{
 				try
 				{
-					AjaxCallBackForm.Controls.Add(this.LoadControl( (Request.Params["AjaxTemplate"].ToLower().EndsWith(".ascx") ? Request.Params["AjaxTemplate"] : Request.Params["AjaxTemplate"] + ".ascx") ) );
+					string template = Request.Params["AjaxTemplate"].ToLower().EndsWith(".ascx") ? Request.Params["AjaxTemplate"] : Request.Params["AjaxTemplate"] + ".ascx";
+					string baseDir = VirtualPathUtility.ToAppRelative(AppRelativeTemplateSourceDirectory);
+					string controlPath = VirtualPathUtility.ToAppRelative(VirtualPathUtility.Combine(baseDir, template));
+					if (controlPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+						AjaxCallBackForm.Controls.Add(this.LoadControl(controlPath));
 				}
 				catch{}
 			}
