@@ -254,6 +254,10 @@ def test_model_style_add(feedback, admin, item):
              files={name_of(r.text, "StyleIcon"): ("", b"")})
     assert "ModelStyleList.aspx?MessageId=51" in r.url
     assert "{ItemName}%s" % item["tag"] in r.text
+    page = admin.get(url).text  # a refused icon leaves no style behind
+    r = post(admin, url, page, {"txtStyleNo": "8", "txtStyleCode": code + "b", "txtTableColumn": "ItemName"},
+             files={name_of(page, "StyleIcon"): ("i.png", b"x")})
+    assert code + "b" not in admin.get(url.replace("StyleMgt", "StyleList")).text
 
 
 def test_ajax_loads_only_the_parts_controls(feedback):

@@ -1,4 +1,5 @@
 """The Help part (/Help): its install wizard, admin pages behind the licence, public pages and votes."""
+import html
 import os
 import re
 import uuid
@@ -260,7 +261,7 @@ def test_site_menu_from_a_sort(adm, site, data):
     assert 'value="/Topic/HelpList.aspx?S=%d"' % data["child_id"] in r.text
 
 
-def post_style(adm, url, values):
+def post_style(adm, url, values, icon_file=("", b"")):
     """ModelStyleMgt's form as a browser sends it: multipart, with an empty icon file."""
     page = adm.get(url).text
     data = form_fields(page)
@@ -270,7 +271,7 @@ def post_style(adm, url, values):
     name, label = submit_name(page, suffix="$btnSend")
     data[name] = label
     icon = re.search(r'name="([^"]*\$StyleIcon)"', page).group(1)
-    return adm.post(url, data=data, files={icon: ("", b"")})
+    return adm.post(url, data=data, files={icon: icon_file})
 
 
 def test_model_styles(adm, site):
@@ -280,6 +281,8 @@ def test_model_styles(adm, site):
     assert "添加成功！" in r.text and code.replace("<", "&lt;").replace(">", "&gt;").replace('"', "&quot;") in r.text
     r = post_style(adm, url, {"txtStyleNo": "x"})
     assert "操作失败，请稍后重试。" in r.text
+    r = post_style(adm, url, {"txtStyleNo": "8", "txtStyleCode": code + "b", "txtTableColumn": "Caption"}, ("i.png", b"x"))
+    assert code + "b" not in html.unescape(adm.get(url.replace("StyleMgt", "StyleList")).text)
 
 
 def test_bind_a_sort_to_a_page_block(adm, site, data):

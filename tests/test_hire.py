@@ -303,6 +303,10 @@ def test_model_styles(hire, admin):
     style = int(re.search(r"<td>(\d+)</td><td>9</td>", r.text).group(1))
     r = get(admin, hire + HIRE + "/BasicMgt/ModelStyleMgt.aspx?DelID=%d" % style)
     assert "删除成功" in r.text and "<td>%d</td><td>9</td>" % style not in r.text
+    code = name("Icon")  # a refused icon leaves no style behind
+    r = post(admin, url, get(admin, url).text, {"txtStyleNo": "8", "txtStyleCode": code, "txtTableColumn": "PositionName"},
+             "$btnSend", files={"StyleIcon": ("i.png", b"x", "image/png")})
+    assert code not in get(admin, url.replace("StyleMgt", "StyleList")).text
 
 
 def test_page_block_bound_to_positions(hire, admin, opening):

@@ -326,6 +326,9 @@ def test_model_style_add_and_list(news, admin):
     style = re.findall(r"DelID=(\d+)", r.text)[-1]
     r = mgt(admin, news, "/BasicMgt/ModelStyleMgt.aspx?DelID=" + style)
     assert "删除成功" in r.text
+    r = submit(admin, url, admin.get(url, timeout=300).text, {"txtStyleNo": "8", "txtStyleCode": code + "b", "txtTableColumn": "Caption"},
+               "$btnSend", {"ctl00$ChpCenter3$ModelStyleMgt_1_1$StyleIcon": ("i.png", b"x")})
+    assert code + "b" not in admin.get(url.replace("StyleMgt", "StyleList"), timeout=300).text
 
 
 def test_sort_binds_a_page_block(news, admin, data):

@@ -102,8 +102,8 @@ namespace Obtetro.Hire.BasicMgt {
             try
             {
                 SetInfo();
-                oModelStyleCollection.Add(ref oModelStyle);
                 this.UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Add(ref oModelStyle);
                 oStringHelper.MessageID = 51;
             }
             catch
@@ -119,8 +119,8 @@ namespace Obtetro.Hire.BasicMgt {
             {
                 SetInfo();
                 oModelStyle.ModelStyleID = UpdateID;
-                oModelStyleCollection.Update(oModelStyle);
                 this.UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Update(oModelStyle);
                 this.UpdDefaultModel(oModelStyle);
                 oStringHelper.MessageID = 52;
             }

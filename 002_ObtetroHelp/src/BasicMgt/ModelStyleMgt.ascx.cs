@@ -68,8 +68,8 @@ namespace Obtetro.Help.BasicMgt
             try
             {
                 SetInfo();
-                oModelStyleCollection.Add(ref oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Add(ref oModelStyle);
                 oStringHelper.MessageID = 51;
             }
             catch
@@ -84,8 +84,8 @@ namespace Obtetro.Help.BasicMgt
             {
                 SetInfo();
                 oModelStyle.ModelStyleID = UpdateID;
-                oModelStyleCollection.Update(oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Update(oModelStyle);
                 UpdDefaultModel(oModelStyle);
                 oStringHelper.MessageID = 52;
             }

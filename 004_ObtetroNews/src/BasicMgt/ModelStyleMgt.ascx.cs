@@ -82,8 +82,8 @@ namespace Obtetro.News.BasicMgt
             try
             {
                 SetInfo();
-                oModelStyleCollection.Add(ref oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Add(ref oModelStyle);
                 oStringHelper.MessageID = 51;
             }
             catch
@@ -100,8 +100,8 @@ namespace Obtetro.News.BasicMgt
             {
                 SetInfo();
                 oModelStyle.ModelStyleID = UpdateID;
-                oModelStyleCollection.Update(oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Update(oModelStyle);
                 UpdDefaultModel(oModelStyle);
                 oStringHelper.MessageID = 52;
             }

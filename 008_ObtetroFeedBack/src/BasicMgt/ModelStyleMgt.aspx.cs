@@ -78,8 +78,8 @@ namespace Obtetro.FeedBack.BasicMgt
             try
             {
                 SetInfo();
-                oModelStyleCollection.Add(ref oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Add(ref oModelStyle);
                 oStringHelper.MessageID = 51;
             }
             catch
@@ -95,8 +95,8 @@ namespace Obtetro.FeedBack.BasicMgt
             {
                 SetInfo();
                 oModelStyle.ModelStyleID = UpdateID;
-                oModelStyleCollection.Update(oModelStyle);
                 UpStyleIcon(oModelStyle.StyleNo);
+                oModelStyleCollection.Update(oModelStyle);
                 UpdDefaultModel(oModelStyle);
                 oStringHelper.MessageID = 52;
             }
