@@ -331,8 +331,11 @@ def test_site_files(adm):
     assert r.content == b"file " + TOKEN.encode()
     r = post(adm, url(adm, "SiteFileList.aspx"), {"txtImgName": "Txt" + TOKEN}, "$btnSearch")
     assert "ImgName=Txt" in r.url and "Txt" + TOKEN in text(r.text) and "Pic" + TOKEN not in text(r.text)
-    r = post(adm, url(adm, "SiteFileUp.aspx?UpdateID=" + txt), {"txtImgName": "Txt" + TOKEN + "b"}, "$btnUpdate", files={"FileImg": empty_file()})
-    assert "修改成功" in message(r)
+    part = re.findall(r'<option value="(\d+)"', adm.get(url(adm, "SiteFileUp.aspx")).text)[-1]  # a part's category
+    r = post(adm, url(adm, "SiteFileUp.aspx?UpdateID=" + txt), {"txtImgName": "Txt" + TOKEN + "b", "ddlWebItemID": part}, "$btnUpdate", files={"FileImg": empty_file()})
+    assert "修改成功" in message(r) and 'selected="selected" value="%s"' % part in r.text
+    r = post(adm, url(adm, "SiteFileUp.aspx?UpdateID=" + pic), {"ddlWebItemID": part}, "$btnUpdate", files={"FileImg": ("q.png", PNG, "image/png")})
+    assert "修改成功" in message(r) and 'selected="selected" value="%s"' % part in r.text
     for i in (pic, txt):
         r = adm.get(url(adm, "SiteFileUp.aspx?DelID=" + i))
     assert "删除成功" in message(r) and "Pic" + TOKEN not in text(r.text) and "Txt" + TOKEN not in text(r.text)

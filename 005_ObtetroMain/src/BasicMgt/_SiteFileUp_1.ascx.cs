@@ -147,7 +147,7 @@ namespace Obtetro.Main.BasicMgt
                     oSiteFile.FileExt = extention;
                     oSiteFile.WebItemID = int.Parse(ddlWebItemID.SelectedItem.Value);
                     if (!IsAllowedExt(extention)) throw new ArgumentException();
-                    oSiteFileCollection.UpdSiteFileExt(UpdateID, oSiteFile.ImgName, oSiteFile.FileExt);
+                    oSiteFileCollection.Update(oSiteFile);
                     int SiteFileID = UpdateID;
                     string FilePath = Server.MapPath("/Main/") + "\\SiteFile\\" + oIOHelper.GetFullUri(SiteFileID, 2000);//上传文件夹
                     oIOHelper.ExDir(FilePath);
@@ -161,8 +161,9 @@ namespace Obtetro.Main.BasicMgt
                 }
                 else
                 {
-                    string ImgName = oStringHelper.PutString(txtImgName.Text);
-                    oSiteFileCollection.UpdSiteFileMgt(UpdateID, ImgName);
+                    oSiteFile.ImgName = oStringHelper.PutString(txtImgName.Text);
+                    oSiteFile.WebItemID = int.Parse(ddlWebItemID.SelectedItem.Value);
+                    oSiteFileCollection.Update(oSiteFile);
                 }
 
                 #endregion
