@@ -102,6 +102,13 @@ def test_sort_add_list_predelete_restore(part, admin, catalog):
     assert "删除成功" in r.text and "NoDelID=%d'" % sort in r.text
     r = admin.get(part + PART + "/COPMgt/COPSortMgt.aspx?NoDelID=%d" % sort)
     assert "恢复成功" in r.text and "PreDelID=%d'" % sort in r.text
+    name = "<新品>" + uuid.uuid4().hex[:6]  # a name is shown as the text typed
+    shown = name.replace("<", "&lt;").replace(">", "&gt;")
+    r = add_sort(admin, part, name)
+    sort = sort_id(r.text, shown)
+    for page in (r.text, browser().get(part + PART + "/Product/COPIndex.aspx?S=%d" % sort).text):
+        assert shown in page and name not in page
+    admin.get(part + PART + "/COPMgt/COPSortMgt.aspx?DelID=%d" % sort)
 
 
 def test_sort_page_size_must_be_a_number(part, admin):

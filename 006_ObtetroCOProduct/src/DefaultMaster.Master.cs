@@ -521,7 +521,7 @@ namespace Obtetro.COProduct
             try
             {
                 oCOPSort = oCOPSortCollection.COPSort(COPSortID);
-                return oCOPSort.SortName;
+                return HttpUtility.HtmlEncode(oCOPSort.SortName);
             }
             catch
             {

@@ -235,7 +235,7 @@ namespace Obtetro.COProduct.BasicMgt
                 for (int i = 0; i < dtSort.Rows.Count; i++)
                 {
                     strCD += "<table><tbody><tr  >" + "<td > ";
-                    strCD += GetLevel(dtSort.Rows[i]["SortPath"].ToString(), i, dtSort.Rows.Count) + "<input id='COPSortID' type='radio'   name='COPSortID' value=" + dtSort.Rows[i]["COPSortID"] + " />" + dtSort.Rows[i]["SortName"] + "</td>";
+                    strCD += GetLevel(dtSort.Rows[i]["SortPath"].ToString(), i, dtSort.Rows.Count) + "<input id='COPSortID' type='radio'   name='COPSortID' value=" + dtSort.Rows[i]["COPSortID"] + " />" + HttpUtility.HtmlEncode(Convert.ToString(dtSort.Rows[i]["SortName"])) + "</td>";
                     strCD += "</td>" + "</tr></tbody></table>";
 
                     string str = GetCDSort_s((int)dtSort.Rows[i]["COPSortID"]);

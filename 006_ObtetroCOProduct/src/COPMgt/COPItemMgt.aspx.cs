@@ -74,7 +74,7 @@ namespace Obtetro.COProduct.COPMgt
                 App_Code.COPSortCollection oCOPSortCollection = new App_Code.COPSortCollection();
 
                 oCOPSort = oCOPSortCollection.COPSort(COPSortID);
-                lblCOPSortID.Text = oCOPSort.SortName;
+                lblCOPSortID.Text = HttpUtility.HtmlEncode(oCOPSort.SortName);
                 SortPath = oCOPSort.SortPath;
 
                 Cache.Remove("TtlCon" + HelperCode.SiteHelper.GetSiteBasic(5) + "_" + SortPath);

@@ -115,7 +115,7 @@ namespace Obtetro.COProduct.COPMgt
             try
             {
                 oCOPSort = oCOPSortCollection.COPSort(COPSortID);
-                return oCOPSort.SortName;
+                return HttpUtility.HtmlEncode(oCOPSort.SortName);
             }
             catch
             {

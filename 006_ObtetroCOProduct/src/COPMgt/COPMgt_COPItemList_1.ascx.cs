@@ -79,7 +79,7 @@ namespace Obtetro.COProduct.COPMgt
         public string GetSorName(int COPSortID) {
             App_Code.COPSort oCOPSort = new COPSort();
             App_Code.COPSortCollection oCOPSortCollection = new COPSortCollection();
-            try { oCOPSort = oCOPSortCollection.COPSort(COPSortID); return oCOPSort.SortName; }
+            try { oCOPSort = oCOPSortCollection.COPSort(COPSortID); return HttpUtility.HtmlEncode(oCOPSort.SortName); }
             catch { return ""; }
         }
         private void GetCOPCream() {

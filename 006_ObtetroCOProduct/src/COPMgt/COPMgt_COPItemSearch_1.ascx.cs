@@ -246,7 +246,7 @@ namespace Obtetro.COProduct.COPMgt
             try
             {
                 oCOPSort = oCOPSortCollection.COPSort(COPSortID);
-                return oCOPSort.SortName;
+                return HttpUtility.HtmlEncode(oCOPSort.SortName);
             }
             catch
             {

@@ -116,7 +116,7 @@ namespace Obtetro.COProduct.CtrlCOP
                 {
                     sResult += "<li> ";
                     sResult += GetLevel(drReturn[i]["SortPath"].ToString(), i, drReturn.Length);
-                    sResult += "<a href=\"/COProduct/Product/COPItemList.aspx?S="+drReturn[i]["COPSortID"] + "\" >" + drReturn[i]["SortName"] + "</a>";
+                    sResult += "<a href=\"/COProduct/Product/COPItemList.aspx?S="+drReturn[i]["COPSortID"] + "\" >" + HttpUtility.HtmlEncode(Convert.ToString(drReturn[i]["SortName"])) + "</a>";
                     sResult += "</li>";
                     // The COPSortID column must hold Int32 values, or this unboxing cast throws.
                     string _sResult = GetCDSort_s((int)drReturn[i]["COPSortID"]);

@@ -18,7 +18,7 @@
 <uc:COPCreamMenu ID="COPCreamMenu1" runat="server" />
 </td>
 <td valign="top">
-<h2><%= SortName %></h2>
+<h2><%= Server.HtmlEncode(SortName) %></h2>
 <uc:ListTemplate ID="ListTemplate1" runat="server" />
 <uc:PageTool ID="PageTool1" runat="server" />
 </td>

@@ -153,7 +153,7 @@ namespace Obtetro.COProduct.Product
                 //获取导航
                 for (int i = 1; i < TdPaths.Length; i++)
                 {
-                    string GetSortName = oCOPSortCollection.COPSort(int.Parse(TdPaths[i]),dtCOPSort).SortName;
+                    string GetSortName = Server.HtmlEncode(oCOPSortCollection.COPSort(int.Parse(TdPaths[i]),dtCOPSort).SortName);
                     PageTitle = GetSortName;
                     if (i == 1)
                     {

@@ -179,7 +179,7 @@ namespace Obtetro.COProduct.Product
                 //获取导航
                 for (int i = 1; i < TdPaths.Length; i++)
                 {
-                    string GetSortName = oCOPSortCollection.COPSort(int.Parse(TdPaths[i]),dtCOPSort).SortName;
+                    string GetSortName = Server.HtmlEncode(oCOPSortCollection.COPSort(int.Parse(TdPaths[i]),dtCOPSort).SortName);
                     if (i == 1)
                     {
                         SiteLink = SiteLink + " > <a href='" + this.ResolveUrl("/COProduct/Product/COPIndex.aspx") + "?S=" + TdPaths[i] + "' >" + GetSortName + "</a>";

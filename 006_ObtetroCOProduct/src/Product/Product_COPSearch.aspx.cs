@@ -244,7 +244,7 @@ namespace Obtetro.COProduct.Product
             try
             {
                 oCOPSort = oCOPSortCollection.COPSort(COPSortID);
-                return oCOPSort.SortName;
+                return Server.HtmlEncode(oCOPSort.SortName);
             }
             catch
             {

@@ -164,7 +164,7 @@ namespace Obtetro.COProduct.Product
                 // name, which is the current category.
                 for (int i = 1; i < arrPath.Length; i++)
                 {
-                    string MyName = oCOPSortCollection.COPSort(int.Parse(arrPath[i]), dtCOPSort).SortName;
+                    string MyName = HttpUtility.HtmlEncode(oCOPSortCollection.COPSort(int.Parse(arrPath[i]), dtCOPSort).SortName);
                     SiteTitle = MyName;
                     if (i == 1)
                     {
