@@ -262,7 +262,7 @@ def test_site_menu_from_a_sort(adm, site, data):
 
 
 def post_style(adm, url, values, icon_file=("", b"")):
-    """ModelStyleMgt's form as a browser sends it: multipart, with an empty icon file."""
+    """ModelStyleMgt's form as a browser sends it: multipart, with an empty icon file unless one is given."""
     page = adm.get(url).text
     data = form_fields(page)
     values = dict(values, txtStyleCode=values.get("txtStyleCode", ""))
